@@ -1,0 +1,119 @@
+using CARD.Skillsbook.Model;
+using ServiceStack;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+
+namespace CARD.Skillsbook.ApiModel
+{
+    [Route("/patient")]
+    public class GetPatients : TokenBase, IReturn<List<Patient>>
+    {
+        [Required]
+        public int? TherapistID { get; set; }
+    }
+
+    /// <summary>
+    /// GetAppointments and GetAppointment share this route, so the client picks the request by its
+    /// DTO type and the server must tell them apart by which query fields are present.
+    /// </summary>
+    [Route("/appointment")]
+    public class GetAppointments : TokenBase, IReturn<List<Appointment>>
+    {
+        /// <summary>
+        /// Dates travel as strings, so the client must format them in the form the service parses.
+        /// </summary>
+        [Required]
+        public string StartDate { get; set; }
+        [Required]
+        public string EndDate { get; set; }
+        /// <summary>
+        /// Defaults to false when unset, so admin appointments are left out unless asked for.
+        /// </summary>
+        public Boolean IncludeAdmin { get; set; }
+    }
+
+    [Route("/appointment")]
+    public class GetAppointment : TokenBase, IReturn<Appointment>
+    {
+        /// <summary>
+        /// Nullable so that [Required] can reject a request with no ID instead of passing the
+        /// default 0.
+        /// </summary>
+        [Required]
+        public int? AppointmentID { get; set; }
+    }
+
+    [Route("/appointment/create", "POST")]
+    public class CreateAppointment : TokenBase, IReturn<Appointment>
+    {
+        public int PatientID { get; set; }
+        public int TherapistID { get; set; }
+        /// <summary>
+        /// DataType only marks intent; the value is still a string and the service parses it.
+        /// </summary>
+        [DataType(DataType.DateTime)]
+        public string ScheduledStartTimeUTC { get; set; }
+        [DataType(DataType.DateTime)]
+        public string ScheduledEndTimeUTC { get; set; }
+    }
+
+    [Route("/appointment", "POST")]
+    public class SaveAppointment : TokenBase, IReturn<Appointment>
+    {
+        [Required]
+        public Appointment Appointment { get; set; }
+        /// <summary>
+        /// Signatures are optional; only the appointment itself is required.
+        /// </summary>
+        public Signature TherapistSignature { get; set; }
+        public Signature ParentSignature { get; set; }
+
+        public List<AppointmentCheckLists> appointmentchecklist { get; set; }
+    }
+
+    [Route("/appointment/reset", "POST")]
+    public class ResetAppointments : TokenBase, IReturn<ResetAppointmentsResponse>
+    {
+        [Required]
+        public List<int> AppointmentIDs { get; set; }
+    }
+
+    public class ResetAppointmentsResponse
+    {
+        /// <summary>
+        /// ServiceStack fills ResponseStatus when the reset fails, so callers check it rather than
+        /// expecting a thrown error.
+        /// </summary>
+        public ResponseStatus ResponseStatus { get; set; }
+    }
+
+    [Route("/cancellationreasons")]
+    public class GetCancellationReasons : TokenBase, IReturn<List<CancellationReason>>
+    {
+
+    }
+
+    [Route("/appointment/stats")]
+    public class GetAppointmentDayStats : TokenBase, IReturn<List<AppointmentDayStat>>
+    {
+        [Required]
+        public string StartDate { get; set; }
+        [Required]
+        public string EndDate { get; set; }
+        public Boolean IncludeAdmin { get; set; }
+    }
+
+    [Route("/appointment/types")]
+    public class GetAppointmentTypes : TokenBase, IReturn<List<AppointmentType>>
+    {
+
+    }
+    
+    
+    [Route("/appointment/postparenteamil", "POST")]
+    public class ParentReqService : TokenBase, IReturn<int>
+    {
+        public ParentEmailModel ParentEmailModel { get; set; }
+    }
+}
