@@ -1,5 +1,4 @@
 using CARD.Core.Model;
-using CARD.Parsers;
 using CARD.Skillsbook.Model;
 using Newtonsoft.Json;
 using ServiceStack.Web;

@@ -6,36 +6,6 @@ using CARD.Core.Model;
 using SQLite;
 
 namespace CARD.Skillsbook.Core {
-    /// <summary>
-    /// Each value is stored by its numeric position in PermissionIDs, so reordering or inserting
-    /// members changes what already-saved logins grant. Append new members at the end only.
-    /// </summary>
-    public enum CARDTherapistPermission {
-	EnableDTTWorksheet,
-	EnableBehaviors,
-	EnableMands,
-	EnablePauseAndResumeDttSets,
-	EnableStickyDttSets,
-	EnableStickyNetExemplarSets,
-	EnableStickyNetSDSets,
-	EnableTadWorksheet,
-	EnableNetExemplarWorksheet,
-	UseMessageBarAlternative,
-	EnableExemplarAndSdValidation,
-	EnableBehaviorConfirmation,
-	EnableExemplarCreationRestriction,
-	EnableTrialCreationRestriction,
-	EnableExemplarGeneralizationWorksheet,
-	EnableBackgroundPosting,
-	EnableBackgroundLogging,
-	EnableXamarinInsights,
-	CanLoginAsAnotherUser,
-	CanLoginQA,
-	CanLoginStage,
-	CanLoginLive,
-	CanChangeLoginUserType			
-    }
-	
     public class CARDTherapistLogin : BusinessEntityAutoIncrementBase {
 	[Indexed]
 	public int TherapistID { get; set; }
@@ -53,7 +23,7 @@ namespace CARD.Skillsbook.Core {
 	[MaxLength (50)]
 	public string Token { get; set; }
 	/// <summary>
-	/// Comma-separated enum numbers, e.g. "0,1,22" grants EnableDTTWorksheet, EnableBehaviors and
+	/// Comma-separated enum numbers, e.g. "2111,2112,2113" grants EnableDTTWorksheet, EnableBehaviors and
 	/// CanChangeLoginUserType.
 	/// </summary>
 	public string PermissionIDs { get; set; }
@@ -299,40 +269,6 @@ namespace CARD.Skillsbook.Core {
 		public string RestBreakRule { get; set; }
 		public string MealBreakRule { get; set; }
 	}
-
-    /// <summary>
-    /// SQLite-net saves enum values as their integer position, so reordering members changes the
-    /// meaning of stored Status values.
-    /// </summary>
-    public enum RequestStatus {
-	Offline,
-	Syncing,
-	Success,
-	FailedAuthentication,
-	FailedServiceNotAvailable,
-	FailedOther
-    }
-    /// <summary>
-    /// Stored by integer position like RequestStatus, so only append new members.
-    /// </summary>
-    public enum RequestEntityType {
-	Profile,
-	TherapistAppointment,
-	CustomerPatient,
-	InvoiceTemplate,
-	RevenueCenter,
-
-	ChangeLog,
-	RecentEmployee,
-	BehaviorState,
-
-	SessionNote,
-	SessionData,
-	Note,
-	Employee,
-	Supervisor,
-	Customer
-    }
 
     public class RequestLog : BusinessEntityAutoIncrementBase {
 	[Indexed]

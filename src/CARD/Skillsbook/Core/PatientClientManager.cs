@@ -1,7 +1,5 @@
 using CARD.Core.Model;
 using CARD.Skillsbook.Model;
-using SkillsbookApp.Core.Model;
-using SkillsbookApp.Core.Utilities;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;

@@ -1,7 +1,4 @@
 using CARD.Core.Model;
-using CARD.Skillsbook.Client.Model;
-using CARD.Skillsbook.Client.Proxies;
-using CARD.Skillsbook.Client.Repositories;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

@@ -1,7 +1,4 @@
 using CARD.Core.Model;
-using CARD.Skillsbook.Client.Model;
-using CARD.Skillsbook.Client.Proxies;
-using CARD.Skillsbook.Client.Repositories;
 using CARD.Skillsbook.Model;
 using System.Collections.Generic;
 using System.Linq;

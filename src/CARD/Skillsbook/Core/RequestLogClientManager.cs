@@ -1,5 +1,3 @@
-using CARD.Skillsbook.Client.Model;
-using CARD.Skillsbook.Client.Repositories;
 using System;
 
 namespace CARD.Skillsbook.Core

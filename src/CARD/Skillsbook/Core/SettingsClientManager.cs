@@ -1,5 +1,3 @@
-using CARD.Skillsbook.Client.Model;
-using CARD.Skillsbook.Client.Repositories;
 
 namespace CARD.Skillsbook.Core
 {

@@ -1,6 +1,4 @@
 using CARD.Core.Model;
-using CARD.Core.Utility;
-using CARD.RestServiceStack.ProxyClients;
 using CARD.Skillsbook.Core;
 using CARD.Skillsbook.Model;
 using OxyPlot;

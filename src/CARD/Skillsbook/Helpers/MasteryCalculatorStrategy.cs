@@ -1,4 +1,3 @@
-using ABA_FLASH_CARDS.Services.MasteryCalculationServices;
 using CARD.Skillsbook.Model;
 using System;
 using System.Collections.Generic;

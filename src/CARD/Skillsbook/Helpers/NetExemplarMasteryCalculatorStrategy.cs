@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using CARD.Skillsbook.Model;
-using CARD.Skillsbook.Model.TrialCollection;
+using static CARD.Skillsbook.Model.TrialCollection; using Appointment = CARD.Skillsbook.Model.TrialCollection.Appointment;
 using CARD.Skillsbook.Helpers;
 
 namespace CARD.Skillsbook.Helpers

@@ -1,5 +1,3 @@
-using ABA_FLASH_CARDS.Services;
-using CARD.Skillsbook.Interfaces;
 using CARD.Skillsbook.Model;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using ABA_FLASH_CARDS.Services;
 using System.Collections.Generic;
 
 namespace CARD.Skillsbook.Core.Worksheets

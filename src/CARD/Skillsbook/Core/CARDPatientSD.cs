@@ -1,0 +1,20 @@
+using System;
+using SQLite;
+
+namespace CARD.Skillsbook.Core
+{
+    /// <summary>
+    /// An activity (SD) of a patient's lesson; EoText is shown when NameHTML is empty.
+    /// </summary>
+    public class CARDPatientSD : BusinessEntityAutoIncrementBase
+    {
+        [Indexed]
+        public int SDID { get; set; }
+        [Indexed]
+        public int LessonID { get; set; }
+        public string NameHTML { get; set; }
+        public string EoText { get; set; }
+        public string ResponseHTML { get; set; }
+        public bool PotentiallyLost { get; set; }
+    }
+}
