@@ -26,6 +26,9 @@ namespace SkillsLogBook.Droid
 		{
 			base.OnCreate();
 
+			// the library keeps its database in the app's files folder
+			CARD.Skillsbook.Core.SkillsbookRepository.DatabaseFolder = FilesDir.AbsolutePath;
+
 			// register for activity lifecycle callbacks
 			RegisterActivityLifecycleCallbacks(this);
 

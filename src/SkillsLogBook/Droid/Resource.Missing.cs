@@ -56,6 +56,8 @@ namespace SkillsLogBook.Droid {
             public const int sessionsignaturedialog = 2130903063;
             public const int tool_bar = 2130903064;
             public const int trial_worksheet_list_row = 2130903065;
+            public const int login = 2130903066;
+            public const int home = 2130903067;
         }
         public partial class Mipmap {
             public const int ic_check = 2130968576;
@@ -189,6 +191,7 @@ namespace SkillsLogBook.Droid {
             public const int txtTimer = 2131231875;
             public const int txt_Title = 2131231876;
             public const int webviewforlogsheetnetactivity = 2131231877;
+            public const int btnSignIn = 2131231878;
         }
         public partial class String {
             public const int ActivityStack = 2131493402;

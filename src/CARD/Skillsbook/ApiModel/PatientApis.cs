@@ -116,4 +116,48 @@ namespace CARD.Skillsbook.ApiModel
     {
         public ParentEmailModel ParentEmailModel { get; set; }
     }
+
+    /// <summary>
+    /// Up to MaxCount appointments before CutoffDate that lack the signature type; 0 for
+    /// TherapistID or PatientID means any.
+    /// </summary>
+    [Route("/appointment/missedsignature")]
+    public class GetMissedSignatureAppointments : TokenBase, IReturn<List<Appointment>>
+    {
+        public SignatureType SignatureType { get; set; }
+        public int TherapistID { get; set; }
+        public int PatientSiteID { get; set; }
+        public int PatientID { get; set; }
+        public int MaxCount { get; set; }
+        [Required]
+        public string CutoffDate { get; set; }
+    }
+
+    [Route("/authorizedrep")]
+    public class GetAuthorizedReps : TokenBase, IReturn<List<string>>
+    {
+        public int PatientSiteID { get; set; }
+        public int PatientID { get; set; }
+        public bool IsParentOnly { get; set; }
+    }
+
+    [Route("/authorizedrep/all")]
+    public class GetAuthorizedRepsForPatients : TokenBase, IReturn<List<AuthorizeRep>>
+    {
+        public int PatientSiteID { get; set; }
+        [Required]
+        public List<int> PatientIDs { get; set; }
+        public bool IsParentOnly { get; set; }
+    }
+
+    [Route("/authorizedrep", "POST")]
+    public class SaveAuthorizedRep : TokenBase, IReturn<IntReturn>
+    {
+        public int PatientSiteID { get; set; }
+        public int PatientID { get; set; }
+        [Required]
+        public string Name { get; set; }
+        public bool IsParentOrGuardian { get; set; }
+        public bool IsActive { get; set; }
+    }
 }

@@ -278,4 +278,64 @@ namespace CARD.Skillsbook.ApiModel
 		[Required]
 		public NoteRead Note { get; set; }
 	}
+
+	/// <summary>
+	/// No TokenBase: the user's status is asked with the user's name and password, the password
+	/// encrypted as for /login.
+	/// </summary>
+	[Route("/user/status")]
+	public class GetUserStatus : IReturn<DatabaseUserStatus>
+	{
+		[Required(AllowEmptyStrings = false)]
+		public string Username { get; set; }
+
+		[Required(AllowEmptyStrings = false)]
+		public string Password { get; set; }
+	}
+
+	[Route("/note/session")]
+	public class GetSessionNotes : TokenBase, IReturn<List<Note>>
+	{
+		[Required]
+		public int? PatientID { get; set; }
+
+		[Required]
+		public string StartDate { get; set; }
+	}
+
+	[Route("/note/safety")]
+	public class GetSafetyNotes : TokenBase, IReturn<SafetyModel>
+	{
+		[Required]
+		public List<int> PatientIDs { get; set; }
+	}
+
+	[Route("/profile")]
+	public class GetEmployeeProfile : TokenBase, IReturn<EmployeeProfile>
+	{
+		[Required]
+		public int? TherapistID { get; set; }
+	}
+
+	[Route("/profiles")]
+	public class GetEmployeeProfiles : TokenBase, IReturn<List<EmployeeProfile>>
+	{
+		[Required]
+		public List<int> TherapistIDs { get; set; }
+	}
+
+	[Route("/payperiod")]
+	public class GetPayPeriods : TokenBase, IReturn<List<PayPeriod>>
+	{
+	}
+
+	/// <summary>
+	/// A device query sent back with the Results of running it.
+	/// </summary>
+	[Route("/query", "POST")]
+	public class SaveQuery : TokenBase, IReturnVoid
+	{
+		[Required]
+		public DeviceQuery Query { get; set; }
+	}
 }

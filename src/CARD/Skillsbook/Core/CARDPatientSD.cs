@@ -1,10 +1,12 @@
 using System;
+using CARD.Skillsbook.Model;
 using SQLite;
 
 namespace CARD.Skillsbook.Core
 {
     /// <summary>
-    /// An activity (SD) of a patient's lesson; EoText is shown when NameHTML is empty.
+    /// An activity (SD) of a patient's lesson on one data sheet; EoText is shown when NameHTML is
+    /// empty.
     /// </summary>
     public class CARDPatientSD : BusinessEntityAutoIncrementBase
     {
@@ -12,6 +14,10 @@ namespace CARD.Skillsbook.Core
         public int SDID { get; set; }
         [Indexed]
         public int LessonID { get; set; }
+        [Indexed]
+        public int PatientID { get; set; }
+        public WorksheetType WorksheetType { get; set; }
+        public bool IsHighPriority { get; set; }
         public string NameHTML { get; set; }
         public string EoText { get; set; }
         public string ResponseHTML { get; set; }

@@ -17,12 +17,15 @@ namespace CARD.Skillsbook.Core
         public UserType UserType { get; set; }
         [Indexed]
         public int PatientID { get; set; }
+        public int TherapistID { get; set; }
+        public int LessonID { get; set; }
         public WorksheetType WorksheetType { get; set; }
         public int SetNumber { get; set; }
         public int TrialNumber { get; set; }
         public DiscreteTrialType TrialType { get; set; }
         public int ExemplarID { get; set; }
         public int SDID { get; set; }
+        public int ExemplarNumber { get; set; }
         public ExemplarUsageType UsageType { get; set; }
         public DiscreteTrialResponseType Response { get; set; }
         public DistracterType DistracterItemType { get; set; }

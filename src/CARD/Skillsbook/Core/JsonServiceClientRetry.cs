@@ -14,7 +14,7 @@ namespace CARD.Skillsbook.Core
     public JsonServiceClientRetry(string baseUri) : base(baseUri)
     {
       ServicePointManager.ServerCertificateValidationCallback += ValidateRemoteCertificate;
-      ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+      ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
     }
 
     public override void SerializeToStream(IRequest requestContext, object request, Stream stream)

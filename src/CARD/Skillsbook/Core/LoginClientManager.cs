@@ -270,9 +270,9 @@ namespace CARD.Skillsbook.Core
                 bool verboseLoginLogging = login.Permissions.Contains(CARDTherapistPermission.EnableVerboseLoginLogging);
                 SettingsClientManager.AppSettings.VerboseLoginLogging = verboseLoginLogging;
 
-                foreach (var permission in Enum.GetValues(typeof(CARDTherapistPermission)))
+                foreach (var permission in login.Permissions)
                 {
-                    string name = Enum.GetName(typeof(CARDTherapistPermission), permission);
+                    string name = permission.ToString();
                     if (name.Contains("MissedSignatureLimit"))
                     {
                         int number = 50; // default to extreme value

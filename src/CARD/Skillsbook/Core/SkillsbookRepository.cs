@@ -60,7 +60,10 @@ namespace CARD.Skillsbook.Core
                     db = null;
                 }
                 createdTables.Clear();
-                File.Delete(DatabasePath);
+                if (File.Exists(DatabasePath))
+                {
+                    File.Delete(DatabasePath);
+                }
             }
         }
     }

@@ -2,7 +2,7 @@ using System;
 
 namespace CARD.Skillsbook.Model
 {
-    // Behavior request and response types that the client names but reads no member of yet.
+    // Behavior request and response types.
 
     public class BehaviorInfo
     {
@@ -14,10 +14,22 @@ namespace CARD.Skillsbook.Model
 
     public class PatientBehavior
     {
+        public int PatientBehaviorID { get; set; }
+        public int PatientID { get; set; }
+        public string Name { get; set; }
     }
 
+    /// <summary>
+    /// The counts of one behavior in an appointment.
+    /// </summary>
     public class PatientBehaviorEvent
     {
+        public int AppointmentID { get; set; }
+        public int PatientID { get; set; }
+        public int PatientBehaviorID { get; set; }
+        public int Occurrences { get; set; }
+        public int Opportunities { get; set; }
+        public TimeSpan Duration { get; set; }
     }
 
     public class PatientBehaviorEventSummary
@@ -30,5 +42,10 @@ namespace CARD.Skillsbook.Model
 
     public class BehaviorNote
     {
+        public int PatientBehaviorID { get; set; }
+        public int PatientID { get; set; }
+        public int AppointmentID { get; set; }
+        public string Note { get; set; }
+        public DateTime DateCreated { get; set; }
     }
 }

@@ -3,11 +3,11 @@ using System;
 namespace CARD.Skillsbook.Model
 {
     /// <summary>
-    /// Role of a trial in its set as the trial summary shows it. Focused has the number of
-    /// ExemplarUsageType.Target, so a cast between the two keeps the meaning.
+    /// Role of a trial in its set as the trial summary names it, compared with
+    /// CARDPatientTrial.UsageType: Focused is the target.
     /// </summary>
-    public enum DiscreteTrialUsageType
+    public static class DiscreteTrialUsageType
     {
-        Focused = 0
+        public const ExemplarUsageType Focused = ExemplarUsageType.Target;
     }
 }

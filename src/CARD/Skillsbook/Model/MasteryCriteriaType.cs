@@ -9,6 +9,14 @@ namespace CARD.Skillsbook.Model
     public enum MasteryCriteriaType
     {
         AllNetExemplar = 1,
-        ActivityNetExemplar = 2
+        ActivityNetExemplar = 2,
+        AllNetSD = 3,
+        ActivityNetSD = 4,
+        AllDttExemplar = 5,
+        ActivityDttExemplar = 6,
+        AllExemplarGeneralization = 7,
+        ActivityExemplarGeneralization = 8,
+        AllTeachingStep = 9,
+        ActivityTeachingStep = 10
     }
 }

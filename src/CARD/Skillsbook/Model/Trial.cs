@@ -22,6 +22,11 @@ namespace CARD.Skillsbook.Model
         public WorksheetType WorksheetType { get; set; }
         public ExemplarUsageType UsageType { get; set; }
         public DiscreteTrialResponseType Response { get; set; }
+        /// <summary>
+        /// The prompt given (a PromptType number, 0 for none) and the patient's own prompt.
+        /// </summary>
+        public int CARDPromptID { get; set; }
+        public int ClientPromptID { get; set; }
         public DateTime DateCreated { get; set; }
     }
 }

@@ -18,8 +18,9 @@ namespace CARD.Skillsbook.Model
         }
 
         /// <summary>
-        /// One entry per appointment, newest first, each with its sets in set number order and each
-        /// set's trials in trial number order.
+        /// One entry per appointment, newest first, each with its sets (one per data sheet and set
+        /// number, as set numbers count per data sheet) in set number order and each set's trials
+        /// in trial number order. A prompted response is not correct, as the trial summary shows it.
         /// </summary>
         public List<Appointment> SummarizeByAppointmentAndSet()
         {
@@ -29,20 +30,21 @@ namespace CARD.Skillsbook.Model
                              AppointmentID = a.Key,
                              TherapistID = a.First().TherapistID,
                              AppointmentStartTime = a.First().AppointmentStartTime,
-                             Sets = a.GroupBy(t => t.SetNumber)
-                                     .OrderBy(s => s.Key)
+                             Sets = a.GroupBy(t => new { t.WorksheetType, t.SetNumber })
+                                     .OrderBy(s => s.Key.SetNumber)
                                      .Select(s => new Set
                                      {
                                          AppointmentID = a.Key,
-                                         SetNumber = s.Key,
+                                         SetNumber = s.Key.SetNumber,
                                          TrialType = s.First().TrialType,
                                          Trials = s.OrderBy(t => t.TrialNumber)
                                                    .Select(t => new TrialData
                                                    {
                                                        ExemplarID = t.ExemplarID,
+                                                       SDID = t.SDID,
                                                        ExemplarNumber = t.ExemplarNumber,
                                                        UsageType = t.UsageType,
-                                                       IsCorrect = t.Response == DiscreteTrialResponseType.Correct,
+                                                       IsCorrect = t.Response == DiscreteTrialResponseType.Correct && t.CARDPromptID == 0,
                                                        DateCreated = t.DateCreated
                                                    }).ToList()
                                      }).ToList()
@@ -71,6 +73,11 @@ namespace CARD.Skillsbook.Model
             public bool ContainsExemplarID(int exemplarID)
             {
                 return Sets.Any(s => s.ContainsExemplarID(exemplarID));
+            }
+
+            public bool ContainsSDID(int sdID)
+            {
+                return Sets.Any(s => s.ContainsSDID(sdID));
             }
 
             /// <summary>
@@ -123,6 +130,21 @@ namespace CARD.Skillsbook.Model
                 return Trials.FirstOrDefault(t => t.ExemplarID == exemplarID);
             }
 
+            public bool ContainsSDID(int sdID)
+            {
+                return Trials.Any(t => t.SDID == sdID);
+            }
+
+            public float SDPercentCorrect(int sdID)
+            {
+                return percentCorrect(Trials.Where(t => t.SDID == sdID));
+            }
+
+            public TrialData GetFirstTrialForSD(int sdID)
+            {
+                return Trials.FirstOrDefault(t => t.SDID == sdID);
+            }
+
             static float percentCorrect(IEnumerable<TrialData> setTrials)
             {
                 int count = setTrials.Count();
@@ -133,6 +155,7 @@ namespace CARD.Skillsbook.Model
         public class TrialData
         {
             public int? ExemplarID { get; set; }
+            public int? SDID { get; set; }
             public int? ExemplarNumber { get; set; }
             public ExemplarUsageType UsageType { get; set; }
             public bool IsCorrect { get; set; }

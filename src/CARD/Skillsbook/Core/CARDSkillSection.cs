@@ -1,0 +1,11 @@
+using System;
+
+namespace CARD.Skillsbook.Core
+{
+    /// <summary>
+    /// A section of a skill list on a data sheet.
+    /// </summary>
+    public class CARDSkillSection
+    {
+    }
+}
