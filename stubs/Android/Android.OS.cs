@@ -109,6 +109,7 @@ namespace Android.OS
                 try { action(); }
                 catch (System.Exception e)
                 {
+                    Android.Runtime.AndroidEnvironment.Raise(e);
                     if (UnhandledException != null) UnhandledException(e);
                     else Console.Error.WriteLine("Unhandled exception on the UI thread: " + e);
                 }
@@ -203,6 +204,20 @@ namespace Android.Runtime
         public RegisterAttribute(string name) { Name = name; }
         /// <summary>The Java name; the layout inflater maps XML element names to classes by it.</summary>
         public string Name { get; }
+    }
+
+    public class RaiseThrowableEventArgs : EventArgs
+    {
+        public RaiseThrowableEventArgs(System.Exception e) { Exception = e; }
+        public System.Exception Exception { get; }
+        public bool Handled { get; set; }
+    }
+
+    /// <summary>UnhandledExceptionRaiser hears an exception that escapes the UI thread's work (before UiThread.UnhandledException).</summary>
+    public static class AndroidEnvironment
+    {
+        public static event EventHandler<RaiseThrowableEventArgs> UnhandledExceptionRaiser;
+        internal static void Raise(System.Exception e) => UnhandledExceptionRaiser?.Invoke(null, new RaiseThrowableEventArgs(e));
     }
 
     public static class ResourceIdManager

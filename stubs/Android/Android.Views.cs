@@ -139,10 +139,11 @@ namespace Android.Views
         internal virtual View FindViewTraversal(int id) => id == Id ? this : null;
 
         // ---- size (no layout pass): the explicit layout size, else the parent's (match_parent)
-        // or the content's (wrap_content); a window's root takes the window's or the screen's ----
+        // or the content's (wrap_content), a weighted width a share of the rest of a horizontal
+        // LinearLayout; a window's root takes the window's or the screen's ----
         internal bool IsWindowRoot;
-        public int Width => Visibility == ViewStates.Gone ? 0 : LayoutParameters?.Width >= 0 ? LayoutParameters.Width
-            : LayoutParameters?.Width == ViewGroup.LayoutParams.WrapContent ? Math.Min(ContentWidth(), ParentWidth) : ParentWidth;
+        public int Width => Visibility == ViewStates.Gone ? 0 : (Parent as ViewGroup)?.WeightedWidth(this) ?? (LayoutParameters?.Width >= 0 ? LayoutParameters.Width
+            : LayoutParameters?.Width == ViewGroup.LayoutParams.WrapContent ? Math.Min(ContentWidth(), ParentWidth) : ParentWidth);
         public int Height => Visibility == ViewStates.Gone ? 0 : LayoutParameters?.Height >= 0 ? LayoutParameters.Height
             : (LayoutParameters?.Height == ViewGroup.LayoutParams.MatchParent || IsWindowRoot && LayoutParameters == null) && ParentHeight is int h ? h : ContentHeight();
         int ParentWidth => Parent is View p ? p.Width - p.PaddingLeft - p.PaddingRight : Context.Resources.DisplayMetrics.WidthPixels;
@@ -213,6 +214,8 @@ namespace Android.Views
         internal override int ContentHeight() => (children.Count == 0 ? 0 : StacksVertically ? children.Sum(c => c.MeasuredHeight) : children.Max(c => c.MeasuredHeight)) + PaddingTop + PaddingBottom;
         internal virtual bool StacksVertically => false;
         internal virtual bool StacksHorizontally => false;
+        /// <summary>The width the group gives a child by its layout weight, or null.</summary>
+        internal virtual int? WeightedWidth(View child) => null;
 
         public class LayoutParams : Java.Lang.Object
         {

@@ -126,6 +126,16 @@ namespace Android.Widget
         internal override bool StacksVertically => Orientation == Orientation.Vertical;
         internal override bool StacksHorizontally => Orientation == Orientation.Horizontal;
 
+        /// <summary>Horizontal: a child of width 0 with a weight gets its share of the width the other children leave.</summary>
+        internal override int? WeightedWidth(View child)
+        {
+            if (Orientation != Orientation.Horizontal || !(child.LayoutParameters is LayoutParams lp) || lp.Width != 0 || lp.Weight <= 0) return null;
+            var shown = Enumerable.Range(0, ChildCount).Select(GetChildAt).Where(c => c.Visibility != ViewStates.Gone).ToList();
+            bool weighted(View c) => c.LayoutParameters is LayoutParams p && p.Width == 0 && p.Weight > 0;
+            int left = Width - PaddingLeft - PaddingRight - shown.Where(c => !weighted(c)).Sum(c => c.MeasuredWidth);
+            return (int)(System.Math.Max(0, left) * lp.Weight / shown.Where(weighted).Sum(c => ((LayoutParams)c.LayoutParameters).Weight));
+        }
+
         internal override void ApplyXml(XmlAttributes a)
         {
             base.ApplyXml(a);

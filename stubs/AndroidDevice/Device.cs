@@ -141,7 +141,7 @@ namespace AndroidDevice
 
         static IEnumerable<View> Visible(View view)
         {
-            if (view.Visibility != ViewStates.Visible)
+            if (view.Visibility != ViewStates.Visible || OffPage(view))
                 yield break;
             yield return view;
             if (view is ViewGroup group)
@@ -177,7 +177,7 @@ namespace AndroidDevice
 
         static List<string> Links(string html)
         {
-            return Regex.Matches(html, "<a\\s[^>]*href\\s*=\\s*\"([^\"]*)\"", RegexOptions.IgnoreCase).Select(m => WebUtility.HtmlDecode(m.Groups[1].Value)).ToList();
+            return Regex.Matches(html, "<a\\s[^>]*href\\s*=\\s*([\"'])(.*?)\\1", RegexOptions.IgnoreCase).Select(m => WebUtility.HtmlDecode(m.Groups[2].Value)).ToList();
         }
 
         string Show()
@@ -196,9 +196,17 @@ namespace AndroidDevice
             return sb.ToString().TrimEnd();
         }
 
+        /// <summary>
+        /// A page a ViewPager keeps beside the current one, which the screen does not show.
+        /// </summary>
+        static bool OffPage(View view)
+        {
+            return view.Parent is Android.Support.V4.View.ViewPager pager && !pager.IsCurrentPage(view);
+        }
+
         void Print(View view, int depth, StringBuilder sb)
         {
-            if (view.Visibility != ViewStates.Visible)
+            if (view.Visibility != ViewStates.Visible || OffPage(view))
                 return;
             string indent = new string(' ', 2 * depth);
             var parts = new List<string>();
@@ -211,6 +219,8 @@ namespace AndroidDevice
             }
             if (view is ImageView image && image.ImageResource != 0)
                 parts.Add("[" + IdName(image.ImageResource) + "]");
+            if (view.BackgroundResource != 0)
+                parts.Add("(background " + IdName(view.BackgroundResource) + ")");
             if (view is SignaturePadView pad)
                 parts.Add(pad.IsBlank ? "blank" : pad.Strokes.Count + " strokes");
             if (!view.Enabled)

@@ -33,7 +33,7 @@ namespace CARD.Tests
             Assert.Equal("Cat", LessonClientManager.GetExemplarLocally(501, 802, WorksheetType.NetExemplar).NameHTML);
             Assert.Equal("Say the color first", SkillsbookRepository.GetPromptByPromptID((int)PromptType.Echoic, 701, 501, WorksheetType.NetSD, 0).promptText);
             Assert.Equal("Model the answer", SkillsbookRepository.GetPromptByPromptID((int)PromptType.Model, 701, 501, WorksheetType.NetSD, 0).promptText);
-            var history = LessonClientManager.PatientOverallSummaryLocally(501, WorksheetType.NetSD);
+            var history = LessonClientManager.PatientOverallSummaryLocally(703, WorksheetType.NetSD);
             Assert.Equal(new[] { (7002, "Alex Rivera"), (7001, "Alex Rivera") }, history.Select(s => (s.AppointmentID, s.TherapistName)));
             Assert.Equal(new[] { 0.5f, 1f }, history[1].Activities.Select(a => a.TargetCorrect));
         }

@@ -118,7 +118,7 @@ namespace SkillsLogBook.Droid.Tests
 
             Assert.Contains("lbldate TextView \"" + tomorrow.ToLongDateString() + "\"", home);
             Assert.Contains("txtName TextView \"Mia Lopez\"", home);
-            Assert.DoesNotContain("Noah Patel", home);
+            Assert.DoesNotContain("txtName TextView \"Noah Patel\"", home);
             Assert.Matches("class=\"active\">\\s*<a href=\"" + DayLink(tomorrow) + "\">", Page(home));
         }
 

@@ -2,7 +2,11 @@ using System;
 using System.Collections.Generic;
 using Android.App;
 using Android.Content;
+using CARD.Skillsbook.Core;
+using Android.Views;
+using Android.Widget;
 using PopOver;
+using SkillsLogBook.Droid.UI.Helpers;
 
 namespace SkillsLogBook.Droid
 {
@@ -34,6 +38,49 @@ namespace SkillsLogBook.Droid
                 progressDialog.Dismiss();
                 progressDialog = null;
             }
+        }
+
+        /// <summary>
+        /// A date and time written as text, shown as "MM/dd/yyyy hh:mm tt"; text that is no date is
+        /// shown as it is.
+        /// </summary>
+        public static string getFormatedDate(string date)
+        {
+            DateTime value;
+            return DateTime.TryParse(date, out value) ? value.ToString("MM/dd/yyyy hh:mm tt") : date;
+        }
+
+        /// <summary>
+        /// The signed-in therapist's profile as stored on the device.
+        /// </summary>
+        public static CARDTherapistProfile LoadProfileLocally()
+        {
+            return ProfileClientManager.GetEmployeeProfileFromRepository();
+        }
+
+        /// <summary>
+        /// Tells, beside the anchor (an activity's maintenance icon), that the activity is run for
+        /// maintenance; a second tap closes it.
+        /// </summary>
+        public static void ShowMaintenanceIcon(Activity context, RelativeLayout rootView, View anchor)
+        {
+            if (popoverView != null)
+            {
+                popoverView.dissmissPopover(true);
+                popoverView = null;
+                return;
+            }
+            popoverView = new PopoverView(context, Resource.Layout.popover_maintenance);
+            popoverView.showPopoverFromRectInViewGroup(rootView, PopoverView.getFrameForView(anchor), PopoverView.PopoverArrowDirectionAny, true);
+        }
+
+        /// <summary>
+        /// Tells that trials wait for the appointment to start, when the data sheet opens before.
+        /// </summary>
+        public static void ShowTrialWorksheetAlert(Activity context)
+        {
+            if (((FragmentMaster)context).getCARDAppointment().State != CARDAppointmentState.InProgress)
+                DialogManager.getInstance().positiveButtonDialog(context, context.Resources.GetString(Resource.String.info_worksheet_not_started_title), context.Resources.GetString(Resource.String.info_worksheet_not_started_msg), true);
         }
 
         /// <summary>

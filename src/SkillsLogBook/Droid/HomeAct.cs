@@ -3,19 +3,23 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
+using Android.Content;
 using Android.OS;
 using Android.Support.V7.Widget;
 using Android.Webkit;
 using Android.Widget;
 using CARD.Skillsbook.Core;
 using SkillsLogBook.Droid.UI.Adaptors;
+using SkillsLogBook.Droid.UI.Appointment;
+using SkillsLogBook.Droid.UI.Helpers;
 using SkillsLogBook.Droid.UI.Worksheet;
 
 namespace SkillsLogBook.Droid
 {
     /// <summary>
     /// The home screen: the month calendar (the calender page; its links come back through
-    /// RazorWebViewClient to loadHtmlCalender) and the chosen day's appointments.
+    /// RazorWebViewClient to loadHtmlCalender), the chosen day's appointments, and the clients
+    /// (a tap shows a client's missed signatures; Create Appointment books one on the chosen day).
     /// </summary>
     [Activity(Label = "SkillsLogBook")]
     public class HomeAct : Activity
@@ -25,6 +29,8 @@ namespace SkillsLogBook.Droid
         RecyclerView appointmentsTable;
         readonly List<CARDAppointment> appointments = new List<CARDAppointment>();
         PatientMissedSignatureListAdaptor appointmentsAdaptor;
+        RecyclerView lstPatients;
+        DateTime selectedDate = DateTime.Today;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -37,7 +43,47 @@ namespace SkillsLogBook.Droid
             appointmentsTable.SetLayoutManager(new LinearLayoutManager(this));
             appointmentsAdaptor = new PatientMissedSignatureListAdaptor(this, appointments, AppointmentsTable_ItemClick);
             appointmentsTable.SetAdapter(appointmentsAdaptor);
+            lstPatients = FindViewById<RecyclerView>(Resource.Id.lstPatients);
+            lstPatients.SetLayoutManager(new LinearLayoutManager(this));
+            FindViewById<Button>(Resource.Id.btnCreateAppointment).Click += BtnCreateAppointment_Click;
             loadHtmlCalender(this, DateTime.Today, "", this);
+            LoadPatients();
+        }
+
+        /// <summary>
+        /// Back from booking an appointment (the client list set IsAppointmentDone): the chosen
+        /// day is listed again.
+        /// </summary>
+        protected override void OnResume()
+        {
+            base.OnResume();
+            var preferences = AppPreferences.getInstance(this);
+            string key = Resources.GetString(Resource.String.IsAppointmentDone);
+            if (preferences.getStringValue(key, "0") == "1")
+            {
+                preferences.setStringValue(key, "0");
+                loadHtmlCalender(this, selectedDate, "", this);
+            }
+        }
+
+        async void LoadPatients()
+        {
+            try
+            {
+                var patients = await PatientClientManager.GetPatientsAsync(false);
+                lstPatients.SetAdapter(new lstPatientsRecyclerViewAdaptor(this, patients, "home", selectedDate));
+            }
+            catch (Exception ex)
+            {
+                Log.WriteLine("HomeAct LoadPatients", ex);
+            }
+        }
+
+        void BtnCreateAppointment_Click(object sender, EventArgs e)
+        {
+            var intent = new Intent(this, typeof(CreateAppointmentAct));
+            intent.PutExtra(CreateAppointmentAct.DateExtra, selectedDate.ToString("yyyy-MM-dd"));
+            StartActivity(intent);
         }
 
         /// <summary>
@@ -50,6 +96,7 @@ namespace SkillsLogBook.Droid
             try
             {
                 date = date.Date;
+                selectedDate = date;
                 DateTime first = new DateTime(date.Year, date.Month, 1);
                 DateTime prev = first.AddMonths(-1);
                 DateTime next = first.AddMonths(1);
@@ -92,8 +139,10 @@ namespace SkillsLogBook.Droid
 
         void AppointmentsTable_ItemClick(CARDAppointment appointment)
         {
-            // FragmentMaster, the appointment's screen, comes with the next screens.
             Log.WriteLine("HomeAct appointment {0} chosen", appointment.AppointmentID);
+            var intent = new Intent(this, typeof(FragmentMaster));
+            intent.PutExtra(FragmentMaster.AppointmentIDExtra, appointment.AppointmentID);
+            StartActivity(intent);
         }
     }
 }

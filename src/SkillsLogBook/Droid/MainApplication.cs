@@ -29,6 +29,24 @@ namespace SkillsLogBook.Droid
 			// the library keeps its database in the app's files folder
 			CARD.Skillsbook.Core.SkillsbookRepository.DatabaseFolder = FilesDir.AbsolutePath;
 
+			// the library's log lines are kept in the store too
+			var applicationLog = CARD.Skillsbook.Core.ApplicationLogClientManager.Instance;
+
+			// an exception that nothing caught is reported through the crash logger
+			AndroidEnvironment.UnhandledExceptionRaiser += (sender, e) => CrashLogger.getInstance().init(this, e.Exception.Message, e.Exception.StackTrace);
+
+			// the library's blocking messages show as the app's progress display
+			CARD.Skillsbook.Core.MessageManager.BlockingMessageShown += message =>
+			{
+				var activity = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
+				activity.RunOnUiThread(() => CommonFunction.ShowProgress(activity, "", message));
+			};
+			CARD.Skillsbook.Core.MessageManager.Dismissed += messageType =>
+			{
+				if (messageType == CARD.Skillsbook.Core.NotificationMessageType.BlockingHUDMessage)
+					Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity.RunOnUiThread(CommonFunction.DismissProgressBar);
+			};
+
 			// register for activity lifecycle callbacks
 			RegisterActivityLifecycleCallbacks(this);
 

@@ -58,6 +58,19 @@ namespace SkillsLogBook.Droid {
             public const int trial_worksheet_list_row = 2130903065;
             public const int login = 2130903066;
             public const int home = 2130903067;
+            public const int fragment_master = 2130903104;
+            public const int appointment_frag = 2130903105;
+            public const int correspondence_notes_frag = 2130903106;
+            public const int patient_missed_signature = 2130903107;
+            public const int create_appointment = 2130903108;
+            public const int row_choose_item = 2130903136;
+            public const int Frag_DttWorksheet = 2130903137;
+            public const int Frag_NetSelection = 2130903138;
+            public const int row_net_activity = 2130903139;
+            public const int dialog_add_exemplar = 2130903140;
+            public const int popover_maintenance = 2130903141;
+            public const int TADSummary = 2130903168;
+            public const int Frag_ExemplarGeneralisationWorksheet = 2130903169;
         }
         public partial class Mipmap {
             public const int ic_check = 2130968576;
@@ -235,6 +248,10 @@ namespace SkillsLogBook.Droid {
             public const int worksheetId = 2131493440;
             public const int worksheet_trail_history_popup_notes = 2131493441;
             public const int WORKSHEETTYPE = 2131493442;
+            public const int maintenance_info = 2131493696;
+            public const int open_data_sheet = 2131493697;
+            public const int add_existing_exemplar = 2131493698;
+            public const int open_template_sheet = 2131493699;
         }
     }
 }

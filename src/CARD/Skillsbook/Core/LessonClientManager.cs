@@ -195,6 +195,16 @@ namespace CARD.Skillsbook.Core
             return selection;
         }
 
+        /// <summary>
+        /// Stores the selection, its lesson and activity by ID, as the appointment's DTT selection.
+        /// </summary>
+        public static void SaveDttSelectionForAppointmentLocally(CARDDttSelection selection)
+        {
+            selection.LessonID = selection.Lesson.LessonID;
+            selection.SDID = selection.SD.SDID;
+            SkillsbookRepository.SaveDttSelection(selection);
+        }
+
         public static void DeleteDttSelectionForAppointmentLocally(int appointmentID)
         {
             SkillsbookRepository.DeleteDttSelection(appointmentID);
@@ -339,16 +349,18 @@ namespace CARD.Skillsbook.Core
         }
 
         /// <summary>
-        /// The NET sets of the patient (trackOutcomeID) on the data sheet, newest first, each with
-        /// its activities' share of correct trials.
+        /// The NET sets on the data sheet that ran the activity (SD trackOutcomeID) for its patient,
+        /// newest first, each with its activities' share of correct trials.
         /// </summary>
         public static List<OverallNetActivitySet> PatientOverallSummaryLocally(int trackOutcomeID, WorksheetType worksheetType)
         {
-            int patientID = trackOutcomeID;
+            var outcome = SkillsbookRepository.GetPatientSD(trackOutcomeID);
+            int patientID = outcome != null ? outcome.PatientID : 0;
             var names = PatientAppointments(patientID).ToDictionary(a => a.AppointmentID, a => a.TherapistName);
             var lessons = SkillsbookRepository.GetPatientLessons(patientID);
             return SkillsbookRepository.GetPatientTrials(patientID).Where(t => t.WorksheetType == worksheetType)
                 .GroupBy(t => new { t.AppointmentID, t.SetNumber })
+                .Where(set => set.Any(t => t.SDID == trackOutcomeID))
                 .OrderByDescending(set => set.Min(t => t.DateCreated))
                 .Select(set => new OverallNetActivitySet
                 {

@@ -70,6 +70,14 @@ namespace CARD.Skillsbook.Core
             return Table<CARDPatientSD>().Where(s => s.PatientID == patientID).OrderBy(s => s.ID).ToList();
         }
 
+        /// <summary>
+        /// The SD with that ID, of any patient and data sheet; null when none is stored.
+        /// </summary>
+        public static CARDPatientSD GetPatientSD(int sdID)
+        {
+            return Table<CARDPatientSD>().Where(s => s.SDID == sdID).FirstOrDefault();
+        }
+
         public static List<CARDPatientExemplar> GetPatientExemplars(int patientID)
         {
             return Table<CARDPatientExemplar>().Where(e => e.PatientID == patientID).OrderBy(e => e.ID).ToList();
@@ -192,6 +200,14 @@ namespace CARD.Skillsbook.Core
         public static CARDDttSelection GetDttSelection(int appointmentID)
         {
             return Table<CARDDttSelection>().Where(s => s.AppointmentID == appointmentID).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Stores the appointment's selection over the one it had.
+        /// </summary>
+        public static void SaveDttSelection(CARDDttSelection selection)
+        {
+            Upsert(selection, s => s.AppointmentID == selection.AppointmentID);
         }
 
         public static void DeleteDttSelection(int appointmentID)

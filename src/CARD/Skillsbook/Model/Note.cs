@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace CARD.Skillsbook.Model
 {
@@ -75,9 +76,10 @@ namespace CARD.Skillsbook.Model
     }
 
     /// <summary>
-    /// Answer to the safety note request; the client reads no member of it yet.
+    /// Answer to the safety note request: the patients' safety notes.
     /// </summary>
     public class SafetyModel
     {
+        public List<Note> Notes { get; set; }
     }
 }

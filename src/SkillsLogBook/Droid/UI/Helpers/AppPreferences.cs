@@ -35,6 +35,11 @@ namespace SkillsLogBook.Droid.UI.Helpers
             preferences.Edit().PutBoolean(key, value).Commit();
         }
 
+        public string getStringValue(string key, string defaultValue)
+        {
+            return preferences.GetString(key, defaultValue);
+        }
+
         public int getIngValue(string key, int defaultValue)
         {
             return preferences.GetInt(key, defaultValue);

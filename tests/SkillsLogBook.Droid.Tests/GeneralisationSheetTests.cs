@@ -1,0 +1,157 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
+using CARD.Skillsbook.Core;
+using CARD.Skillsbook.Model;
+using Xunit;
+
+namespace SkillsLogBook.Droid.Tests
+{
+    /// <summary>
+    /// The exemplar generalisation sheet (exemplars Dog 801 and Cat 802 of activity 702 "Point to
+    /// animals"; person type Mother), its trial summary and the program checklist of Mia Lopez's
+    /// appointment today (7004), whose earlier sessions are 7002, 7001 and four with generalisation
+    /// trials 7, 14, 21 and 28 days ago.
+    /// </summary>
+    public class GeneralisationSheetTests : SheetTests, IClassFixture<SheetPhoneFixture>
+    {
+        public GeneralisationSheetTests(SheetPhoneFixture phone) : base(phone)
+        {
+        }
+
+        /// <summary>
+        /// Opens Mia Lopez's appointment, started, anew (the sheets read the lessons the start
+        /// brings); her row takes another tap only a second after the last.
+        /// </summary>
+        string OpenStarted()
+        {
+            string shown = Run("tap Mia Lopez");
+            if (!shown.Contains("\"Start Appointment\""))
+                return shown;
+            Assert.Contains("\"In Progress\"", Run("tap Start Appointment"));
+            Run("back");
+            Thread.Sleep(1000);
+            return Run("tap Mia Lopez");
+        }
+
+        /// <summary>
+        /// Opens the sheet and gives Dog the person type Mother (the popover keeps its choice, so
+        /// Mother is tapped only if it is not ticked yet).
+        /// </summary>
+        string OpenSheetWithDogForMother()
+        {
+            OpenStarted();
+            string shown = Run("tap Exemplar Generalisation");
+            shown = Run("tap exemplargeneral#" + Row(shown, "Dog"), "tap Person");
+            if (!Regex.IsMatch(shown, "txtExempler TextView \"Mother\"\\s*imgSelect ImageView \\[ic_correct\\]"))
+                Run("tap Mother");
+            return Run("tap Close");
+        }
+
+        static string[] Names(string shown)
+        {
+            return Regex.Matches(shown, "exemplardefn TextView \"([^\"]*)\"").Select(m => m.Groups[1].Value).ToArray();
+        }
+
+        static int Row(string shown, string name)
+        {
+            return Array.IndexOf(Names(shown), name) + 1;
+        }
+
+        static int[] Ticks(string shown, string sd)
+        {
+            string row = Regex.Match(shown, "TextView \"" + sd + "\"(.*?)(tv_lessionDescription_checklist|Llayout_lessionTitle|$)", RegexOptions.Singleline).Groups[1].Value;
+            return Regex.Matches(row, "iv_pc_tick(\\d) ImageView \\[ic_correct\\]").Select(m => int.Parse(m.Groups[1].Value)).ToArray();
+        }
+
+        static string Page(string shown)
+        {
+            return File.ReadAllText(Regex.Match(shown, @"TADSwebviewload WebView page (\S+\.html)").Groups[1].Value);
+        }
+
+        [Fact]
+        public void An_exemplar_given_a_type_takes_trials_moves_down_and_its_set_gets_a_note()
+        {
+            string shown = OpenSheetWithDogForMother();
+            int dog = Row(shown, "Dog");
+            Assert.Matches("exemplardefn TextView \"Dog\"\\s*txtexemplargen TextView \"Person : Mother\"", shown);
+
+            shown = Run("tap teachCorrect#" + dog, "tap teachIncorrect#" + dog);
+            Assert.Contains("EGWlblTrialNumber TextView \"Trial 2\"", shown);
+            int set = LastSet(WorksheetType.ExemplarGeneralization);
+            Assert.Equal(new[] { (801, DiscreteTrialResponseType.Correct), (801, DiscreteTrialResponseType.Incorrect) },
+                         SkillsbookRepository.GetAppointmentTrials(7004).Where(t => t.WorksheetType == WorksheetType.ExemplarGeneralization && t.SetNumber == set).OrderBy(t => t.TrialNumber).Select(t => (t.ExemplarID, t.Response)));
+
+            string[] before = Names(shown);
+            shown = Run("tap exemplardown#1");
+            Assert.Equal(new[] { before[1], before[0] }, Names(shown));
+            Assert.Equal(Names(shown).Select(n => n == "Dog" ? 801 : 802), LessonClientManager.GetSelectedItemsForAppointmentLocally(7004, SelectionType.NetExemplar).OrderBy(i => i.OrderNumber).Select(i => i.ItemID));
+
+            shown = Run("tap exemplardel#" + Row(shown, "Dog"), "tap Trials");
+            Assert.Contains("popup_trial_sessionnote_head TextView \"Set " + set + " Notes\"", shown);
+            shown = Run("type popup_trialdial_txt_notes Calm and attentive", "tap Save");
+            Assert.DoesNotContain("popup_trialdial_txt_notes", shown);
+            Assert.Equal("Calm and attentive", LessonClientManager.GetTrialHistoryNote(7004, set, WorksheetType.ExemplarGeneralization).Body);
+        }
+
+        [Fact]
+        public void A_trial_on_an_exemplar_without_a_generalisation_type_is_refused()
+        {
+            string shown = OpenSheetWithDogForMother();
+            int cat = Row(shown, "Cat");
+            Assert.Matches("exemplardefn TextView \"Cat\"\\s*txtexemplargen TextView\\s*linearLayout3 LinearLayout\\s*teachCorrect LinearLayout \\(background btn_start_selector\\) \\(disabled\\)", shown);
+            int trials = SkillsbookRepository.GetAppointmentTrials(7004).Count;
+
+            Assert.Equal("nothing took the tap on 'teachCorrect#" + cat + "'", device.Execute("tap teachCorrect#" + cat));
+            Assert.Equal(trials, SkillsbookRepository.GetAppointmentTrials(7004).Count);
+        }
+
+        [Fact]
+        public void The_trial_summary_shows_the_sets_with_their_notes_and_edits_a_set_note()
+        {
+            string shown = OpenSheetWithDogForMother();
+            int dog = Row(shown, "Dog");
+            Run("tap teachCorrect#" + dog, "tap exemplardel#" + dog, "tap Trials", "type popup_trialdial_txt_notes First note", "tap Save");
+            int set = LastSet(WorksheetType.ExemplarGeneralization);
+
+            shown = Run("tap exemplardel#" + dog, "tap Trial Summary");
+            Assert.Contains("== TADSummaryAct", shown);
+            string page = Page(shown);
+            string link = "summary:set=" + set + "?AppointmentID=7004?QuestionID=702";
+            Assert.Matches("<strong>Set " + set + "</strong>.*?First note<br/><br/></div> <a href='" + Regex.Escape(link) + "'>Edit Set Note</a>", Regex.Replace(page, "\\s+", " "));
+            Assert.Contains(DateTime.Today.AddDays(-7).AddHours(9.5).ToString("g"), page);
+
+            shown = Run("link " + link);
+            Assert.Contains("txtExemplar EditText \"First note\"", shown);
+            page = Page(Run("type txtExemplar Second note", "tap txt_Save"));
+            Assert.Contains("Second note", page);
+            Assert.DoesNotContain("First note", page);
+            Assert.Equal("Second note", LessonClientManager.GetTrialHistoryNote(7004, set, WorksheetType.ExemplarGeneralization).Body);
+        }
+
+        [Fact]
+        public void The_program_checklist_shows_five_appointment_columns_that_the_arrow_moves()
+        {
+            OpenStarted();
+            string shown = Run("tap Program Checklist");
+            Assert.Contains("tv_lessionTitle_checklist TextView \"Lesson: Receptive Identification\"", shown);
+            Assert.Contains("tv_lessionTitle_checklist TextView \"Lesson: Social Play\"", shown);
+            Assert.Matches("tv_date_one TextView \"" + DateTime.Today.ToString("M/d/yyyy") + "\\\\n.*\\(In-progress\\)\"", shown);
+            Assert.Contains("tv_date_one TextView \"" + DateTime.Today.AddDays(-28).ToString("M/d/yyyy") + "\\n9:00 AM - 9:30 AM\"", shown);
+            // Column 1 (today) shows what the other tests record.
+            Assert.Equal(new[] { 3 }, Ticks(shown, "Touch colors").Where(column => column > 1));
+            Assert.Equal(new[] { 4, 5 }, Ticks(shown, "Point to animals").Where(column => column > 1));
+
+            shown = Run("tap iv_scroll_right");
+            Assert.Contains("iv_scroll_right ImageView [scroll_right]", shown);
+            Assert.Equal(new[] { 1 }, Ticks(shown, "Touch colors"));
+            Assert.Equal(new[] { 2, 3, 4, 5 }, Ticks(shown, "Point to animals"));
+
+            shown = Run("tap iv_scroll_right");
+            Assert.Contains("iv_scroll_right ImageView [scroll_right_enable]", shown);
+            Assert.Equal(new[] { 3 }, Ticks(shown, "Touch colors").Where(column => column > 1));
+        }
+    }
+}
