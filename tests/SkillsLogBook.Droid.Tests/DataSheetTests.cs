@@ -68,18 +68,12 @@ namespace SkillsLogBook.Droid.Tests
         }
 
         /// <summary>
-        /// Opens Mia Lopez's appointment, started; the tabs are made anew once it has started, as
-        /// its lessons come with the start.
+        /// Opens Mia Lopez's appointment, started (the start makes the tabs anew, with its lessons).
         /// </summary>
         protected string OpenStartedAppointment()
         {
             if (Run("tap Mia Lopez").Contains("\"Start Appointment\""))
-            {
-                Run("tap Start Appointment", "back");
-                // The row takes no second tap within a second (SingleClickListener).
-                Thread.Sleep(1100);
-                Assert.Contains("\"In Progress\"", Run("tap Mia Lopez"));
-            }
+                Assert.Contains("\"In Progress\"", Run("tap Start Appointment"));
             return device.Execute("show");
         }
 

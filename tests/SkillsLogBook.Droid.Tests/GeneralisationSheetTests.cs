@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading;
 using CARD.Skillsbook.Core;
 using CARD.Skillsbook.Model;
 using Xunit;
@@ -22,27 +21,12 @@ namespace SkillsLogBook.Droid.Tests
         }
 
         /// <summary>
-        /// Opens Mia Lopez's appointment, started, anew (the sheets read the lessons the start
-        /// brings); her row takes another tap only a second after the last.
-        /// </summary>
-        string OpenStarted()
-        {
-            string shown = Run("tap Mia Lopez");
-            if (!shown.Contains("\"Start Appointment\""))
-                return shown;
-            Assert.Contains("\"In Progress\"", Run("tap Start Appointment"));
-            Run("back");
-            Thread.Sleep(1000);
-            return Run("tap Mia Lopez");
-        }
-
-        /// <summary>
         /// Opens the sheet and gives Dog the person type Mother (the popover keeps its choice, so
         /// Mother is tapped only if it is not ticked yet).
         /// </summary>
         string OpenSheetWithDogForMother()
         {
-            OpenStarted();
+            OpenStartedAppointment();
             string shown = Run("tap Exemplar Generalisation");
             shown = Run("tap exemplargeneral#" + Row(shown, "Dog"), "tap Person");
             if (!Regex.IsMatch(shown, "txtExempler TextView \"Mother\"\\s*imgSelect ImageView \\[ic_correct\\]"))
@@ -134,7 +118,7 @@ namespace SkillsLogBook.Droid.Tests
         [Fact]
         public void The_program_checklist_shows_five_appointment_columns_that_the_arrow_moves()
         {
-            OpenStarted();
+            OpenStartedAppointment();
             string shown = Run("tap Program Checklist");
             Assert.Contains("tv_lessionTitle_checklist TextView \"Lesson: Receptive Identification\"", shown);
             Assert.Contains("tv_lessionTitle_checklist TextView \"Lesson: Social Play\"", shown);

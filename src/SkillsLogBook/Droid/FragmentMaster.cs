@@ -34,7 +34,18 @@ namespace SkillsLogBook.Droid
             SetContentView(Resource.Layout.fragment_master);
             appointment = AppointmentClientManager.GetAppointmentLocally(Intent.GetIntExtra(AppointmentIDExtra, 0));
             patientID = appointment.PatientID;
+            viewPager = FindViewById<SkillsLogBookViewPager>(Resource.Id.viewPager);
+            viewPager.SetPagingEnabled(false);
+            viewPager.AddOnPageChangeListener(this);
+            ShowTabs();
+        }
 
+        /// <summary>
+        /// Gives the pager new tabs; AppointmentFrag calls this again once the appointment has
+        /// started, as the tabs read the lessons the start downloads.
+        /// </summary>
+        public void ShowTabs()
+        {
             var settings = SettingsClientManager.AppSettings;
             var tabs = new List<FragmentList>();
             tabs.Add(new FragmentList { Title = "Appointment", FragmentName = new AppointmentFrag() });
@@ -50,10 +61,7 @@ namespace SkillsLogBook.Droid
             if (settings.ShowExemplarGeneralizationWorksheet) tabs.Add(new FragmentList { Title = "Exemplar Generalisation", FragmentName = new ExemplarGeneralisationWorksheetFrag() });
 
             var adapter = new SkillsLogBookViewPagerAdapter(this, SupportFragmentManager, tabs);
-            viewPager = FindViewById<SkillsLogBookViewPager>(Resource.Id.viewPager);
             viewPager.Adapter = adapter;
-            viewPager.SetPagingEnabled(false);
-            viewPager.AddOnPageChangeListener(this);
 
             var tabLayout = FindViewById<TabLayout>(Resource.Id.tabLayout);
             tabLayout.SetupWithViewPager(viewPager);

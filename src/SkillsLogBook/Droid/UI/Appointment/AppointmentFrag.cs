@@ -97,6 +97,7 @@ namespace SkillsLogBook.Droid.UI.Appointment
             }
             btnStartAppointment.Enabled = true;
             ShowAppointment();
+            ((FragmentMaster)Activity).ShowTabs();
         }
 
         /// <summary>
