@@ -20,21 +20,14 @@ using Android.Widget;
 namespace Android.App
 {
     [AttributeUsage(AttributeTargets.Class)]
-    public sealed class ApplicationAttribute : Attribute
-    {
-        public string Label { get; set; }
-        public string Icon { get; set; }
-        public string Theme { get; set; }
-    }
+    public sealed class ApplicationAttribute : Attribute { }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ActivityAttribute : Attribute
     {
         public string Label { get; set; }
-        public string Icon { get; set; }
         public string Theme { get; set; }
         public bool MainLauncher { get; set; }
-        public bool NoHistory { get; set; }
         public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
         public Android.Content.PM.ScreenOrientation ScreenOrientation { get; set; }
         public SoftInput WindowSoftInputMode { get; set; }
@@ -114,31 +107,22 @@ namespace Android.App
         FragmentManager fragmentManager;
 
         public Activity() { Window = new Window(this); }
-        public Activity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { Window = new Window(this); }
 
         /// <summary>Device hook: the activities not yet destroyed, the top one last.</summary>
         public static IReadOnlyList<Activity> Running { get { lock (stack) return stack.ToList(); } }
         public static Activity Top => Running.LastOrDefault();
 
         public virtual Intent Intent { get; set; }
-        public Application Application => Application.Current;
         public virtual Window Window { get; }
         public virtual ActionBar ActionBar => actionBar ?? (actionBar = new ActionBar(this));
         public virtual LayoutInflater LayoutInflater => LayoutInflater.From(this);
         public virtual FragmentManager FragmentManager => fragmentManager ?? (fragmentManager = new FragmentManager());
         public bool IsFinishing { get; private set; }
-        public bool IsDestroyed => state == Destroyed;
 
         public virtual void SetContentView(int layoutResID)
         {
             Window.ContentParent.RemoveAllViews();
             LayoutInflater.Inflate(layoutResID, Window.ContentParent, true);
-        }
-
-        public virtual void SetContentView(View view)
-        {
-            Window.ContentParent.RemoveAllViews();
-            Window.ContentParent.AddView(view, new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent));
         }
 
         public View FindViewById(int id) => Window.FindViewById(id);

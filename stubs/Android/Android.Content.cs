@@ -67,7 +67,6 @@ namespace Android.Content
 
         readonly Dictionary<string, object> extras = new Dictionary<string, object>();
 
-        public Intent() { }
         public Intent(string action) { Action = action; }
         public Intent(Context packageContext, System.Type type) { ComponentType = type; }
 
@@ -80,21 +79,13 @@ namespace Android.Content
         public Intent PutExtra(string name, string value) { extras[name] = value; return this; }
         public Intent PutExtra(string name, string[] value) { extras[name] = value; return this; }
         public Intent PutExtra(string name, int value) { extras[name] = value; return this; }
-        public Intent PutExtra(string name, bool value) { extras[name] = value; return this; }
-        public bool HasExtra(string name) => extras.ContainsKey(name);
         public string GetStringExtra(string name) => extras.TryGetValue(name, out var v) ? v as string : null;
-        public string[] GetStringArrayExtra(string name) => extras.TryGetValue(name, out var v) ? v as string[] : null;
         public int GetIntExtra(string name, int defaultValue) => extras.TryGetValue(name, out var v) && v is int i ? i : defaultValue;
-        public bool GetBooleanExtra(string name, bool defaultValue) => extras.TryGetValue(name, out var v) && v is bool b ? b : defaultValue;
 
         public override string ToString() => "Intent { " + (Action != null ? "act=" + Action + " " : "") + (Type != null ? "typ=" + Type + " " : "") + (ComponentType != null ? "cmp=" + ComponentType.FullName + " " : "") + "}";
     }
 
-    public interface IDialogInterface : Android.Runtime.IJavaObject
-    {
-        void Cancel();
-        void Dismiss();
-    }
+    public interface IDialogInterface : Android.Runtime.IJavaObject { }
 
     public class DialogClickEventArgs : EventArgs
     {
@@ -106,7 +97,6 @@ namespace Android.Content
 
     public interface ISharedPreferences : Android.Runtime.IJavaObject
     {
-        bool Contains(string key);
         string GetString(string key, string defValue);
         int GetInt(string key, int defValue);
         bool GetBoolean(string key, bool defValue);
@@ -118,10 +108,7 @@ namespace Android.Content
         ISharedPreferencesEditor PutString(string key, string value);
         ISharedPreferencesEditor PutInt(string key, int value);
         ISharedPreferencesEditor PutBoolean(string key, bool value);
-        ISharedPreferencesEditor Remove(string key);
-        ISharedPreferencesEditor Clear();
         bool Commit();
-        void Apply();
     }
 
     /// <summary>Preferences kept in FilesDir/../shared_prefs/NAME.xml, as Android keeps them.</summary>
@@ -153,7 +140,6 @@ namespace Android.Content
         }
 
         T Get<T>(string key, T defValue) { lock (values) return values.TryGetValue(key, out var v) && v is T t ? t : defValue; }
-        public bool Contains(string key) { lock (values) return values.ContainsKey(key); }
         public string GetString(string key, string defValue) => Get(key, defValue);
         public int GetInt(string key, int defValue) => Get(key, defValue);
         public bool GetBoolean(string key, bool defValue) => Get(key, defValue);
@@ -169,8 +155,6 @@ namespace Android.Content
             public ISharedPreferencesEditor PutInt(string key, int value) => Put(key, value);
             public ISharedPreferencesEditor PutBoolean(string key, bool value) => Put(key, value);
             public ISharedPreferencesEditor Remove(string key) { edits.Add(d => d.Remove(key)); return this; }
-            public ISharedPreferencesEditor Clear() { edits.Insert(0, d => d.Clear()); return this; }
-            public void Apply() => Commit();
             public bool Commit()
             {
                 lock (prefs.values)
@@ -191,9 +175,9 @@ namespace Android.Content
 namespace Android.Content.PM
 {
     [Flags]
-    public enum ConfigChanges { Keyboard = 0x10, KeyboardHidden = 0x20, Orientation = 0x80, ScreenSize = 0x400 }
+    public enum ConfigChanges { Orientation = 0x80, ScreenSize = 0x400 }
 
-    public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1 }
+    public enum ScreenOrientation { Landscape = 0 }
 
     [Flags]
     public enum PackageInfoFlags { }

@@ -10,12 +10,7 @@ namespace Android.Graphics
     {
         readonly int argb;
         public Color(int argb) { this.argb = argb; }
-        public byte A => (byte)(argb >> 24);
-        public byte R => (byte)(argb >> 16);
-        public byte G => (byte)(argb >> 8);
-        public byte B => (byte)argb;
         public int ToArgb() => argb;
-        public static implicit operator int(Color c) => c.argb;
 
         public static Color Black => new Color(unchecked((int)0xff000000));
         public static Color White => new Color(unchecked((int)0xffffffff));
@@ -47,9 +42,9 @@ namespace Android.Graphics
     }
 
     [Flags]
-    public enum PaintFlags { UnderlineText = 8, StrikeThruText = 16 }
+    public enum PaintFlags { UnderlineText = 8 }
 
-    public enum TypefaceStyle { Normal = 0, Bold = 1, Italic = 2, BoldItalic = 3 }
+    public enum TypefaceStyle { Normal = 0, Bold = 1 }
 
     public class Typeface : Java.Lang.Object { }
 
@@ -71,8 +66,6 @@ namespace Android.Graphics
     {
         public int Left, Top, Right, Bottom;
         public Rect(int left, int top, int right, int bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
-        public int Width() => Right - Left;
-        public int Height() => Bottom - Top;
     }
 
     public class Bitmap : Java.Lang.Object
@@ -89,14 +82,12 @@ namespace Android.Graphics
         public int Width { get; }
         public int Height { get; }
         public void SetPixel(int x, int y, int color) { if (x >= 0 && y >= 0 && x < Width && y < Height) pixels[y * Width + x] = color; }
-        public int GetPixel(int x, int y) => pixels[y * Width + x];
 
         public sealed class CompressFormat : Java.Lang.Object
         {
             readonly string name;
             CompressFormat(string name) { this.name = name; }
             public static CompressFormat Png { get; } = new CompressFormat("PNG");
-            public static CompressFormat Jpeg { get; } = new CompressFormat("JPEG");
             public override string ToString() => name;
         }
 

@@ -136,7 +136,6 @@ namespace Android.OS
 
     public class Handler : Java.Lang.Object
     {
-        public bool Post(Action action) { UiThread.Post(action); return true; }
         public bool PostDelayed(Action action, long delayMillis) { UiThread.PostDelayed(action, delayMillis); return true; }
     }
 
@@ -148,7 +147,7 @@ namespace Android.OS
         public ICollection<string> KeySet() => values.Keys;
     }
 
-    public enum BuildVersionCodes { Lollipop = 21, M = 23, N = 24, O = 26, P = 28 }
+    public enum BuildVersionCodes { P = 28 }
 
     /// <summary>Describes the machine the stand-in runs on.</summary>
     public class Build : Java.Lang.Object
@@ -196,7 +195,7 @@ namespace Android.Runtime
 {
     public interface IJavaObject { }
 
-    public enum JniHandleOwnership { DoNotTransfer = 0, TransferLocalRef = 1, TransferGlobalRef = 2 }
+    public enum JniHandleOwnership { DoNotTransfer = 0 }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Constructor | AttributeTargets.Property | AttributeTargets.Field)]
     public sealed class RegisterAttribute : Attribute
@@ -210,7 +209,6 @@ namespace Android.Runtime
     {
         public RaiseThrowableEventArgs(System.Exception e) { Exception = e; }
         public System.Exception Exception { get; }
-        public bool Handled { get; set; }
     }
 
     /// <summary>UnhandledExceptionRaiser hears an exception that escapes the UI thread's work (before UiThread.UnhandledException).</summary>
@@ -229,11 +227,7 @@ namespace Android.Runtime
 
 namespace Android.Util
 {
-    public interface IAttributeSet : Android.Runtime.IJavaObject
-    {
-        int AttributeCount { get; }
-        string GetAttributeValue(string namespaceUri, string name);
-    }
+    public interface IAttributeSet : Android.Runtime.IJavaObject { }
 
     [Flags]
     public enum Base64Flags { Default = 0, NoPadding = 1, NoWrap = 2, Crlf = 4, UrlSafe = 8 }
@@ -259,7 +253,6 @@ namespace Android.Util
         public int HeightPixels { get; set; } = 1200;
         public float Density { get; set; } = 2f;
         public float ScaledDensity => Density;
-        public int DensityDpi => (int)(Density * 160);
     }
 }
 
@@ -275,10 +268,8 @@ namespace Android.Net
     public class NetworkInfo : Java.Lang.Object
     {
         public bool IsConnected => ConnectivityManager.Connected;
-        public bool IsConnectedOrConnecting => ConnectivityManager.Connected;
     }
 }
 
-namespace Android.Media { internal static class Placeholder { } }
 namespace Android.Speech.Tts { internal static class Placeholder { } }
 namespace Android.Telephony { internal static class Placeholder { } }

@@ -31,15 +31,12 @@ namespace Android.Support.V4.App
         public Fragment() { }
 
         public FragmentActivity Activity => Manager?.Host;
-        public Context Context => Activity;
         public Resources Resources => (Activity ?? throw new Java.Lang.Exception("Fragment " + GetType().Name + " not attached to Activity")).Resources;
         public FragmentManager FragmentManager => Manager;
         public FragmentManager ChildFragmentManager => childManager ?? (childManager = new FragmentManager(this));
         public Fragment ParentFragment => Manager?.Parent;
         public View View { get; private set; }
         public string Tag { get; internal set; }
-        public int Id => ContainerId;
-        public bool IsAdded => Manager != null && Manager.IsAdded(this);
         public bool IsHidden { get; internal set; }
         public bool RetainInstance { get; set; }
         public bool UserVisibleHint { get; set; } = true;
@@ -109,7 +106,6 @@ namespace Android.Support.V4.App
     {
         FragmentManager fragments;
         public FragmentActivity() { }
-        public FragmentActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public FragmentManager SupportFragmentManager => fragments ?? (fragments = new FragmentManager(this));
         internal override void HostState(int fragmentState) => fragments?.DispatchState(fragmentState);
 
@@ -135,15 +131,12 @@ namespace Android.Support.V4.App
         internal FragmentActivity Host => Parent?.Activity ?? host;
         readonly FragmentActivity host;
         internal Fragment Parent { get; }
-        internal bool IsAdded(Fragment f) => added.Contains(f);
 
         internal enum Cmd { Add, Remove, Show, Hide }
         internal sealed class Op { public Cmd Cmd; public Fragment Fragment; public int ContainerId; public string Tag; public bool ReplaceContainer; }
 
         public int BackStackEntryCount => backStack.Count;
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
-        public Fragment FindFragmentByTag(string tag) => added.LastOrDefault(f => f.Tag == tag);
-        public Fragment FindFragmentById(int id) => added.LastOrDefault(f => f.ContainerId == id);
 
         /// <summary>Undoes the last back-stack transaction after the current UI-thread work.</summary>
         public void PopBackStack() => UiThread.Post(() => PopBackStackImmediate());
@@ -283,13 +276,9 @@ namespace Android.Support.V4.App
         }
 
         public FragmentTransaction Add(int containerViewId, Fragment fragment) => Op(FragmentManager.Cmd.Add, fragment, containerViewId);
-        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) => Op(FragmentManager.Cmd.Add, fragment, containerViewId, tag);
         public FragmentTransaction Add(Fragment fragment, string tag) => Op(FragmentManager.Cmd.Add, fragment, 0, tag);
         public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Op(FragmentManager.Cmd.Add, fragment, containerViewId, null, true);
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) => Op(FragmentManager.Cmd.Add, fragment, containerViewId, tag, true);
         public FragmentTransaction Remove(Fragment fragment) => Op(FragmentManager.Cmd.Remove, fragment);
-        public FragmentTransaction Show(Fragment fragment) => Op(FragmentManager.Cmd.Show, fragment);
-        public FragmentTransaction Hide(Fragment fragment) => Op(FragmentManager.Cmd.Hide, fragment);
         public FragmentTransaction AddToBackStack(string name) { ToBackStack = true; BackStackName = name; return this; }
 
         public int Commit() { Check(); manager.Enqueue(this); return ToBackStack ? manager.BackStackEntryCount : -1; }
@@ -316,8 +305,6 @@ namespace Android.Support.V4.App
             dismissed = viewDestroyed = false;
             return transaction.Add(this, tag).Commit();
         }
-
-        public virtual void Show(FragmentManager manager, string tag) => Show(manager.BeginTransaction(), tag);
 
         public virtual void Dismiss()
         {
@@ -410,10 +397,6 @@ namespace Android.Support.V4.View
 
     public abstract class PagerAdapter : Java.Lang.Object
     {
-        public const int PositionUnchanged = -1;
-        public const int PositionNone = -2;
-        internal event Action Changed;
-
         public abstract int Count { get; }
         public abstract bool IsViewFromObject(View view, Java.Lang.Object @object);
         public virtual Java.Lang.Object InstantiateItem(ViewGroup container, int position) => throw new Java.Lang.Exception("Required method instantiateItem was not overridden");
@@ -421,9 +404,7 @@ namespace Android.Support.V4.View
         public virtual void StartUpdate(ViewGroup container) { }
         public virtual void SetPrimaryItem(ViewGroup container, int position, Java.Lang.Object @object) { }
         public virtual void FinishUpdate(ViewGroup container) { }
-        public virtual int GetItemPosition(Java.Lang.Object @object) => PositionUnchanged;
         public virtual ICharSequence GetPageTitleFormatted(int position) => null;
-        public void NotifyDataSetChanged() => Changed?.Invoke();
     }
 
     /// <summary>Keeps the pages within OffscreenPageLimit of the current one as children (made on the next UI-thread turn).</summary>
@@ -434,9 +415,7 @@ namespace Android.Support.V4.View
         bool populatePending;
         readonly SortedDictionary<int, Java.Lang.Object> items = new SortedDictionary<int, Java.Lang.Object>();
         readonly List<IOnPageChangeListener> listeners = new List<IOnPageChangeListener>();
-        IPageTransformer transformer;
 
-        public ViewPager(Context context) : base(context) { }
         public ViewPager(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public interface IOnPageChangeListener : IJavaObject
@@ -458,7 +437,6 @@ namespace Android.Support.V4.View
             {
                 if (adapter != null)
                 {
-                    adapter.Changed -= DataSetChanged;
                     adapter.StartUpdate(this);
                     foreach (var kv in items) adapter.DestroyItem(this, kv.Key, kv.Value);
                     adapter.FinishUpdate(this);
@@ -466,12 +444,10 @@ namespace Android.Support.V4.View
                 }
                 adapter = value;
                 current = 0;
-                if (adapter != null) adapter.Changed += DataSetChanged;
                 RequestPopulate();
             }
         }
 
-        public int CurrentItem { get => current; set => SetCurrentItemInternal(value); }
         public int OffscreenPageLimit { get; set; } = 1;
 
         public virtual void SetCurrentItem(int item, bool smoothScroll) => SetCurrentItemInternal(item);
@@ -488,16 +464,10 @@ namespace Android.Support.V4.View
         }
 
         public void AddOnPageChangeListener(IOnPageChangeListener listener) => listeners.Add(listener);
-        public void RemoveOnPageChangeListener(IOnPageChangeListener listener) => listeners.Remove(listener);
-        public void SetPageTransformer(bool reverseDrawingOrder, IPageTransformer transformer) => this.transformer = transformer;
 
         protected virtual void OnPageScrolled(int position, float offset, int offsetPixels)
         {
             foreach (var l in listeners.ToList()) l.OnPageScrolled(position, offset, offsetPixels);
-            if (transformer == null || adapter == null) return;
-            foreach (var kv in items)
-                for (int i = 0; i < ChildCount; i++)
-                    if (adapter.IsViewFromObject(GetChildAt(i), kv.Value)) transformer.TransformPage(GetChildAt(i), kv.Key - position - offset);
         }
 
         public override bool OnTouchEvent(MotionEvent e) => adapter != null && adapter.Count > 0;
@@ -505,17 +475,8 @@ namespace Android.Support.V4.View
         public override bool CanScrollHorizontally(int direction) => adapter != null && (direction < 0 ? current > 0 : current < adapter.Count - 1);
         public virtual bool ExecuteKeyEvent(KeyEvent e) => false;
 
-        /// <summary>Device hook: whether a child is the page at CurrentItem.</summary>
+        /// <summary>Device hook: whether a child is the current page.</summary>
         public bool IsCurrentPage(View child) => adapter != null && items.TryGetValue(current, out var o) && adapter.IsViewFromObject(child, o);
-
-        void DataSetChanged()
-        {
-            adapter.StartUpdate(this);
-            foreach (var kv in items.ToList())
-                if (adapter.GetItemPosition(kv.Value) == PagerAdapter.PositionNone) { adapter.DestroyItem(this, kv.Key, kv.Value); items.Remove(kv.Key); }
-            adapter.FinishUpdate(this);
-            RequestPopulate();
-        }
 
         void RequestPopulate()
         {
@@ -545,7 +506,6 @@ namespace Android.Support.V4.Widget
 {
     public class SwipeRefreshLayout : ViewGroup
     {
-        public SwipeRefreshLayout(Context context) : base(context) { }
         public SwipeRefreshLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
 #pragma warning disable CS0067 // raised by a pull-down gesture, which the stand-in has none of
         public event EventHandler Refresh;
@@ -555,8 +515,6 @@ namespace Android.Support.V4.Widget
         public virtual void SetColorSchemeResources(params int[] colorResIds) => ColorSchemeResources = colorResIds;
     }
 }
-
-namespace Android.Support.V4.Content { internal static class Placeholder { } }
 
 namespace Android.Support.V7.Widget
 {
@@ -571,7 +529,6 @@ namespace Android.Support.V7.Widget
         readonly List<ViewHolder> holders = new List<ViewHolder>();
         readonly List<OnScrollListener> scrollListeners = new List<OnScrollListener>();
 
-        public RecyclerView(Context context) : base(context) { }
         public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public const int ScrollStateIdle = 0;
@@ -584,7 +541,6 @@ namespace Android.Support.V7.Widget
             public Android.Views.View ItemView { get; }
             public int Position => position;
             public int AdapterPosition => position;
-            public int LayoutPosition => position;
             public int ItemViewType { get; internal set; }
         }
 
@@ -595,15 +551,11 @@ namespace Android.Support.V7.Widget
             public abstract void OnBindViewHolder(ViewHolder holder, int position);
             public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
             public virtual int GetItemViewType(int position) => 0;
-            public virtual long GetItemId(int position) => -1;
             public void NotifyDataSetChanged() => Attached.ToList().ForEach(r =>
             {
                 if (r.computingLayout) throw new Java.Lang.Exception("Cannot call this method while RecyclerView is computing a layout or scrolling");
                 r.RequestLayout();
             });
-            public void NotifyItemChanged(int position) => NotifyDataSetChanged();
-            public void NotifyItemInserted(int position) => NotifyDataSetChanged();
-            public void NotifyItemRemoved(int position) => NotifyDataSetChanged();
             public virtual void OnAttachedToRecyclerView(RecyclerView recyclerView) { }
             public virtual void OnDetachedFromRecyclerView(RecyclerView recyclerView) { }
             public virtual void OnViewRecycled(Java.Lang.Object holder) { }
@@ -616,7 +568,6 @@ namespace Android.Support.V7.Widget
             internal RecyclerView Recycler;
             internal int First;
             public int ItemCount => Recycler?.adapter?.ItemCount ?? 0;
-            public int ChildCount => Recycler?.ChildCount ?? 0;
             internal virtual int VisibleCount(int from) => ItemCount - from;
         }
 
@@ -640,9 +591,6 @@ namespace Android.Support.V7.Widget
             RequestLayout();
         }
 
-        public Adapter GetAdapter() => adapter;
-        public LayoutManager GetLayoutManager() => layout;
-
         public virtual void SetLayoutManager(LayoutManager layout)
         {
             this.layout = layout;
@@ -651,7 +599,6 @@ namespace Android.Support.V7.Widget
         }
 
         public virtual void AddOnScrollListener(OnScrollListener listener) => scrollListeners.Add(listener);
-        public virtual void RemoveOnScrollListener(OnScrollListener listener) => scrollListeners.Remove(listener);
 
         /// <summary>Brings the item into the visible range; listeners hear OnScrolled(0, 0) if the range moved.</summary>
         public virtual void ScrollToPosition(int position)
@@ -770,12 +717,7 @@ namespace Android.Support.V7.Widget
     }
 }
 
-namespace Android.Support.V7.App
-{
-    public class AppCompatActivity : Android.Support.V4.App.FragmentActivity { }
-}
-
-namespace Android.Support.V7.AppCompat { internal static class Placeholder { } }
+namespace Android.Support.V7.App { internal static class Placeholder { } }
 namespace Android.Support.V7.View.Menu { internal static class Placeholder { } }
 namespace Android.Support.Design.Internal { internal static class Placeholder { } }
 
@@ -787,7 +729,6 @@ namespace Android.Support.Design.Widget
         readonly List<Tab> tabs = new List<Tab>();
         Android.Support.V4.View.ViewPager pager;
 
-        public TabLayout(Context context) : base(context) { }
         public TabLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public int TabCount => tabs.Count;
@@ -825,7 +766,6 @@ namespace Android.Support.Design.Widget
             public int Position { get; }
             public string Text { get => title.Text; set => title.Text = value; }
             public Android.Views.View CustomView { get; private set; }
-            public bool IsSelected => parent.pager?.CurrentItem == Position;
 
             public Tab SetCustomView(Android.Views.View view)
             {

@@ -13,7 +13,7 @@ namespace Android.Text
 {
     public interface ISpanned : ICharSequence { }
 
-    public enum FromHtmlOptions { ModeLegacy = 0, ModeCompact = 63 }
+    public enum FromHtmlOptions { ModeLegacy = 0 }
 
     public class Html : Java.Lang.Object
     {
@@ -60,7 +60,6 @@ namespace Android.Text
 
 namespace Android.Text.Format { internal static class Placeholder { } }
 namespace Android.Text.Method { internal static class Placeholder { } }
-namespace Android.Text.Style { internal static class Placeholder { } }
 
 namespace Android.Webkit
 {
@@ -80,7 +79,6 @@ namespace Android.Webkit
     {
         WebViewClient client;
 
-        public WebView(Context context) : base(context) { }
         public WebView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public virtual WebSettings Settings { get; } = new WebSettings();

@@ -195,7 +195,6 @@ namespace Android.Views
             child.Parent = this;
         }
         public virtual void RemoveView(View view) { if (children.Remove(view)) view.Parent = null; }
-        public virtual void RemoveViewAt(int index) => RemoveView(children[index]);
         public virtual void RemoveAllViews() { foreach (var c in children.ToList()) RemoveView(c); }
 
         public virtual bool OnInterceptTouchEvent(MotionEvent ev) => false;
@@ -219,7 +218,6 @@ namespace Android.Views
 
         public class LayoutParams : Java.Lang.Object
         {
-            public const int FillParent = -1;
             public const int MatchParent = -1;
             public const int WrapContent = -2;
             public LayoutParams(int width, int height) { Width = width; Height = height; }
@@ -230,11 +228,6 @@ namespace Android.Views
         public class MarginLayoutParams : LayoutParams
         {
             public MarginLayoutParams(int width, int height) : base(width, height) { }
-            public int LeftMargin { get; set; }
-            public int TopMargin { get; set; }
-            public int RightMargin { get; set; }
-            public int BottomMargin { get; set; }
-            public void SetMargins(int left, int top, int right, int bottom) { LeftMargin = left; TopMargin = top; RightMargin = right; BottomMargin = bottom; }
         }
     }
 
@@ -384,8 +377,6 @@ namespace Android.Views
         readonly XElement element;
         public XmlAttributes(XElement element) { this.element = element; }
         public string this[string name] => (string)element.Attribute(XName.Get(name, Resources.AndroidNs));
-        public int AttributeCount => element.Attributes().Count();
-        public string GetAttributeValue(string namespaceUri, string name) => (string)element.Attribute(XName.Get(name, namespaceUri ?? ""));
 
         /// <summary>Literal text or @string/name.</summary>
         public string Text(string v) => v.StartsWith("@string/") ? Resources.Unescape(Resources.Value("string", v.Substring(8))) : v.StartsWith("@") ? v : Resources.Unescape(v);
@@ -407,4 +398,3 @@ namespace Android.Views
 }
 
 namespace Android.Views.Animations { internal static class Placeholder { } }
-namespace Android.Views.InputMethods { internal static class Placeholder { } }

@@ -21,7 +21,7 @@ namespace Android.Widget
         public TextView(Context context) : base(context) { }
         public TextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
-        public enum BufferType { Normal = 0, Spannable = 1, Editable = 2 }
+        public enum BufferType { Normal = 0 }
 
         public event EventHandler<TextChangedEventArgs> TextChanged;
 
@@ -84,7 +84,6 @@ namespace Android.Widget
 
     public class EditText : TextView
     {
-        public EditText(Context context) : base(context) { Clickable = true; }
         public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { Clickable = true; }
         public int SelectionStart { get; private set; }
         public void SetSelection(int index)
@@ -102,7 +101,6 @@ namespace Android.Widget
 
     public class ImageView : View
     {
-        public ImageView(Context context) : base(context) { }
         public ImageView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         /// <summary>The drawable id last shown (0 when none).</summary>
         public int ImageResource { get; private set; }
@@ -166,14 +164,12 @@ namespace Android.Widget
 
     public class ScrollView : FrameLayout
     {
-        public ScrollView(Context context) : base(context) { }
         public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public class Toolbar : ViewGroup
     {
         public Toolbar(Context context) : base(context) { }
-        public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public int ContentInsetLeft { get; private set; }
         public int ContentInsetRight { get; private set; }
         public virtual void SetContentInsetsAbsolute(int contentInsetLeft, int contentInsetRight) { ContentInsetLeft = contentInsetLeft; ContentInsetRight = contentInsetRight; }
@@ -182,7 +178,6 @@ namespace Android.Widget
     public interface IAdapter : Android.Runtime.IJavaObject
     {
         int Count { get; }
-        Java.Lang.Object GetItem(int position);
         long GetItemId(int position);
         View GetView(int position, View convertView, ViewGroup parent);
     }
@@ -193,7 +188,6 @@ namespace Android.Widget
     {
         internal event Action Changed;
         public abstract int Count { get; }
-        public abstract Java.Lang.Object GetItem(int position);
         public abstract long GetItemId(int position);
         public abstract View GetView(int position, View convertView, ViewGroup parent);
         public virtual void NotifyDataSetChanged() => Changed?.Invoke();
@@ -202,12 +196,10 @@ namespace Android.Widget
     public abstract class BaseAdapter<T> : BaseAdapter
     {
         public abstract T this[int position] { get; }
-        public override Java.Lang.Object GetItem(int position) => (object)this[position] as Java.Lang.Object;
     }
 
     public abstract class AdapterView : ViewGroup
     {
-        protected AdapterView(Context context) : base(context) { }
         protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public event EventHandler<ItemClickEventArgs> ItemClick;
@@ -230,14 +222,6 @@ namespace Android.Widget
         }
 
         internal virtual long ItemIdAt(int position) => position;
-
-        /// <summary>The row position of a view inside one of the rows, or -1.</summary>
-        public int GetPositionForView(View view)
-        {
-            for (var v = view; v != null; v = v.Parent as View)
-                if (v.Parent == this) return IndexOfChild(v);
-            return -1;
-        }
     }
 
     /// <summary>Holds one row view per adapter item (made by GetView when the adapter is set or changed, on the next UI-thread turn).</summary>
@@ -246,7 +230,6 @@ namespace Android.Widget
         IListAdapter adapter;
         bool populatePending;
 
-        public ListView(Context context) : base(context) { }
         public ListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public IListAdapter Adapter
@@ -277,7 +260,7 @@ namespace Android.Widget
         internal override bool StacksVertically => true;
     }
 
-    public enum ToastLength { Short = 0, Long = 1 }
+    public enum ToastLength { Long = 1 }
 
     /// <summary>Shows its text on the stand-in's console.</summary>
     public class Toast : Java.Lang.Object

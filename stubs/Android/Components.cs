@@ -29,10 +29,7 @@ namespace PopOver
     /// <summary>A popover: the given layout, shown by adding it to a view group, dismissed by removing it.</summary>
     public class PopoverView : RelativeLayout
     {
-        public const int PopoverArrowDirectionUp = 1;
-        public const int PopoverArrowDirectionDown = 2;
         public const int PopoverArrowDirectionLeft = 4;
-        public const int PopoverArrowDirectionRight = 8;
         public const int PopoverArrowDirectionAny = 15;
 
         public interface PopoverViewDelegate
@@ -88,7 +85,6 @@ namespace SignaturePad
     {
         readonly List<PointF[]> strokes = new List<PointF[]>();
 
-        public SignaturePadView(Context context) : this(context, null) { }
         public SignaturePadView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             ClearLabel = new TextView(context) { Text = "Clear" };
@@ -143,11 +139,8 @@ namespace RadialProgress
 {
     public class RadialProgressView : View
     {
-        public RadialProgressView(Context context) : base(context) { }
         public RadialProgressView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public float Value { get; set; }
-        public float MinValue { get; set; }
-        public float MaxValue { get; set; } = 100;
     }
 }
 

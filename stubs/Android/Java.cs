@@ -7,7 +7,6 @@ namespace Java.Lang
     public class Object : Android.Runtime.IJavaObject, IDisposable
     {
         public Object() { }
-        public Object(IntPtr handle, Android.Runtime.JniHandleOwnership transfer) { }
         public virtual void Dispose() { }
         public static implicit operator Object(int value) => new Integer(value);
         public static implicit operator Object(string value) => value == null ? null : new String(value);
@@ -44,7 +43,6 @@ namespace Java.Lang
     {
         readonly int value;
         public Integer(int value) { this.value = value; }
-        public int IntValue() => value;
         protected override object Value => value;
     }
 
@@ -66,13 +64,11 @@ namespace Java.Lang
 
     public class Throwable : System.Exception
     {
-        public Throwable() { }
         public Throwable(string message) : base(message) { }
     }
 
     public class Exception : Throwable
     {
-        public Exception() { }
         public Exception(string message) : base(message) { }
     }
 }

@@ -33,11 +33,7 @@ namespace ServiceStack
 
     public interface IReturnVoid { }
 
-    public class ResponseStatus
-    {
-        public string ErrorCode { get; set; }
-        public string Message { get; set; }
-    }
+    public class ResponseStatus { }
 
     public class WebServiceException : Exception
     {
