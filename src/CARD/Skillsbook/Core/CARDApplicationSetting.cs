@@ -33,24 +33,14 @@ namespace CARD.Skillsbook.Core
         public ServiceType ServiceType { get; set; }
 
         /// <summary>
-        /// The service address of each ServiceType; an empty one means the service at
-        /// ServiceHost:ServicePort, by default the service stand-in on this machine.
+        /// The service address, by default the service stand-in on this machine.
         /// </summary>
-        public string DevelopmentUrl { get; set; }
-        public string QAUrl { get; set; }
-        public string StageUrl { get; set; }
-        public string ProductionUrl { get; set; }
         public string ServiceHost { get; set; } = "127.0.0.1";
         public int ServicePort { get; set; } = 5080;
 
         public string ServiceUrl
         {
-            get
-            {
-                string[] urls = { DevelopmentUrl, QAUrl, StageUrl, ProductionUrl };
-                string typeUrl = urls[(int)ServiceType];
-                return string.IsNullOrEmpty(typeUrl) ? "http://" + ServiceHost + ":" + ServicePort : typeUrl;
-            }
+            get { return "http://" + ServiceHost + ":" + ServicePort; }
         }
 
         public bool IsProduction

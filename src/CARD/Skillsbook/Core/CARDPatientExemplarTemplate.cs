@@ -14,10 +14,7 @@ namespace CARD.Skillsbook.Core
         [Indexed]
         public int PatientID { get; set; }
         public int WorksheetType { get; set; }
-        public string TemplateName { get; set; }
         public bool IsShownInLogbook { get; set; }
-        public bool IsMandatory { get; set; }
-        public int PAExemplarID { get; set; }
         public string ExemplarIDs { get; set; }
 
         [Ignore]

@@ -5,8 +5,7 @@ using SQLite;
 namespace CARD.Skillsbook.Core
 {
     /// <summary>
-    /// An activity (SD) of a patient's lesson on one data sheet; EoText is shown when NameHTML is
-    /// empty.
+    /// An activity (SD) of a patient's lesson on one data sheet.
     /// </summary>
     public class CARDPatientSD : BusinessEntityAutoIncrementBase
     {
@@ -22,5 +21,14 @@ namespace CARD.Skillsbook.Core
         public string EoText { get; set; }
         public string ResponseHTML { get; set; }
         public bool PotentiallyLost { get; set; }
+
+        /// <summary>
+        /// What the screens show: NameHTML, or EoText when NameHTML is empty.
+        /// </summary>
+        [Ignore]
+        public string DisplayText
+        {
+            get { return string.IsNullOrEmpty(NameHTML) ? EoText : NameHTML; }
+        }
     }
 }

@@ -72,10 +72,7 @@ namespace CARD.Skillsbook.Core
                 ID = t.patientExemplarTemplateId,
                 PatientID = t.patientId,
                 WorksheetType = t.worksheetType,
-                TemplateName = t.templateName,
                 IsShownInLogbook = t.isShownInLogbook,
-                IsMandatory = t.isMandatory,
-                PAExemplarID = t.paExemplarId,
                 ExemplarIDList = t.exemplarIds ?? new List<int>()
             }).ToList();
         }

@@ -340,7 +340,7 @@ namespace CARD.Skillsbook.Core
                     LessonName = l.Name,
                     SDs = sds.Where(s => s.LessonID == l.LessonID).GroupBy(s => s.SDID).Select(g => new ProgramCheckListSDs
                     {
-                        SDText = SDText(g.First()),
+                        SDText = g.First().DisplayText,
                         isHighPriority = g.Any(s => s.IsHighPriority),
                         isChecked = appointments.Select(a => tried.Contains(Tuple.Create(a.AppointmentID, g.Key))).ToList()
                     }).ToList()
@@ -375,7 +375,7 @@ namespace CARD.Skillsbook.Core
                     {
                         var sd = GetSDLocally(patientID, a.Key, worksheetType);
                         var lesson = lessons.FirstOrDefault(l => sd != null && l.LessonID == sd.LessonID);
-                        return new OverallNetActivity { LessonName = lesson != null ? lesson.Name : "", ActivityName = sd != null ? SDText(sd) : "", TargetCorrect = PercentCorrect(a) };
+                        return new OverallNetActivity { LessonName = lesson != null ? lesson.Name : "", ActivityName = sd != null ? sd.DisplayText : "", TargetCorrect = PercentCorrect(a) };
                     }).ToList()
                 }).ToList();
         }
@@ -386,11 +386,6 @@ namespace CARD.Skillsbook.Core
         static float PercentCorrect(IEnumerable<CARDPatientTrial> trials)
         {
             return (float)trials.Count(t => t.Response == DiscreteTrialResponseType.Correct && t.CARDPromptID == 0) / trials.Count();
-        }
-
-        static string SDText(CARDPatientSD sd)
-        {
-            return string.IsNullOrEmpty(sd.NameHTML) ? sd.EoText : sd.NameHTML;
         }
 
         /// <summary>

@@ -55,14 +55,6 @@ namespace CARD.Skillsbook.Core
             }
         }
 
-        /// <summary>
-        /// IDs of the appointments whose local changes wait in the sync queue.
-        /// </summary>
-        static HashSet<int> PendingAppointmentIDs()
-        {
-            return new HashSet<int>(Table<TableDirtyRow>().Where(r => r.Table == RepositoryTable.Appointment).ToList().Select(r => r.RowKeyInt));
-        }
-
         public static int SaveAppointment(CARDAppointment appointment)
         {
             Upsert(appointment, a => a.AppointmentID == appointment.AppointmentID && a.UserType == appointment.UserType);
@@ -96,7 +88,7 @@ namespace CARD.Skillsbook.Core
         /// </summary>
         public static void UpdateAppointmentsForDayRange(List<CARDAppointment> appointments, int therapistID, UserType userType, DateTime dayStart, DateTime dayEnd)
         {
-            var pending = PendingAppointmentIDs();
+            var pending = PendingRowKeys(RepositoryTable.Appointment);
             foreach (var stored in GetAppointmentsForEmployeeAndDayRange(therapistID, userType, dayStart, dayEnd).Where(a => !pending.Contains(a.AppointmentID)))
             {
                 Ready<CARDAppointment>().Delete(stored);
@@ -125,7 +117,7 @@ namespace CARD.Skillsbook.Core
         /// </summary>
         public static void UpdateAppointments(List<CARDAppointment> appointments, UserType userType, int max, DateTime cutoff, SignatureType signatureType, int therapistID, int patientSiteID, int patientID)
         {
-            UpdateAppointments(appointments, PendingAppointmentIDs());
+            UpdateAppointments(appointments, PendingRowKeys(RepositoryTable.Appointment));
         }
 
         /// <summary>
@@ -242,7 +234,7 @@ namespace CARD.Skillsbook.Core
         /// </summary>
         public static void UpdateAuthorizedRepNamesForPatient(List<CARDAuthorizedRepsForPatient> reps, int patientSiteID, int patientID, bool isParentOnly, UserType userType)
         {
-            var pending = new HashSet<int>(Table<TableDirtyRow>().Where(r => r.Table == RepositoryTable.AuthorizedRepresentativeName).ToList().Select(r => r.RowKeyInt));
+            var pending = PendingRowKeys(RepositoryTable.AuthorizedRepresentativeName);
             var stored = Table<CARDAuthorizedRepsForPatient>().Where(r => r.PatientSiteID == patientSiteID && r.PatientID == patientID && r.UserType == userType && (!isParentOnly || r.IsParentOrGuardian)).ToList();
             stored.Where(r => !pending.Contains(r.ID)).ToList().ForEach(r => Ready<CARDAuthorizedRepsForPatient>().Delete(r));
             var kept = stored.Where(r => pending.Contains(r.ID)).Select(r => r.AuthorizedRepName).ToList();

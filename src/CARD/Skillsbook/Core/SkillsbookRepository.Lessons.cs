@@ -215,11 +215,6 @@ namespace CARD.Skillsbook.Core
             Table<CARDDttSelection>().Delete(s => s.AppointmentID == appointmentID);
         }
 
-        public static List<CARDMandNote> GetMandNotes(int appointmentID)
-        {
-            return Table<CARDMandNote>().Where(n => n.AppointmentID == appointmentID).ToList();
-        }
-
         public static CARDMandNote GetMandNote(int id)
         {
             return Table<CARDMandNote>().Where(n => n.ID == id).FirstOrDefault();

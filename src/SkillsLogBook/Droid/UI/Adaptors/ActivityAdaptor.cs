@@ -20,7 +20,6 @@ namespace SkillsLogBook.Droid.UI.Adaptors
         public List<CARDPatientSD> PatientSD;
         Action<int, View> activityClick;
         Activity context;
-        WorksheetType worksheetType;
         RelativeLayout rootView;
 
         public ActivityAdaptor(List<CARDPatientSD> sds, Action<int, View> activityClick, Activity context, WorksheetType worksheetType, RelativeLayout rootView)
@@ -28,7 +27,6 @@ namespace SkillsLogBook.Droid.UI.Adaptors
             PatientSD = sds;
             this.activityClick = activityClick;
             this.context = context;
-            this.worksheetType = worksheetType;
             this.rootView = rootView;
         }
 
@@ -48,7 +46,7 @@ namespace SkillsLogBook.Droid.UI.Adaptors
             var row = (CheckListHolder)holder;
             var sd = PatientSD[position];
             row.ItemView.SetTag(Resource.Id.Tag_ID, sd.SDID);
-            row.Text.SetText(Html.FromHtml(string.IsNullOrEmpty(sd.NameHTML) ? sd.EoText : sd.NameHTML), TextView.BufferType.Normal);
+            row.Text.SetText(Html.FromHtml(sd.DisplayText), TextView.BufferType.Normal);
             row.Maintenance.Visibility = sd.PotentiallyLost ? ViewStates.Visible : ViewStates.Gone;
         }
     }

@@ -8,7 +8,6 @@ using CARD.Skillsbook.Core.Worksheets;
 using CARD.Skillsbook.Model;
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace SkillsLogBook.Droid.UI.Adaptors
 {
@@ -23,7 +22,6 @@ namespace SkillsLogBook.Droid.UI.Adaptors
     public class ExcemplerWorksheetRecyclerAdaptor : TrialSheetAdaptor
     {
         public List<CARDPatientExemplar> Exemplars;
-        RelativeLayout relChangeActivity;
         ImageView ivBackArrow;
         TextView tvChangeActivity;
         TrialLocationType? trialLocation;
@@ -37,7 +35,6 @@ namespace SkillsLogBook.Droid.UI.Adaptors
                    appointment, WorksheetType.NetExemplar, btnUndo, btnStartStop, relChangeActivity, lblTrialNumber, recyclerPromptsView, exwpanelPrompts)
         {
             Exemplars = exemplars;
-            this.relChangeActivity = relChangeActivity;
             this.ivBackArrow = ivBackArrow;
             this.tvChangeActivity = tvChangeActivity;
             this.trialLocation = trialLocation;
@@ -59,8 +56,9 @@ namespace SkillsLogBook.Droid.UI.Adaptors
         {
             View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.trial_worksheet_list_row, parent, false);
             var holder = new ExemplarRowHolder(itemView, Respond);
-            holder.Up.Click += (sender, e) => Move(holder.AdapterPosition, -1);
-            holder.Down.Click += (sender, e) => Move(holder.AdapterPosition, 1);
+            var selectionType = isTemplateScreen ? SelectionType.NetExemplarTemplate : SelectionType.NetExemplar;
+            holder.Up.Click += (sender, e) => Move(Exemplars, holder.AdapterPosition, -1, x => x.ExemplarID, selectionType);
+            holder.Down.Click += (sender, e) => Move(Exemplars, holder.AdapterPosition, 1, x => x.ExemplarID, selectionType);
             return holder;
         }
 
@@ -69,7 +67,7 @@ namespace SkillsLogBook.Droid.UI.Adaptors
             var row = (ExemplarRowHolder)holder;
             var exemplar = Exemplars[position];
             var sd = LessonClientManager.GetSDLocally(exemplar.PatientID, exemplar.QuestionID, WorksheetType.NetExemplar);
-            row.Head.SetText(Html.FromHtml(sd == null ? "" : string.IsNullOrEmpty(sd.NameHTML) ? sd.EoText : sd.NameHTML), TextView.BufferType.Normal);
+            row.Head.SetText(Html.FromHtml(sd == null ? "" : sd.DisplayText), TextView.BufferType.Normal);
             row.Name.SetText(Html.FromHtml(exemplar.NameHTML ?? ""), TextView.BufferType.Normal);
             row.ShowCounts(trialManager, exemplar.ExemplarID);
         }
@@ -99,21 +97,6 @@ namespace SkillsLogBook.Droid.UI.Adaptors
             Record(sd, ClientModelConverters.ToCARDExemplarInfo(exemplar, ExemplarUsageType.Target, position), response);
             if (running)
                 createTrial();
-        }
-
-        /// <summary>
-        /// Moves the exemplar a place up (-1) or down (1) and keeps that order for the appointment.
-        /// </summary>
-        void Move(int position, int step)
-        {
-            int other = position + step;
-            if (other < 0 || other >= Exemplars.Count)
-                return;
-            var exemplar = Exemplars[position];
-            Exemplars[position] = Exemplars[other];
-            Exemplars[other] = exemplar;
-            LessonClientManager.UpdateSelectedItemsForAppointmentLocally(Exemplars.Select(e => e.ExemplarID).ToList(), appointment.AppointmentID, isTemplateScreen ? SelectionType.NetExemplarTemplate : SelectionType.NetExemplar);
-            NotifyDataSetChanged();
         }
     }
 }

@@ -8,7 +8,6 @@ using CARD.Skillsbook.Core;
 using CARD.Skillsbook.Core.Worksheets;
 using CARD.Skillsbook.Model;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace SkillsLogBook.Droid.UI.Adaptors
 {
@@ -39,8 +38,8 @@ namespace SkillsLogBook.Droid.UI.Adaptors
             holder.btnCorrect.Click += (sender, e) => Record(sds[holder.AdapterPosition], null, DiscreteTrialResponseType.Correct);
             holder.btnNoResponse.Click += (sender, e) => Record(sds[holder.AdapterPosition], null, DiscreteTrialResponseType.NoResponse);
             holder.btnIncorrect.Click += (sender, e) => Record(sds[holder.AdapterPosition], null, DiscreteTrialResponseType.Incorrect);
-            holder.btnUp.Click += (sender, e) => Move(holder.AdapterPosition, -1);
-            holder.btnDown.Click += (sender, e) => Move(holder.AdapterPosition, 1);
+            holder.btnUp.Click += (sender, e) => Move(sds, holder.AdapterPosition, -1, s => s.SDID, SelectionType.NetSD);
+            holder.btnDown.Click += (sender, e) => Move(sds, holder.AdapterPosition, 1, s => s.SDID, SelectionType.NetSD);
             holder.btnpopup.Click += (sender, e) => ShowHistory(sds[holder.AdapterPosition]);
             holder.iv_netActivitymaintainence.Click += (sender, e) => CommonFunction.ShowMaintenanceIcon(context, rootView, (View)sender);
             return holder;
@@ -58,7 +57,7 @@ namespace SkillsLogBook.Droid.UI.Adaptors
 
             row.sdhead.Text = "Activity " + (position + 1);
             row.lessonName.Text = lesson != null ? lesson.Name : "";
-            row.txtSD.SetText(Html.FromHtml(string.IsNullOrEmpty(sd.NameHTML) ? sd.EoText : sd.NameHTML), TextView.BufferType.Normal);
+            row.txtSD.SetText(Html.FromHtml(sd.DisplayText), TextView.BufferType.Normal);
             row.txtResponse.SetText(Html.FromHtml(sd.ResponseHTML ?? ""), TextView.BufferType.Normal);
             row.txtActcount.Text = "Trials: " + total;
             row.txtCorrect.Text = correct.ToString();
@@ -66,21 +65,6 @@ namespace SkillsLogBook.Droid.UI.Adaptors
             row.txtIncorrect.Text = incorrect.ToString();
             row.rp_row_netactivity_progress.Value = total == 0 ? 0 : 100f * correct / total;
             row.iv_netActivitymaintainence.Visibility = sd.PotentiallyLost ? ViewStates.Visible : ViewStates.Gone;
-        }
-
-        /// <summary>
-        /// Moves the activity a place up (-1) or down (1) and keeps that order for the appointment.
-        /// </summary>
-        void Move(int position, int step)
-        {
-            int other = position + step;
-            if (other < 0 || other >= sds.Count)
-                return;
-            var sd = sds[position];
-            sds[position] = sds[other];
-            sds[other] = sd;
-            LessonClientManager.UpdateSelectedItemsForAppointmentLocally(sds.Select(s => s.SDID).ToList(), appointment.AppointmentID, SelectionType.NetSD);
-            NotifyDataSetChanged();
         }
 
         void ShowHistory(CARDPatientSD sd)

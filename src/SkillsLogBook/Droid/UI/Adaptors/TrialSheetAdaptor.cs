@@ -125,6 +125,22 @@ namespace SkillsLogBook.Droid.UI.Adaptors
             UpdateUI();
         }
 
+        /// <summary>
+        /// Moves the row a place up (-1) or down (1) and keeps that order of the items' IDs for the
+        /// appointment.
+        /// </summary>
+        protected void Move<T>(List<T> items, int position, int step, Func<T, int> id, SelectionType selectionType)
+        {
+            int other = position + step;
+            if (other < 0 || other >= items.Count)
+                return;
+            var item = items[position];
+            items[position] = items[other];
+            items[other] = item;
+            LessonClientManager.UpdateSelectedItemsForAppointmentLocally(items.Select(id).ToList(), appointment.AppointmentID, selectionType);
+            NotifyDataSetChanged();
+        }
+
         void SaveTrial(CARDPatientTrial trial)
         {
             OnSaving(trial);

@@ -46,7 +46,7 @@ namespace SkillsLogBook.Droid.UI.Fragments
                 selection.PatientID = appointment.PatientID;
 
                 view.FindViewById<TextView>(Resource.Id.lessonName).Text = selection.Lesson.Name;
-                view.FindViewById<TextView>(Resource.Id.txtsdheader).SetText(Html.FromHtml(string.IsNullOrEmpty(selection.SD.NameHTML) ? selection.SD.EoText : selection.SD.NameHTML), TextView.BufferType.Normal);
+                view.FindViewById<TextView>(Resource.Id.txtsdheader).SetText(Html.FromHtml(selection.SD.DisplayText), TextView.BufferType.Normal);
                 view.FindViewById<RelativeLayout>(Resource.Id.RelChangeActivity).Click += ChangeActivity_Click;
 
                 trialManager = new NetTrialWorksheet(appointment.TherapistID, appointment.PatientID, appointment.AppointmentID, appointment.Date, appointment.UserType, WorksheetType.Dtt);

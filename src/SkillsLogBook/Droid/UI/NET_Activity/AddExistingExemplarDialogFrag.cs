@@ -21,10 +21,7 @@ namespace SkillsLogBook.Droid.UI.NET_Activity
     {
         Activity context;
         NetExemplarWorksheetFrag owner;
-        RelativeLayout rootView;
-        NetTrialWorksheet trialManager;
         bool isTemplateScreen;
-        List<CARDPatientExemplar> exemplars;
 
         public AddExistingExemplarDialogFrag() { }
 
@@ -32,8 +29,6 @@ namespace SkillsLogBook.Droid.UI.NET_Activity
         {
             this.context = context;
             this.owner = owner;
-            this.rootView = rootView;
-            this.trialManager = trialManager;
             this.isTemplateScreen = isTemplateScreen;
         }
 
@@ -41,7 +36,7 @@ namespace SkillsLogBook.Droid.UI.NET_Activity
         {
             var appointment = ((FragmentMaster)context).getCARDAppointment();
             var shown = new HashSet<int>(owner.Worksheetadapter.Exemplars.Select(e => e.ExemplarID));
-            exemplars = SkillsbookRepository.GetPatientExemplars(appointment.PatientID).Where(e => e.WorksheetType == WorksheetType.NetExemplar && !shown.Contains(e.ExemplarID)).ToList();
+            var exemplars = SkillsbookRepository.GetPatientExemplars(appointment.PatientID).Where(e => e.WorksheetType == WorksheetType.NetExemplar && !shown.Contains(e.ExemplarID)).ToList();
 
             var dialog = new Dialog(context);
             dialog.SetTitle(context.Resources.GetString(Resource.String.add_existing_exemplar));

@@ -94,7 +94,7 @@ namespace SkillsLogBook.Droid.UI.NET_Activity
 
         static string Text(CARDPatientSD sd)
         {
-            return sd == null ? "" : Html.FromHtml(string.IsNullOrEmpty(sd.NameHTML) ? sd.EoText : sd.NameHTML).ToString();
+            return sd == null ? "" : Html.FromHtml(sd.DisplayText).ToString();
         }
 
         List<int> LoadChosen()

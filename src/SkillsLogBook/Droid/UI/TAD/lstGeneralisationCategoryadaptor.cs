@@ -8,22 +8,33 @@ using SkillsLogBook.Droid.UI.Adaptors;
 namespace SkillsLogBook.Droid.UI.TAD
 {
     /// <summary>
-    /// The generalization categories of the generalization popover, in a ListView. Each row is made
-    /// and bound by RecyclerGeneralisationTypeCategoryadaptor in category mode and carries its
-    /// position in the txtExemplarID tag, which the popover's ItemClick reads.
+    /// The generalization categories of the generalization popover, in a ListView, made and bound
+    /// by RecyclerGeneralisationTypeCategoryadaptor in category mode.
     /// </summary>
-    public class lstGeneralisationCategoryadaptor : BaseAdapter<GeneralizationCategory>
+    public class lstGeneralisationCategoryadaptor : lstGeneralisationRowsadaptor<GeneralizationCategory>
     {
-        readonly List<GeneralizationCategory> items;
+        public lstGeneralisationCategoryadaptor(Activity context, List<GeneralizationCategory> items)
+            : base(items, new RecyclerGeneralisationTypeCategoryadaptor(context, items, true, null))
+        {
+        }
+    }
+
+    /// <summary>
+    /// Rows of the generalization popover's ListViews, each made and bound by the recycler adaptor
+    /// and carrying its position in the txtExemplarID tag, which the popover's ItemClick reads.
+    /// </summary>
+    public class lstGeneralisationRowsadaptor<T> : BaseAdapter<T>
+    {
+        readonly List<T> items;
         readonly RecyclerGeneralisationTypeCategoryadaptor rows;
 
-        public lstGeneralisationCategoryadaptor(Activity context, List<GeneralizationCategory> items)
+        public lstGeneralisationRowsadaptor(List<T> items, RecyclerGeneralisationTypeCategoryadaptor rows)
         {
             this.items = items;
-            rows = new RecyclerGeneralisationTypeCategoryadaptor(context, items, true, null);
+            this.rows = rows;
         }
 
-        public override GeneralizationCategory this[int position] => items[position];
+        public override T this[int position] => items[position];
 
         public override int Count => items.Count;
 

@@ -1,40 +1,19 @@
 using System.Collections.Generic;
 using Android.App;
-using Android.Views;
-using Android.Widget;
 using CARD.Skillsbook.Core;
 using SkillsLogBook.Droid.UI.Adaptors;
 
 namespace SkillsLogBook.Droid.UI.TAD
 {
     /// <summary>
-    /// The generalization types of one category in the generalization popover, in a ListView. Each
-    /// row is made and bound by RecyclerGeneralisationTypeCategoryadaptor in type mode and carries
-    /// its position in the txtExemplarID tag, which the popover's ItemClick reads.
+    /// The generalization types of one category in the generalization popover, in a ListView, made
+    /// and bound by RecyclerGeneralisationTypeCategoryadaptor in type mode.
     /// </summary>
-    public class lstGeneralisationTypeadaptor : BaseAdapter<CARDGeneralizationType>
+    public class lstGeneralisationTypeadaptor : lstGeneralisationRowsadaptor<CARDGeneralizationType>
     {
-        readonly List<CARDGeneralizationType> items;
-        readonly RecyclerGeneralisationTypeCategoryadaptor rows;
-
         public lstGeneralisationTypeadaptor(Activity context, List<CARDGeneralizationType> items)
+            : base(items, new RecyclerGeneralisationTypeCategoryadaptor(context, items, false, null))
         {
-            this.items = items;
-            rows = new RecyclerGeneralisationTypeCategoryadaptor(context, items, false, null);
-        }
-
-        public override CARDGeneralizationType this[int position] => items[position];
-
-        public override int Count => items.Count;
-
-        public override long GetItemId(int position) => position;
-
-        public override View GetView(int position, View convertView, ViewGroup parent)
-        {
-            var holder = rows.OnCreateViewHolder(parent, 0);
-            rows.OnBindViewHolder(holder, position);
-            holder.ItemView.SetTag(Resource.Id.txtExemplarID, position);
-            return holder.ItemView;
         }
     }
 }
