@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using CARD.Core.Model;
 using CARD.Skillsbook.Core;
 using CARD.Skillsbook.Model;
@@ -55,6 +56,9 @@ namespace CARD.Tests
         public void Therapist_notes_stay_local_until_the_appointment_is_completed()
         {
             var appointment = Appointment(CARDAppointmentState.InProgress);
+            appointment.MileageDriven = -1;
+            Assert.Equal("MileageDriven", Assert.Single(AppointmentClientManager.SaveTherapistNote(appointment)).MemberNames.Single());
+            Assert.Null(SkillsbookRepository.GetAppointment(30, UserType.Employee));
             appointment.MileageDriven = 12.5;
 
             Assert.Empty(AppointmentClientManager.SaveTherapistNote(appointment));

@@ -22,6 +22,7 @@ namespace CARD.Tests
             var note = new CARDPatientNote { PatientID = 12, AppointmentID = 30, NoteType = NoteTypes.Correspondence, Note = "Called the parent", DateCreated = DateTime.Now };
             var appointment = new CARDAppointment { AppointmentID = 30, PatientID = 12, State = CARDAppointmentState.Scheduled };
 
+            Assert.NotEmpty(PatientNotesClientManager.SaveNote(new CARDPatientNote { PatientID = 12, AppointmentID = 30, NoteType = NoteTypes.Correspondence }, appointment));
             Assert.Empty(PatientNotesClientManager.SaveNote(note, appointment));
 
             var row = Assert.Single(SkillsbookRepository.GetDirtyRows(RepositoryTable.Note, ServiceType.Development, UserType.Employee));

@@ -169,7 +169,7 @@ namespace SkillsLogBook.Droid.Tests
             Assert.Matches("<td>Social Play</td>\\s*<td colspan=\"3\">Take turns in a game</td>\\s*<td>50%</td>", page);
             Assert.DoesNotContain("Greets peers", page);
 
-            Run("back", "tap Appointment", "tap Stop Appointment", "tap Yes", "tap btnSaveStartAppointment", "sign signaturePadView", "tap btn_submit");
+            Run("back", "tap Appointment", "tap Stop Appointment", "tap Yes", "type txtsessionnote Took turns in a game", "tap btnSaveStartAppointment", "sign signaturePadView", "tap btn_submit");
             var expected = trials.Select(t => (t.SDID, t.Response)).ToList();
             for (int i = 0; i < 150; i++)
             {

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel.DataAnnotations;
 using CARD.Core.Model;
 using CARD.Core.Utilities;
 using SQLite;
@@ -36,7 +37,9 @@ namespace CARD.Skillsbook.Core
         public bool IsAuthorizedRepresentativeSignatureCaptured { get; set; }
         public bool IsTherapistSignatureCaptured { get; set; }
 
+        [Range(0, double.MaxValue)]
         public double MileageDriven { get; set; }
+        [Range(0, int.MaxValue)]
         public int DriveTime { get; set; }
         public string DriveTimeNotes { get; set; }
         public string MileageNotes { get; set; }

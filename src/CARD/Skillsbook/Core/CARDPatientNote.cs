@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel.DataAnnotations;
 using CARD.Core.Model;
 using CARD.Skillsbook.Model;
 using SQLite;
@@ -22,6 +23,7 @@ namespace CARD.Skillsbook.Core
         public UserType UserType { get; set; }
 
         public string Title { get; set; }
+        [Required]
         public string Note { get; set; }
         public int AuthorTherapistID { get; set; }
         public int AuthorUserID { get; set; }
