@@ -11,43 +11,16 @@ using Xunit;
 namespace SkillsLogBook.Droid.Tests
 {
     /// <summary>
-    /// The service stand-in, whose store the tests read, and the phone with the app in a new
-    /// temporary files folder.
-    /// </summary>
-    public sealed class AppointmentPhoneFixture : IDisposable
-    {
-        readonly ServiceHost service = ServiceHost.Start();
-
-        public AppointmentPhoneFixture()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "skillslogbook-phone-" + Guid.NewGuid().ToString("N"));
-            Device = new Device(Path.Combine(folder, "files"), service.Url);
-        }
-
-        public Device Device { get; }
-
-        public CardService.Store Store
-        {
-            get { return service.Store; }
-        }
-
-        public void Dispose()
-        {
-            service.Dispose();
-        }
-    }
-
-    /// <summary>
     /// An appointment's screens through the phone, as alex.rivera (therapist 101): today Mia Lopez
     /// (7004, safety note 3301, clinic note 4001) and Noah Patel (7005), tomorrow Mia Lopez (7006);
     /// Mia's appointment of 3 days ago (7001) lacks the therapist's signature.
     /// </summary>
-    public class AppointmentTests : IClassFixture<AppointmentPhoneFixture>
+    public class AppointmentTests : IClassFixture<PhoneFixture>
     {
         readonly Device device;
         readonly CardService.Store store;
 
-        public AppointmentTests(AppointmentPhoneFixture phone)
+        public AppointmentTests(PhoneFixture phone)
         {
             device = phone.Device;
             store = phone.Store;
@@ -64,11 +37,6 @@ namespace SkillsLogBook.Droid.Tests
             foreach (string command in commands)
                 Assert.Equal("", device.Execute(command));
             return device.Execute("show");
-        }
-
-        static string DayLink(DateTime day)
-        {
-            return "td-" + day.Day + "/" + day.ToString("MMMM") + "/" + day.Year;
         }
 
         /// <summary>
@@ -164,7 +132,7 @@ namespace SkillsLogBook.Droid.Tests
         public void An_appointment_created_on_the_chosen_day_is_listed_on_the_home_screen_and_in_the_stand_in()
         {
             DateTime day = DateTime.Today.AddDays(4);
-            string shown = Run("link " + DayLink(day));
+            string shown = Run("link " + StartTests.DayLink(day));
             Assert.DoesNotContain("txtName TextView", shown);
 
             shown = Run("tap Create Appointment");
@@ -184,7 +152,7 @@ namespace SkillsLogBook.Droid.Tests
         [Fact]
         public void Starting_an_appointment_of_another_day_is_refused()
         {
-            string shown = Run("link " + DayLink(DateTime.Today.AddDays(1)), "tap Mia Lopez", "tap Start Appointment");
+            string shown = Run("link " + StartTests.DayLink(DateTime.Today.AddDays(1)), "tap Mia Lopez", "tap Start Appointment");
 
             Assert.Contains("\"This appointment cannot be started today.\"", shown);
             Assert.Contains("appointmentStatusLabel TextView \"Scheduled\"", shown);

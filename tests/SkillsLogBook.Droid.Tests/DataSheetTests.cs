@@ -12,33 +12,6 @@ using Xunit;
 namespace SkillsLogBook.Droid.Tests
 {
     /// <summary>
-    /// The service stand-in, whose store the tests read, and the phone with the app in a new
-    /// temporary files folder.
-    /// </summary>
-    public sealed class SheetPhoneFixture : IDisposable
-    {
-        readonly ServiceHost service = ServiceHost.Start();
-
-        public SheetPhoneFixture()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "skillslogbook-phone-" + Guid.NewGuid().ToString("N"));
-            Device = new Device(Path.Combine(folder, "files"), service.Url);
-        }
-
-        public Device Device { get; }
-
-        public CardService.Store Store
-        {
-            get { return service.Store; }
-        }
-
-        public void Dispose()
-        {
-            service.Dispose();
-        }
-    }
-
-    /// <summary>
     /// The data sheets of alex.rivera's appointment with Mia Lopez today (7004), started through
     /// its Appointment tab: DTT lesson "Receptive Identification" (activity 701 "Touch colors",
     /// exemplars Red 811 and Blue 812), NET activities 701, 703 "Take turns in a game" and 704,
@@ -49,7 +22,7 @@ namespace SkillsLogBook.Droid.Tests
         protected readonly Device device;
         protected readonly CardService.Store store;
 
-        protected SheetTests(SheetPhoneFixture phone)
+        protected SheetTests(PhoneFixture phone)
         {
             device = phone.Device;
             store = phone.Store;
@@ -83,9 +56,9 @@ namespace SkillsLogBook.Droid.Tests
         }
     }
 
-    public class DataSheetTests : SheetTests, IClassFixture<SheetPhoneFixture>
+    public class DataSheetTests : SheetTests, IClassFixture<PhoneFixture>
     {
-        public DataSheetTests(SheetPhoneFixture phone) : base(phone)
+        public DataSheetTests(PhoneFixture phone) : base(phone)
         {
         }
 
@@ -141,9 +114,9 @@ namespace SkillsLogBook.Droid.Tests
         }
     }
 
-    public class NetActivitySheetTests : SheetTests, IClassFixture<SheetPhoneFixture>
+    public class NetActivitySheetTests : SheetTests, IClassFixture<PhoneFixture>
     {
-        public NetActivitySheetTests(SheetPhoneFixture phone) : base(phone)
+        public NetActivitySheetTests(PhoneFixture phone) : base(phone)
         {
         }
 

@@ -14,9 +14,9 @@ namespace SkillsLogBook.Droid.Tests
     /// appointment today (7004), whose earlier sessions are 7002, 7001 and four with generalisation
     /// trials 7, 14, 21 and 28 days ago.
     /// </summary>
-    public class GeneralisationSheetTests : SheetTests, IClassFixture<SheetPhoneFixture>
+    public class GeneralisationSheetTests : SheetTests, IClassFixture<PhoneFixture>
     {
-        public GeneralisationSheetTests(SheetPhoneFixture phone) : base(phone)
+        public GeneralisationSheetTests(PhoneFixture phone) : base(phone)
         {
         }
 

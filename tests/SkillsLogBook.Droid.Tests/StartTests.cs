@@ -23,6 +23,11 @@ namespace SkillsLogBook.Droid.Tests
 
         public Device Device { get; }
 
+        public CardService.Store Store
+        {
+            get { return service.Store; }
+        }
+
         public void Dispose()
         {
             service.Dispose();
@@ -58,7 +63,7 @@ namespace SkillsLogBook.Droid.Tests
             return File.ReadAllText(Regex.Match(shown, @"page (\S+\.html)").Groups[1].Value);
         }
 
-        static string DayLink(DateTime day)
+        internal static string DayLink(DateTime day)
         {
             return "td-" + day.Day + "/" + day.ToString("MMMM") + "/" + day.Year;
         }
