@@ -116,7 +116,7 @@ namespace Android.App
         public virtual Window Window { get; }
         public virtual ActionBar ActionBar => actionBar ?? (actionBar = new ActionBar(this));
         public virtual LayoutInflater LayoutInflater => LayoutInflater.From(this);
-        public virtual FragmentManager FragmentManager => fragmentManager ?? (fragmentManager = new FragmentManager());
+        public virtual FragmentManager FragmentManager => fragmentManager ?? (fragmentManager = new FragmentManager(this));
         public bool IsFinishing { get; private set; }
 
         public virtual void SetContentView(int layoutResID)
@@ -384,17 +384,27 @@ namespace Android.App
         }
     }
 
-    // The framework (non-support) fragments: only looked up by tag, never added, in the app.
+    /// <summary>
+    /// A framework (non-support) fragment: added to a container of its activity's window, it makes
+    /// its view and is told the activity is created; hidden, shown and removed at commit.
+    /// </summary>
     public class Fragment : Java.Lang.Object
     {
         public string Tag { get; internal set; }
         public bool IsHidden { get; internal set; }
+        public Activity Activity { get; internal set; }
+        public Android.Content.Res.Resources Resources => Activity.Resources;
+        internal View View;
+
+        public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
+        public virtual void OnActivityCreated(Bundle savedInstanceState) { }
     }
 
     public class FragmentManager : Java.Lang.Object
     {
         internal readonly List<Fragment> Added = new List<Fragment>();
-        internal FragmentManager() { }
+        internal readonly Activity Host;
+        internal FragmentManager(Activity host) { Host = host; }
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
         public Fragment FindFragmentByTag(string tag) => Added.LastOrDefault(f => f.Tag == tag);
     }
@@ -404,8 +414,43 @@ namespace Android.App
         readonly FragmentManager manager;
         readonly List<Action> ops = new List<Action>();
         internal FragmentTransaction(FragmentManager manager) { this.manager = manager; }
-        public FragmentTransaction Remove(Fragment fragment) { ops.Add(() => manager.Added.Remove(NotNull(fragment))); return this; }
-        public FragmentTransaction Show(Fragment fragment) { ops.Add(() => NotNull(fragment).IsHidden = false); return this; }
+
+        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag)
+        {
+            ops.Add(() =>
+            {
+                var container = manager.Host.FindViewById(containerViewId) as ViewGroup ?? throw new Java.Lang.Exception("No view found for id 0x" + containerViewId.ToString("x") + " for fragment " + fragment.GetType().Name);
+                manager.Added.Add(fragment);
+                fragment.Tag = tag;
+                fragment.Activity = manager.Host;
+                fragment.View = fragment.OnCreateView(LayoutInflater.From(manager.Host), container, null);
+                if (fragment.View != null) container.AddView(fragment.View);
+                SetHidden(fragment, fragment.IsHidden);
+                fragment.OnActivityCreated(null);
+            });
+            return this;
+        }
+
+        public FragmentTransaction Remove(Fragment fragment)
+        {
+            ops.Add(() =>
+            {
+                manager.Added.Remove(NotNull(fragment));
+                (fragment.View?.Parent as ViewGroup)?.RemoveView(fragment.View);
+                fragment.View = null;
+            });
+            return this;
+        }
+
+        public FragmentTransaction Show(Fragment fragment) { ops.Add(() => SetHidden(NotNull(fragment), false)); return this; }
+        public FragmentTransaction Hide(Fragment fragment) { ops.Add(() => SetHidden(NotNull(fragment), true)); return this; }
+
+        static void SetHidden(Fragment f, bool hidden)
+        {
+            f.IsHidden = hidden;
+            if (f.View != null) f.View.Visibility = hidden ? ViewStates.Gone : ViewStates.Visible;
+        }
+
         static Fragment NotNull(Fragment f) => f ?? throw new Java.Lang.Exception("Attempt to use a null fragment in a transaction");
         public int Commit() { UiThread.Post(() => ops.ForEach(op => op())); return -1; }
     }

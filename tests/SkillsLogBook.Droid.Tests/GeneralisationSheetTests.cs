@@ -10,7 +10,7 @@ namespace SkillsLogBook.Droid.Tests
 {
     /// <summary>
     /// The exemplar generalisation sheet (exemplars Dog 801 and Cat 802 of activity 702 "Point to
-    /// animals"; person type Mother), its trial summary and the program checklist of Mia Lopez's
+    /// animals", Nose and Ear of activity 707 "Touch body parts"; person type Mother), its trial summary and the program checklist of Mia Lopez's
     /// appointment today (7004), whose earlier sessions are 7002, 7001 and four with generalisation
     /// trials 7, 14, 21 and 28 days ago.
     /// </summary>
@@ -27,7 +27,8 @@ namespace SkillsLogBook.Droid.Tests
         string OpenSheetWithDogForMother()
         {
             OpenStartedAppointment();
-            string shown = Run("tap Exemplar Generalisation");
+            string shown = Run("tap Exemplar Generalisation", "tap Receptive Identification: Point to animals");
+            Assert.Equal(new[] { "Dog", "Cat" }, Names(shown).OrderByDescending(n => n));
             shown = Run("tap exemplargeneral#" + Row(shown, "Dog"), "tap Person");
             if (!Regex.IsMatch(shown, "txtExempler TextView \"Mother\"\\s*imgSelect ImageView \\[ic_correct\\]"))
                 Run("tap Mother");
@@ -78,6 +79,19 @@ namespace SkillsLogBook.Droid.Tests
             shown = Run("type popup_trialdial_txt_notes Calm and attentive", "tap Save");
             Assert.DoesNotContain("popup_trialdial_txt_notes", shown);
             Assert.Equal("Calm and attentive", LessonClientManager.GetTrialHistoryNote(7004, set, WorksheetType.ExemplarGeneralization).Body);
+        }
+
+        [Fact]
+        public void Change_activity_once_the_set_is_stopped_returns_to_the_chooser_for_another_activity()
+        {
+            string shown = OpenSheetWithDogForMother();
+            Assert.Contains("EGWRelChangeActivity RelativeLayout (background btn_inactive) (disabled)", shown);
+            Assert.Equal("nothing took the tap on 'Change Activity'", device.Execute("tap Change Activity"));
+
+            shown = Run("tap EGWbtnStop", "tap Change Activity");
+            Assert.DoesNotContain("EGWlstWorksheet", shown);
+            Assert.Contains("textitem TextView \"Receptive Identification: Point to animals\"", shown);
+            Assert.Equal(new[] { "Nose", "Ear" }, Names(Run("tap Receptive Identification: Touch body parts")));
         }
 
         [Fact]

@@ -6,19 +6,25 @@ using Android.Views;
 using Android.Widget;
 using CARD.Skillsbook.Core;
 using CARD.Skillsbook.Model;
-using SkillsLogBook.Droid.UI.Helpers;
 
 namespace SkillsLogBook.Droid
 {
     /// <summary>
-    /// The exemplar generalisation data sheet, a FragmentMaster tab: the client's exemplars of that
-    /// sheet, in the order last saved for the appointment, on lstExemplarGeneralisationWorksheetAdaptor
-    /// (which starts a set as the sheet opens). A tap on a prompt button selects its prompt for the
-    /// next trials, a second tap clears it.
+    /// The exemplar generalisation data sheet of one activity (SD), opened from the tab's chooser on
+    /// the activity's FragmentManager: the client's exemplars of that activity and sheet, in the order
+    /// last saved for the appointment, on lstExemplarGeneralisationWorksheetAdaptor (which starts a set
+    /// as the sheet opens). A tap on a prompt button selects its prompt for the next trials, a second
+    /// tap clears it.
     /// </summary>
-    public class ExemplarGeneralisationWorksheetFrag : BaseFragment
+    public class ExemplarGeneralisationWorksheetFrag : Android.App.Fragment
     {
         View view;
+        readonly int sdID;
+
+        public ExemplarGeneralisationWorksheetFrag(int sdID)
+        {
+            this.sdID = sdID;
+        }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
@@ -31,7 +37,7 @@ namespace SkillsLogBook.Droid
             base.OnActivityCreated(savedInstanceState);
             CARDAppointment appointment = ((FragmentMaster)Activity).getCARDAppointment();
             var order = LessonClientManager.ReorderSelectedItemsList(LessonClientManager.GetSelectedItemsForAppointmentLocally(appointment.AppointmentID, SelectionType.NetExemplar)).Select(i => i.ItemID).ToList();
-            var exemplars = SkillsbookRepository.GetPatientExemplars(appointment.PatientID).Where(e => e.WorksheetType == WorksheetType.ExemplarGeneralization)
+            var exemplars = SkillsbookRepository.GetPatientExemplars(appointment.PatientID).Where(e => e.WorksheetType == WorksheetType.ExemplarGeneralization && e.QuestionID == sdID)
                 .OrderBy(e => order.Contains(e.ExemplarID) ? order.IndexOf(e.ExemplarID) : order.Count).ThenBy(e => e.ExemplarNumber)
                 .Select((e, i) => ClientModelConverters.ToCARDExemplarInfo(e, ExemplarUsageType.None, i)).ToList();
 

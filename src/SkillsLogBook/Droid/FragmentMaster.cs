@@ -58,7 +58,7 @@ namespace SkillsLogBook.Droid
             if (settings.ShowNetSdWorksheet) tabs.Add(new FragmentList { Title = "NET Activity", FragmentName = new UI.NET_Activity.NetSelectionFrag(SelectionType.NetSD) });
             if (settings.ShowNetExemplarWorksheet) tabs.Add(new FragmentList { Title = "NET Exemplar", FragmentName = new UI.NET_Activity.NetSelectionFrag(SelectionType.NetExemplar) });
             // Exemplar generalisation sheet here, if settings.ShowExemplarGeneralizationWorksheet.
-            if (settings.ShowExemplarGeneralizationWorksheet) tabs.Add(new FragmentList { Title = "Exemplar Generalisation", FragmentName = new ExemplarGeneralisationWorksheetFrag() });
+            if (settings.ShowExemplarGeneralizationWorksheet) tabs.Add(new FragmentList { Title = "Exemplar Generalisation", FragmentName = new ExemplarGeneralisationTabFrag() });
 
             var adapter = new SkillsLogBookViewPagerAdapter(this, SupportFragmentManager, tabs);
             viewPager.Adapter = adapter;

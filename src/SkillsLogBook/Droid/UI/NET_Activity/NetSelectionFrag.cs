@@ -52,14 +52,7 @@ namespace SkillsLogBook.Droid.UI.NET_Activity
                 itemIDs = new List<int>();
                 var names = new List<string>();
                 if (selectionType == SelectionType.NetSD)
-                {
-                    foreach (var lesson in LessonClientManager.GetLessonsForPatientLocally(patientID, WorksheetType.NetSD))
-                        foreach (var sd in LessonClientManager.GetSDsForLessonLocally(patientID, lesson.LessonID, WorksheetType.NetSD))
-                        {
-                            itemIDs.Add(sd.SDID);
-                            names.Add(lesson.Name + ": " + Text(sd));
-                        }
-                }
+                    ListSDs(patientID, WorksheetType.NetSD, itemIDs, names);
                 else
                 {
                     foreach (var exemplar in SkillsbookRepository.GetPatientExemplars(patientID).Where(e => e.WorksheetType == WorksheetType.NetExemplar))
@@ -90,6 +83,20 @@ namespace SkillsLogBook.Droid.UI.NET_Activity
         string SheetShownKey
         {
             get { return Resources.GetString(selectionType == SelectionType.NetSD ? Resource.String.IsFrag_NetChangeActivity : Resource.String.IsFrag_ExemplarDetailsTrial); }
+        }
+
+        /// <summary>
+        /// The patient's activities (SDs) of a sheet, as "Lesson: SD" rows; the exemplar
+        /// generalisation tab's chooser lists them too.
+        /// </summary>
+        internal static void ListSDs(int patientID, WorksheetType worksheetType, List<int> sdIDs, List<string> names)
+        {
+            foreach (var lesson in LessonClientManager.GetLessonsForPatientLocally(patientID, worksheetType))
+                foreach (var sd in LessonClientManager.GetSDsForLessonLocally(patientID, lesson.LessonID, worksheetType))
+                {
+                    sdIDs.Add(sd.SDID);
+                    names.Add(lesson.Name + ": " + Text(sd));
+                }
         }
 
         static string Text(CARDPatientSD sd)
