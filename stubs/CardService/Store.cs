@@ -180,7 +180,8 @@ namespace CardService
     }
 
     /// <summary>
-    /// Reads "today[+-N][ HH:mm]" as a date relative to the service's start day, else a plain date.
+    /// Reads "today[+-N][ HH:mm]" as a date relative to the service's start day, else a plain date;
+    /// in a text field, as that date's text (as the app writes a session note's times).
     /// </summary>
     class RelativeDateConverter : JsonConverter
     {
@@ -189,7 +190,7 @@ namespace CardService
 
         public RelativeDateConverter(DateTime today) { this.today = today; }
 
-        public override bool CanConvert(Type objectType) { return objectType == typeof(DateTime) || objectType == typeof(DateTime?); }
+        public override bool CanConvert(Type objectType) { return objectType == typeof(DateTime) || objectType == typeof(DateTime?) || objectType == typeof(string); }
 
         public override bool CanWrite { get { return false; } }
 
@@ -199,9 +200,10 @@ namespace CardService
             if (reader.Value is DateTime) return reader.Value;
             string text = (string)reader.Value;
             var match = form.Match(text);
-            if (!match.Success) return DateTime.Parse(text, CultureInfo.InvariantCulture);
+            if (!match.Success) return objectType == typeof(string) ? text : DateTime.Parse(text, CultureInfo.InvariantCulture);
             var day = today.AddDays(match.Groups["days"].Success ? int.Parse(match.Groups["days"].Value) : 0);
-            return match.Groups["time"].Success ? day + TimeSpan.Parse(match.Groups["time"].Value) : day;
+            var date = match.Groups["time"].Success ? day + TimeSpan.Parse(match.Groups["time"].Value) : day;
+            return objectType == typeof(string) ? date.ToString() : date;
         }
 
         public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer) { throw new NotSupportedException(); }

@@ -122,7 +122,7 @@ namespace SkillsLogBook.Droid.Tests
             string home = device.Execute("show");
 
             Assert.Contains("lbldate TextView \"" + tomorrow.ToLongDateString() + "\"", home);
-            Assert.Contains("txtName TextView \"Mia Lopez\"", home);
+            Assert.Matches("txtName TextView \"Mia Lopez\"\\s*txtStatus TextView \"Scheduled\"\\s*txtDatefrmto TextView \"" + tomorrow.ToString("M/dd/yyyy") + " 9:00 AM - 11:00 AM\"", home);
             Assert.DoesNotContain("txtName TextView \"Noah Patel\"", home);
             Assert.Matches("class=\"active\">\\s*<a href=\"" + DayLink(tomorrow) + "\">", Page(home));
         }

@@ -56,8 +56,9 @@ namespace SkillsLogBook.Droid.UI.Adaptors
                 itemHolder.txtStatus.Text = itemHolder.txtStatus.Text;
 
                 // Shows date, start and end, e.g. "3/05/2024 9:30 AM - 11:00 AM"; the date part
-                // uses the start time.
-                itemHolder.txtDatefrmto.Text = string.Format("{0:M/dd/yyyy} {1:h:mm tt} - {2:h:mm tt}",  item.ActualStartTime, item.ActualStartTime, item.ActualEndTime);
+                // uses the start time. An appointment not yet started shows its scheduled times.
+                bool notStarted = item.ActualStartTime == default(DateTime);
+                itemHolder.txtDatefrmto.Text = string.Format("{0:M/dd/yyyy} {1:h:mm tt} - {2:h:mm tt}", notStarted ? item.ScheduledStartTime : item.ActualStartTime, notStarted ? item.ScheduledStartTime : item.ActualStartTime, notStarted ? item.ScheduledEndTime : item.ActualEndTime);
 
                 // A complete appointment shows a check; otherwise scheduled is orange and every
                 // other state red.
