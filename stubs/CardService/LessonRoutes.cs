@@ -1,7 +1,8 @@
 // Stands in for the remote service's lesson routes that the library's ServiceProxy calls: a
 // patient's lessons with SDs, exemplars, prompts, generalization types and trial history; the posts
-// of trials, set notes, exemplars, generalization types and mand notes; lesson notes. Trials posted
-// for an appointment replace those stored for it and show in later lesson reads.
+// of trials, set notes, exemplars, generalization types and mand notes; lesson notes; a patient's
+// mastery criteria. Trials posted for an appointment replace those stored for it and show in later
+// lesson reads.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,6 +31,7 @@ namespace CardService
         public List<LessonNote> LessonNotes { get; set; } = new List<LessonNote>();
         public List<Trial> Trials { get; set; } = new List<Trial>();
         public List<TrialSetNote> TrialSetNotes { get; set; } = new List<TrialSetNote>();
+        public List<MasteryCriteria> MasteryCriteria { get; set; } = new List<MasteryCriteria>();
     }
 
     public static class LessonRoutes
@@ -66,6 +68,7 @@ namespace CardService
                 return new IntReturn { Value = type.GeneralizationTypeID };
             });
             app.Api("GET,POST", "/lesson/note", store, r => data.LessonNotes.Where(n => n.PatientID == r.Int("PatientID") && n.LessonID == r.Int("LessonID")).ToList());
+            app.Api("GET", "/masterycriteria", store, r => data.MasteryCriteria.Where(c => c.PatientID == r.Int("PatientID")).ToList());
             app.Keep("/skill/note", store, r => new IntReturn { Value = store.NewID() });
         }
 

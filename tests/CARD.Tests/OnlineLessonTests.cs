@@ -20,7 +20,7 @@ namespace CARD.Tests
         }
 
         [Fact]
-        public async Task Starting_an_appointment_loads_the_patients_lessons_sds_exemplars_prompts_and_trial_history()
+        public async Task Starting_an_appointment_loads_the_patients_lessons_sds_exemplars_prompts_trial_history_and_mastery_criteria()
         {
             var appointment = AppointmentClientManager.GetAppointmentsForDay(DateTime.Today).Single(a => a.AppointmentID == 7004);
 
@@ -36,6 +36,10 @@ namespace CARD.Tests
             var history = LessonClientManager.PatientOverallSummaryLocally(703, WorksheetType.NetSD);
             Assert.Equal(new[] { (7002, "Alex Rivera"), (7001, "Alex Rivera") }, history.Select(s => (s.AppointmentID, s.TherapistName)));
             Assert.Equal(new[] { 0.5f, 1f }, history[1].Activities.Select(a => a.TargetCorrect));
+            var own = LessonClientManager.GetMasteryCriteriaLocally(501, 702, WorksheetType.ExemplarGeneralization);
+            Assert.Equal((0.9, 1.0, 3, 1), (own.PercentageAll, own.PercentageTargets, own.Nights, own.Therapists));
+            var sheet = LessonClientManager.GetMasteryCriteriaLocally(501, 701, WorksheetType.ExemplarGeneralization);
+            Assert.Equal((0.8, 0.8, 2, 2), (sheet.PercentageAll, sheet.PercentageTargets, sheet.Nights, sheet.Therapists));
         }
 
         [Fact]

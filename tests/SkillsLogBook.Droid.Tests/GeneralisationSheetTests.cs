@@ -106,6 +106,8 @@ namespace SkillsLogBook.Droid.Tests
             string link = "summary:set=" + set + "?AppointmentID=7004?QuestionID=702";
             Assert.Matches("<strong>Set " + set + "</strong>.*?First note<br/><br/></div> <a href='" + Regex.Escape(link) + "'>Edit Set Note</a>", Regex.Replace(page, "\\s+", " "));
             Assert.Contains(DateTime.Today.AddDays(-7).AddHours(9.5).ToString("g"), page);
+            // Activity 702 has its own criterion, which overrides the sheet's (80%, 80%, 2, 2).
+            Assert.Contains("<td>Overall 90%</td><td>Target 100%</td><td>3 Night(s)</td><td>1 Therapist(s)</td>", page);
 
             shown = Run("link " + link);
             Assert.Contains("txtExemplar EditText \"First note\"", shown);

@@ -108,7 +108,7 @@ WriteLiteral("</p>\r\n        <strong>Mastery Criteria</strong>\r\n        <tabl
 
 
 
-                                     Write(Model.MasteryCriteria.PercentageAll);
+                                     Write(Math.Round(Model.MasteryCriteria.PercentageAll * 100, 2));
 
 WriteLiteral("%</td><td>");
 
@@ -120,7 +120,7 @@ WriteLiteral(" ");
 
 
 
-                                                                     Write(Model.MasteryCriteria.PercentageTargets);
+                                                                     Write(Math.Round(Model.MasteryCriteria.PercentageTargets * 100, 2));
 
 WriteLiteral("%</td><td>");
 

@@ -153,6 +153,13 @@ namespace CARD.Skillsbook.ApiModel
 		public GeneralizationType GeneralizationType { get; set; }
 	}
 
+	[Route("/masterycriteria")]
+	public class GetMasteryCriteria : TokenBase, IReturn<List<MasteryCriteria>>
+	{
+		[Required]
+		public int? PatientID { get; set; }
+	}
+
 	[Route("/lesson/note")]
 	public class GetLessonNotes : TokenBase, IReturn<List<LessonNote>>
 	{

@@ -114,6 +114,16 @@ namespace CARD.Skillsbook.Core
             return notes.Select(Copy<CARDPatientLessonNote>).ToList();
         }
 
+        public static CARDPatientMasteryCriteria ToCARDPatientMasteryCriteria(MasteryCriteria criteria)
+        {
+            return Copy<CARDPatientMasteryCriteria>(criteria);
+        }
+
+        public static MasteryCriteria ToMasteryCriteria(CARDPatientMasteryCriteria criteria)
+        {
+            return Copy<MasteryCriteria>(criteria);
+        }
+
         public static Exemplar ToExemplar(CARDPatientExemplar exemplar)
         {
             return new Exemplar { ExemplarID = exemplar.ExemplarID, LessonID = exemplar.LessonID, QuestionID = exemplar.QuestionID, Name = exemplar.NameHTML };

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using CARD.Core.Model;
+using CARD.Skillsbook.Helpers;
 using CARD.Skillsbook.Model;
 
 namespace CARD.Skillsbook.Core
@@ -21,8 +22,9 @@ namespace CARD.Skillsbook.Core
         static readonly RepositoryTable[] trialTables = { RepositoryTable.AppointmentTrials, RepositoryTable.AppointmentTrialNote, RepositoryTable.PatientExemplar, RepositoryTable.GeneralizationType, RepositoryTable.MandNote };
 
         /// <summary>
-        /// Stores the patient's lessons, SDs, exemplars, prompts, generalization types and trial
-        /// history from the service; offline, or when the call fails, the stored ones stay.
+        /// Stores the patient's lessons, SDs, exemplars, prompts, generalization types, trial
+        /// history and mastery criteria from the service; offline, or when a call fails, the stored
+        /// ones stay.
         /// </summary>
         public static async Task LoadLessonAndBehaviorsAsync(CARDAppointment appointment, bool showHud)
         {
@@ -43,11 +45,24 @@ namespace CARD.Skillsbook.Core
                 SkillsbookRepository.UpdateLessonHistory(patientID,
                     ClientModelConverters.ToCARDLessonAppointments(info.Appointments ?? new List<LessonAppointment>(), patientID),
                     ClientModelConverters.ToCARDPatientTrials(info.Trials ?? new List<Trial>(), appointment.UserType));
+                var criteria = await Task.Run(() => ServiceProxy.GetMasteryCriteria(userContext, patientID));
+                if (criteria != null) SkillsbookRepository.UpdateMasteryCriteria(patientID, criteria.Select(ClientModelConverters.ToCARDPatientMasteryCriteria).ToList());
             }
             finally
             {
                 if (showHud) MessageManager.Dismiss(NotificationMessageType.BlockingHUDMessage);
             }
+        }
+
+        /// <summary>
+        /// The criterion that the data sheet's mastery strategy takes for the activity: its own, else
+        /// the sheet's all-items one, else an empty one.
+        /// </summary>
+        public static CARDPatientMasteryCriteria GetMasteryCriteriaLocally(int patientID, int questionID, WorksheetType worksheetType)
+        {
+            var all = SkillsbookRepository.GetMasteryCriteria(patientID).Select(ClientModelConverters.ToMasteryCriteria).ToList();
+            var strategy = MasteryCalculator.ExemplarStrategy(0, null, null, all, worksheetType, false);
+            return ClientModelConverters.ToCARDPatientMasteryCriteria(MasteryCriteria.LookupCriteria(strategy.MasteryCriteriaItemType, strategy.MasteryCriteriaAllType, all, patientID, questionID));
         }
 
         public static List<CARDPatientLesson> GetLessonsForPatientLocally(int patientID, WorksheetType worksheetType)

@@ -18,6 +18,14 @@ namespace CARD.Skillsbook.Core
             return Call(c => c.Post(new GetPatientLessons { Token = userContext.Token, PatientID = patientID, EndDate = Text(endDate), EmployeeID = employeeID }));
         }
 
+        /// <summary>
+        /// The patient's mastery criteria: per data sheet, and per activity where one has its own.
+        /// </summary>
+        public static List<MasteryCriteria> GetMasteryCriteria(UserContext userContext, int patientID)
+        {
+            return Call(c => c.Get(new GetMasteryCriteria { Token = userContext.Token, PatientID = patientID }));
+        }
+
         public static bool SaveTrials(UserContext userContext, List<Trial> trials, List<TrialSetNote> trialSetNotes)
         {
             return Call(c => c.Post(new SaveTrials { Token = userContext.Token, Trials = trials, TrialSetNotes = trialSetNotes }));

@@ -140,6 +140,17 @@ namespace CARD.Skillsbook.Core
             notes.ForEach(Insert);
         }
 
+        public static List<CARDPatientMasteryCriteria> GetMasteryCriteria(int patientID)
+        {
+            return Table<CARDPatientMasteryCriteria>().Where(c => c.PatientID == patientID).ToList();
+        }
+
+        public static void UpdateMasteryCriteria(int patientID, List<CARDPatientMasteryCriteria> criteria)
+        {
+            Table<CARDPatientMasteryCriteria>().Delete(c => c.PatientID == patientID);
+            criteria.ForEach(Insert);
+        }
+
         public static List<CARDLessonAppointment> GetLessonAppointments(int patientID)
         {
             return Table<CARDLessonAppointment>().Where(a => a.PatientID == patientID).ToList();

@@ -25,13 +25,20 @@ namespace CARD.Skillsbook.Helpers
         /// </summary>
         public static List<PatientSkillMastery> CalculateExemplarStats(int appointmentID, List<Trial> trials, List<PatientExemplar> exemplars, List<MasteryCriteria> masteryCriteria, WorksheetType worksheetType, bool calculateLoss = true)
         {
+            var result = CalculateStats(ExemplarStrategy(appointmentID, trials, exemplars, masteryCriteria, worksheetType, calculateLoss));
+            return result;
+        }
+
+        /// <summary>
+        /// The exemplar worksheet's strategy; null for a worksheet type with none.
+        /// </summary>
+        public static IMasteryCalculatorStrategy<PatientExemplar> ExemplarStrategy(int appointmentID, List<Trial> trials, List<PatientExemplar> exemplars, List<MasteryCriteria> masteryCriteria, WorksheetType worksheetType, bool calculateLoss)
+        {
             IMasteryCalculatorStrategy<PatientExemplar> masteryStrategy = null;
             if (worksheetType == WorksheetType.Dtt) { masteryStrategy = new DttExemplarMasteryCalculatorStrategy(appointmentID, trials, exemplars, masteryCriteria, calculateLoss); }
             else if(worksheetType == WorksheetType.NetExemplar || worksheetType == WorksheetType.NetExemplarTemplate) { masteryStrategy = new NetExemplarMasteryCalculatorStrategy(appointmentID, trials, exemplars, masteryCriteria, calculateLoss); }
             else if(worksheetType == WorksheetType.ExemplarGeneralization) { masteryStrategy = new ExemplarGeneralizationMasteryCalculatorStrategy(appointmentID, trials, exemplars, masteryCriteria, calculateLoss); }
-
-            var result = CalculateStats(masteryStrategy);
-            return result;
+            return masteryStrategy;
         }
 
         public static List<PatientSkillMastery> CalculateTeachingStepStats(int appointmentID, List<Trial> trials, List<PatientExemplar> teachingSteps, List<MasteryCriteria> masteryCriteria, bool calculateLoss = true)

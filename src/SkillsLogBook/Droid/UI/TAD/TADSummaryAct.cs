@@ -78,8 +78,7 @@ namespace SkillsLogBook.Droid.UI.TAD
                 TargetExemplarID = exemplar.ExemplarID,
                 LessonName = lesson == null ? "" : lesson.Name,
                 PatientName = appointment.PatientName,
-                // No mastery criterion is kept on the device.
-                MasteryCriteria = new CARDPatientMasteryCriteria(),
+                MasteryCriteria = LessonClientManager.GetMasteryCriteriaLocally(patientID, exemplar.QuestionID, worksheetType),
                 WorksheetType = worksheetType,
                 questionid = exemplar.QuestionID,
                 Sessions = trials.GroupBy(t => t.AppointmentID).OrderByDescending(a => a.Min(t => t.DateCreated)).Select(a => new TrialSession
