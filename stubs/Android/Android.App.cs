@@ -3,7 +3,8 @@
 // bar, dialogs (AlertDialog builds real buttons that call their handlers), and the [Activity] /
 // [Application] attributes.
 // Hooks for a device program (not Android API): here Application.ResourcesPath / FilesPath /
-// AppAssembly, Application.Start, Application.PressBack, Activity.Running / Top, Dialog.Showing;
+// AppAssembly, Application.Start, Application.PressBack, Activity.Running / Top / MailApp,
+// Dialog.Showing;
 // elsewhere Android.OS.UiThread, View.Tap, WebView.FollowLink, SignaturePadView.AddStroke,
 // ViewPager.IsCurrentPage, ConnectivityManager.Connected, Resources.DisplayMetrics (screen size).
 using System;
@@ -89,10 +90,10 @@ namespace Android.App
             return Current;
         }
 
-        /// <summary>Device hook, the Back key: the top dialog's OnBackPressed if one shows, else the top activity's.</summary>
+        /// <summary>Device hook, the Back key: the top activity's top dialog's OnBackPressed if one shows, else the activity's.</summary>
         public static void PressBack() => UiThread.Run(() =>
         {
-            var dialog = Dialog.Showing.LastOrDefault();
+            var dialog = Dialog.Showing.LastOrDefault(d => d.Context == Activity.Top);
             if (dialog != null) dialog.OnBackPressed();
             else Activity.Top?.OnBackPressed();
         });
@@ -151,9 +152,17 @@ namespace Android.App
         /// <summary>The activity's fragments follow it (FragmentActivity): 0 gone, 1 created, 2 activity created, 3 started, 4 resumed.</summary>
         internal virtual void HostState(int fragmentState) { }
 
-        /// <summary>On the UI thread: A.OnPause, B.OnCreate, B.OnStart, B.OnResume, A.OnStop.</summary>
+        /// <summary>Device hook: the mail app, handed each ActionSend intent of type message/rfc822.</summary>
+        public static Action<Intent> MailApp { get; set; }
+
+        /// <summary>On the UI thread: A.OnPause, B.OnCreate, B.OnStart, B.OnResume, A.OnStop (a mail goes to MailApp).</summary>
         internal static void Launch(Intent intent)
         {
+            if (MailApp != null && intent?.Action == Intent.ActionSend && intent.Type == "message/rfc822")
+            {
+                MailApp(intent);
+                return;
+            }
             if (intent?.ComponentType == null || !typeof(Activity).IsAssignableFrom(intent.ComponentType))
                 throw new ActivityNotFoundException("No Activity found to handle " + intent);
             UiThread.Post(() =>

@@ -3,13 +3,15 @@
 // class and its MainLauncher activity on the Android stand-in (stubs/Android), and takes typed
 // commands:
 //   show            the top window's visible views (id name, kind, text; list rows in order),
-//                   then the dialogs shown over it; each WebView page is written to an .html file
+//                   then the dialogs shown over it; each WebView page is written to an .html file,
+//                   its file:///android_asset/ and relative names read from the Assets folder
 //   tap TARGET      taps the view with that id name (NAME#N: the Nth of that name) or that text
 //   type ID TEXT    puts TEXT in the EditText
 //   link URL        taps the link to URL in the page shown
 //   sign ID         draws a stroke on the signature pad
 //   back            the Back key
 //   quit
+// A mail the app sends (ActionSend, message/rfc822) is printed, as the phone's mail app opens it.
 // After each command it waits until the app's UI thread is idle.
 using System;
 using System.Collections.Generic;
@@ -19,6 +21,7 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using Android.App;
+using Android.Content;
 using Android.Graphics;
 using Android.OS;
 using Android.Views;
@@ -32,7 +35,7 @@ namespace AndroidDevice
     {
         readonly string pagesPath;
         readonly Dictionary<WebView, (string data, string file)> pages = new Dictionary<WebView, (string, string)>();
-        readonly StringBuilder crashes = new StringBuilder();
+        readonly StringBuilder notices = new StringBuilder();
         int pageCount;
 
         /// <summary>
@@ -48,7 +51,15 @@ namespace AndroidDevice
             // The library reads the service address from this variable (CARDApplicationSetting.Url).
             if (serviceUrl != null)
                 System.Environment.SetEnvironmentVariable("CARD_SERVICE_URL", serviceUrl);
-            UiThread.UnhandledException += e => { lock (crashes) crashes.AppendLine("[crash] " + e); };
+            UiThread.UnhandledException += e => { lock (notices) notices.AppendLine("[crash] " + e); };
+            // The phone's mail app: a mail the app sends is printed as it would be opened there.
+            Activity.MailApp = mail =>
+            {
+                lock (notices)
+                    notices.AppendLine("[mail] to: " + string.Join(", ", mail.GetStringArrayExtra(Intent.ExtraEmail)))
+                        .AppendLine("subject: " + mail.GetStringExtra(Intent.ExtraSubject))
+                        .AppendLine(mail.GetStringExtra(Intent.ExtraText));
+            };
         }
 
         /// <summary>
@@ -118,10 +129,10 @@ namespace AndroidDevice
             }
             if (!UiThread.WaitIdle())
                 output += (output.Length > 0 ? "\n" : "") + "(the app is still busy)";
-            lock (crashes)
+            lock (notices)
             {
-                output = crashes + output;
-                crashes.Clear();
+                output = notices + output;
+                notices.Clear();
             }
             return output;
         }
@@ -257,7 +268,15 @@ namespace AndroidDevice
                 return known.file;
             string name = (web.Context?.GetType().Name ?? "page") + "-" + (IdName(web.Id) ?? "webview") + "-" + (++pageCount) + ".html";
             string file = System.IO.Path.Combine(pagesPath, name.Replace(':', '_').Replace('#', '_'));
-            File.WriteAllText(file, web.Data);
+            // The app's Assets folder beside the assembly stands for file:///android_asset/.
+            string assets = new Uri(System.IO.Path.Combine(AppContext.BaseDirectory, "Assets") + "/").AbsoluteUri;
+            string html = web.Data.Replace("file:///android_asset/", assets);
+            if (web.BaseUrl != null)
+            {
+                var head = Regex.Match(html, "<head[^>]*>", RegexOptions.IgnoreCase);
+                html = html.Insert(head.Success ? head.Index + head.Length : 0, "<base href=\"" + web.BaseUrl.Replace("file:///android_asset/", assets) + "\">");
+            }
+            File.WriteAllText(file, html);
             pages[web] = (web.Data, file);
             return file;
         }
