@@ -144,6 +144,8 @@ namespace Android.OS
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
         public void PutString(string key, string value) => values[key] = value;
         public string GetString(string key) => values.TryGetValue(key, out var v) ? v as string : null;
+        public void PutBoolean(string key, bool value) => values[key] = value;
+        public bool GetBoolean(string key) => values.TryGetValue(key, out var v) && v is bool b && b;
         public ICollection<string> KeySet() => values.Keys;
     }
 

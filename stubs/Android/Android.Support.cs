@@ -39,6 +39,7 @@ namespace Android.Support.V4.App
         public string Tag { get; internal set; }
         public bool IsHidden { get; internal set; }
         public bool RetainInstance { get; set; }
+        public Bundle Arguments { get; set; }
         public bool UserVisibleHint { get; set; } = true;
 
         public virtual void OnAttach(Context context) { }
@@ -531,6 +532,7 @@ namespace Android.Support.V7.Widget
 
         public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
+        public const int NoPosition = -1;
         public const int ScrollStateIdle = 0;
         public const int ScrollStateSettling = 2;
 

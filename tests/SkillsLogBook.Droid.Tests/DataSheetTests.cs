@@ -83,6 +83,10 @@ namespace SkillsLogBook.Droid.Tests
             var trial = Assert.Single(SkillsbookRepository.GetAppointmentTrials(7004), t => t.WorksheetType == WorksheetType.Dtt && t.SetNumber == LastSet(WorksheetType.Dtt));
             Assert.Equal((812, DiscreteTrialResponseType.Correct, ExemplarUsageType.Target, DiscreteTrialType.MassTrial), (trial.ExemplarID, trial.Response, trial.UsageType, trial.TrialType));
             Assert.Equal(new[] { 812 }, LessonClientManager.GetDttSelectionForAppointmentLocally(7004).TargetExemplarIDs);
+            // Reopened, the appointment restores the worksheet and keeps its lesson ticked.
+            shown = Run("back", "tap Mia Lopez", "tap DTT");
+            Assert.Contains("txtsdheader TextView \"Touch colors\"", shown);
+            Assert.Matches("\\[ic_correct\\]\\s*textitem TextView \"Receptive Identification\"", shown);
             Assert.DoesNotContain("txtsdheader", Run("tap Change Activity"));
         }
 

@@ -42,10 +42,12 @@ namespace SkillsLogBook.Droid.Tests
     public class StartTests : IClassFixture<PhoneFixture>
     {
         readonly Device device;
+        readonly CardService.Store store;
 
         public StartTests(PhoneFixture phone)
         {
             device = phone.Device;
+            store = phone.Store;
             device.Launch();
         }
 
@@ -98,8 +100,13 @@ namespace SkillsLogBook.Droid.Tests
         [Fact]
         public void The_prev_and_next_links_change_the_month()
         {
-            string html = Page(SignIn("alex.rivera", "rivera101"));
             DateTime month = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+            // An appointment on the 2nd of the month after next, the second of the next month's
+            // days that the next month's page shows.
+            DateTime second = month.AddMonths(2).AddDays(1).AddHours(9);
+            lock (store)
+                store.Data.Appointments.Add(new CARD.Skillsbook.Model.Appointment { AppointmentID = store.NewID(), PatientID = 501, TherapistID = 101, AppointmentTypeHasPatient = true, ScheduledStartTime = second, ScheduledEndTime = second.AddHours(1), State = CARD.Skillsbook.Model.AppointmentState.Scheduled });
+            string html = Page(SignIn("alex.rivera", "rivera101"));
 
             Assert.Equal("", device.Execute("link " + Regex.Match(html, "href=\"(prev-[^\"]*)\"").Groups[1].Value));
             html = Page(device.Execute("show"));
@@ -110,6 +117,7 @@ namespace SkillsLogBook.Droid.Tests
             Assert.Equal("", device.Execute("link " + Regex.Match(html, "href=\"(next-[^\"]*)\"").Groups[1].Value));
             html = Page(device.Execute("show"));
             Assert.Contains(month.AddMonths(1).ToString("MMMM yyyy"), html);
+            Assert.True(Marked(html, second.Date));
         }
 
         [Fact]

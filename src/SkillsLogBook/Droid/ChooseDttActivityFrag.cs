@@ -132,8 +132,7 @@ namespace SkillsLogBook.Droid
                                 AppPreferences.getInstance(Activity).setStringValue(Resources.GetString(Resource.String.dtselectedsessions), objectselection);
                                 AppPreferences.getInstance(Activity).setBoleanValue(Resources.GetString(Resource.String.isnewDTTcreated), true);
 
-                                var lstindex = lessons.FindIndex(c => c == selection.Lesson);
-                                AppPreferences.getInstance(Activity).setIntValue(Resources.GetString(Resource.String.lstselectedposition), lstindex);
+                                AppPreferences.getInstance(Activity).setIntValue(Resources.GetString(Resource.String.lstselectedposition), selection.Lesson.LessonID);
                                 lessonadaptor.NotifyDataSetChanged();
 
                                 // CommitAllowingStateLoss lets the replace go through even after
@@ -345,8 +344,7 @@ namespace SkillsLogBook.Droid
                     var objectselection = Newtonsoft.Json.JsonConvert.SerializeObject(selection);
                     AppPreferences.getInstance(Activity).setStringValue(Resources.GetString(Resource.String.dtselectedsessions), objectselection);
                     AppPreferences.getInstance(Activity).setBoleanValue(Resources.GetString(Resource.String.isnewDTTcreated), true);
-                    var lstindex = lessons.FindIndex(c => c.LessonID == selection.Lesson.LessonID);
-                    AppPreferences.getInstance(Activity).setIntValue(Resources.GetString(Resource.String.lstselectedposition), lstindex);
+                    AppPreferences.getInstance(Activity).setIntValue(Resources.GetString(Resource.String.lstselectedposition), selection.Lesson.LessonID);
 
                     if (lessonadaptor != null)
                         lessonadaptor.NotifyDataSetChanged();

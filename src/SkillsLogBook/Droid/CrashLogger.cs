@@ -80,6 +80,7 @@ namespace SkillsLogBook.Droid
 			Type = Android.OS.Build.Type + "";
 			User = Android.OS.Build.User + "";
 			AppVersion = this.context.PackageManager.GetPackageInfo(context.PackageName, 0).VersionName + "";
+			VersionName = AppVersion;
 
 			StringBuffer CrashInfo = new StringBuffer();
 			CrashInfo.Append("Error Report collected on : " + System.DateTime.Now.ToString("dd/MMM/yyyy"));

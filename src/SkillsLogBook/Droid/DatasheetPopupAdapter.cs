@@ -71,13 +71,6 @@ namespace SkillsLogBook.Droid
                 holderOwner.datasheetName.SetTypeface(null, TypefaceStyle.Normal);
             }
 
-            holder.ItemView.Click += (a, b) => 
-            {
-                // Reports both the row index and the sheet's string resource id, for example (1,
-                // Resource.String.TrafficRules).
-                SelectedItemClick(position, datasheets[position]);
-            };
-
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
@@ -87,6 +80,10 @@ namespace SkillsLogBook.Droid
                         Inflate(Resource.Layout.DatasheetPopupAdapter, parent, false);
 
             AnswerHolder vhOne = new AnswerHolder(itemView, SelectedItemClick);
+            // One handler a row view, attached when it is made; it reads the row's position at tap
+            // time and reports both the row index and the sheet's string resource id, for example
+            // (1, Resource.String.TrafficRules).
+            itemView.Click += (a, b) => SelectedItemClick(vhOne.AdapterPosition, datasheets[vhOne.AdapterPosition]);
             return vhOne;
         }
     }

@@ -463,7 +463,7 @@ namespace SkillsLogBook.Droid
                 // act on the row it showed before.
                 vh.tv_see_more.SetTag(Resource.String.itemPosition, position);
                 // Only rows listed in the expand-position list get a Read more link. All other
-                // rows hide it and show the text with no line limit set here.
+                // rows hide it and show the text with no line limit.
                 var list = int_positions_interval_text_see_more.Where(p => p.ItemPosition == position).ToList();
                 if (list.Count > 0)
                 {
@@ -484,6 +484,7 @@ namespace SkillsLogBook.Droid
                 }
                 else
                 {
+                    vh.txtlessonnote.SetMaxLines(int.MaxValue);
                     vh.tv_see_more.Visibility = ViewStates.Gone;
                 }
             }

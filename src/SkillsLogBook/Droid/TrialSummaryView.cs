@@ -32,8 +32,8 @@ WriteLiteral("\r\n<html>\r\n<head>\r\n    <title>Trials</title>\r\n    <script s
 "y characters are shown by default\r\n            var ellipsestext = \"\";\r\n            var moretext = \"" +
 "Read More\";\r\n            var lesstext = \"Read Less\";\r\n            $(\'.more\').each(function () {\r\n  " +
 "              var content = $(this).text();\r\n                if (content.length > showChar) {\r\n       " +
-"             var c = content.substr(0, showChar);\r\n                    var h = content.substr(showChar" +
-", content.length - showChar);\r\n                    var html = c + \'<span class=\"moreellipses\">\' + ell" +
+"             var c = $(\'<div>\').text(content.substr(0, showChar)).html();\r\n                    var h = $(\'<div>\').text(content.substr(showChar" +
+", content.length - showChar)).html();\r\n                    var html = c + \'<span class=\"moreellipses\">\' + ell" +
 "ipsestext + \'&nbsp;</span><span class=\"morecontent\"><span style=\"display:none\">\' + h + \'</span>&nbsp;&n" +
 "bsp;<a href=\"\" class=\"morelink\">\' + moretext + \'</a></span>\';\r\n                    $(this).html(html);" +
 "\r\n                }\r\n            });\r\n            $(\".morelink\").click(function () {\r\n          " +
@@ -45,7 +45,7 @@ WriteLiteral("\r\n<html>\r\n<head>\r\n    <title>Trials</title>\r\n    <script s
 "\r\n\r\n        body {\r\n            background: none;\r\n            font-family: \"Helvetica Neue\", Arial;\r" +
 "\n            margin: 20px 20px;\r\n        }\r\n\r\n        a {\r\n            color: rgb(28, 116, 248);\r\n      " +
 "      text-decoration: underline;\r\n        }\r\n\r\n            a:visited {\r\n                color: #0054a6;\r" +
-"\n            }\r\n\r\n        h1, h2, h3, h4 {\r\n            color: black font-weight: lighter;\r\n        }\r\n" +
+"\n            }\r\n\r\n        h1, h2, h3, h4 {\r\n            color: black; font-weight: lighter;\r\n        }\r\n" +
 "\r\n        h2 {\r\n            font-size: 1.3em;\r\n            line-height: 1.3em;\r\n            padding: 0;\r\n" +
 "            margin: 5px 0;\r\n        }\r\n\r\n        .tblAdminData {\r\n            border-collapse: collapse;\r" +
 "\n            background-color: #FAFAFA;\r\n            margin: 0;\r\n            width: 100%;\r\n        }\r\n\r\n" +

@@ -33,9 +33,10 @@ namespace SkillsLogBook.Droid.UI.Adaptors
             // SingleClickListener wraps the handler so the row click goes through that helper.
             itemView.Click += new SingleClickListener((ve, eCancel) =>
             {
-                // Position is read at tap time, so it reflects where the holder sits when clicked,
-                // not when created.
-                listener(base.Position);
+                // The adapter position is read at tap time, so it reflects where the holder sits
+                // when clicked, not when created; a row being removed (NoPosition) is ignored.
+                if (AdapterPosition != RecyclerView.NoPosition)
+                    listener(AdapterPosition);
             }).OnClick;
         }
     }

@@ -59,9 +59,9 @@ namespace SkillsLogBook.Droid.UI.Adaptors
                 // Keeps the last bound lesson's SD list in a field; it is overwritten on every
                 // bind.
                 programCheckLessionList = items[position].SDs;
-                // A lesson with no SDs gets no nested adapter, so a recycled row may still show a
-                // previous lesson's SDs.
-                if (programCheckLessionList.Count > 0)
+                // A lesson with no SDs gets no nested adapter; its row's list is emptied, so a
+                // recycled row does not show a previous lesson's SDs.
+                if (programCheckLessionList != null && programCheckLessionList.Count > 0)
                 {
                     LinearLayoutManager layoutManager = new LinearLayoutManager(context);
                     programCheckListHolder.rvProgramChecklistItems.SetLayoutManager(layoutManager);
@@ -70,6 +70,8 @@ namespace SkillsLogBook.Droid.UI.Adaptors
                     ProgramCheckListSubAdaptor mAdapter = new ProgramCheckListSubAdaptor(context, programCheckLessionList, ExpandSeeMoreClick, rootView);
                     programCheckListHolder.rvProgramChecklistItems.SetAdapter(mAdapter);
                 }
+                else
+                    programCheckListHolder.rvProgramChecklistItems.SetAdapter(null);
                 // A true LessionListExpand flag hides the SDs and shows the right chevron; false
                 // shows them expanded.
                 if (items[position].LessionListExpand)

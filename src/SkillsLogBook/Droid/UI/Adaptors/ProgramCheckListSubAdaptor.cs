@@ -103,12 +103,12 @@ namespace SkillsLogBook.Droid.UI.Adaptors
                 {
                     if (programCheckLessionList[position].isSeeMoreChecked)
                     {
+                        programCheckListHolder.tv_lessionDescription.SetMaxLines(int.MaxValue);
                         programCheckListHolder.tv_see_more.Text = "See less";
                     }
                     else
                     {
-                        // Collapsed text is cut to two lines; the expanded branch sets no line
-                        // limit, so a recycled row keeps its last setting.
+                        // Collapsed text is cut to two lines; expanded text has no line limit.
                         programCheckListHolder.tv_lessionDescription.SetMaxLines(2);
                         programCheckListHolder.tv_see_more.Text = "See more";
                     }

@@ -75,8 +75,7 @@ namespace SkillsLogBook.Droid.UI.Appointment
         {
             if (appointment.State == CARDAppointmentState.InProgress)
             {
-                var confirmation = new TempDialogFrag();
-                confirmation.NewInstance(this);
+                var confirmation = new TempDialogFrag().NewInstance(this);
                 confirmation.Show(FragmentManager.BeginTransaction(), "TempDialogFrag");
                 return;
             }

@@ -365,13 +365,12 @@ namespace SkillsLogBook.Droid.UI.Appointment
             base.OnCreate(savedInstanceState);
         }
         /// <summary>
-        /// Returns a new fragment but stores fragobj on the instance this is called on, not on the
-        /// returned one.
+        /// Returns a new fragment that holds fragobj.
         /// </summary>
         public TempDialogFrag NewInstance(AppointmentFrag fragobj)
         {
             TempDialogFrag tempDialogFrag = new TempDialogFrag();
-            this.fragobj = fragobj;
+            tempDialogFrag.fragobj = fragobj;
             return tempDialogFrag;
         }
         public override Dialog OnCreateDialog(Bundle savedInstanceState)

@@ -51,15 +51,21 @@ namespace SkillsLogBook.Droid.UI.NET_Activity
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            isTemplateScreen = Arguments.GetBoolean("isTemplateScreen");
         }
 
         /// <summary>
-        /// The default argument also provides the parameterless constructor used when the framework
-        /// re-creates the fragment, which always gives the non-template screen.
+        /// The parameterless constructor is the one the framework uses when it re-creates the
+        /// fragment; the screen's mode comes back with its arguments.
         /// </summary>
-        public NetExemplarWorksheetFrag(bool isTemplateScreen = false)
+        public NetExemplarWorksheetFrag()
         {
-            this.isTemplateScreen = isTemplateScreen;
+        }
+
+        public NetExemplarWorksheetFrag(bool isTemplateScreen)
+        {
+            Arguments = new Bundle();
+            Arguments.PutBoolean("isTemplateScreen", isTemplateScreen);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container,

@@ -51,9 +51,9 @@ namespace SkillsLogBook.Droid.UI.Note
                 // Detect item clicks
                 var clickListner = new SingleClickListener((sender, e) =>
                 {
-                    // Position can be -1 (NoPosition) while the row is being removed or laid out,
-                    // and the callback receives that value unchanged.
-                    ItemView_Click(base.Position);
+                    // A tap while the row is being removed or laid out (NoPosition) is ignored.
+                    if (AdapterPosition != RecyclerView.NoPosition)
+                        ItemView_Click(AdapterPosition);
                 });
                 itemView.Click += clickListner.OnClick;
             }

@@ -165,9 +165,9 @@ namespace SkillsLogBook.Droid.UI.ProgramCheckList
         private void CalculateHeightOfRow()
         {
             // Appointments is read without a null check, so a null list throws here even when
-            // Lessons is set. With no lessons or no appointments the "no data" view takes the
-            // place of the list.
-            if (programCheckListSummary.Lessons != null && programCheckListSummary.Appointments.Count > 0)
+            // Lessons is set. With no summary, no lessons or no appointments the "no data" view
+            // takes the place of the list.
+            if (programCheckListSummary != null && programCheckListSummary.Lessons != null && programCheckListSummary.Appointments.Count > 0)
             {
                 // FirstListCount walks the lessons one at a time; when it passes the last one,
                 // every SD has its see-more flag and the list is bound.
@@ -214,13 +214,12 @@ namespace SkillsLogBook.Droid.UI.ProgramCheckList
         /// <summary>
         /// Measures each SD text of the current lesson in the hidden tv_lessionDescription to
         /// decide whether a "see more" toggle is needed. Each SD waits 10 ms so that layout can set
-        /// the TextView height before it is read. SDs must not be null when this runs, as Count is
-        /// read before any null check.
+        /// the TextView height before it is read. A lesson with no SDs, or a null list, is skipped.
         /// </summary>
         private void CalculateChildHeightOfRow()
         {
             int lineCount = 0;
-            if (programCheckListSummary.Lessons[FirstListCount].SDs.Count > 0 && secoundlistCount < programCheckListSummary.Lessons[FirstListCount].SDs.Count)
+            if (programCheckListSummary.Lessons[FirstListCount].SDs != null && programCheckListSummary.Lessons[FirstListCount].SDs.Count > 0 && secoundlistCount < programCheckListSummary.Lessons[FirstListCount].SDs.Count)
             {
                 tv_lessionDescription.SetText(Html.FromHtml(programCheckListSummary.Lessons[FirstListCount].SDs[secoundlistCount].SDText), TextView.BufferType.Normal);
                 Handler handler = new Handler();

@@ -164,7 +164,7 @@ WriteLiteral(">\r\n");
             #line 72 "..\..\..\UI\Worksheet\calender.cshtml"
                      for (int j = 1; j <= 7; j++)
                     {
-                        datte = Model.pdate;
+                        datte = IsNext ? Model.ndate : Model.pdate;
                         if (IsLast && currentDate > Model.lastmonthEndDate)
                         {
                             currentDate = 1;
