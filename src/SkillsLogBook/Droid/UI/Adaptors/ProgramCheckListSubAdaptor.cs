@@ -177,8 +177,9 @@ namespace SkillsLogBook.Droid.UI.Adaptors
                 tv_see_more.Click += new SingleClickListener((sender, e) =>
                 {
                     // Sends the SD's parent lesson index and its own position so the outer adapter
-                    // can flip the right flag.
-                    LessionListExpandClick(programCheckLessionList[base.Position].parentPostion, base.Position, view);
+                    // can flip the right flag; a row being removed (NoPosition) is ignored.
+                    if (AdapterPosition != RecyclerView.NoPosition)
+                        LessionListExpandClick(programCheckLessionList[AdapterPosition].parentPostion, AdapterPosition, view);
                 }).OnClick;
             }
         }

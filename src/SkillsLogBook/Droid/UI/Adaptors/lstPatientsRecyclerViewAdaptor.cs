@@ -134,9 +134,10 @@ namespace SkillsLogBook.Droid.UI.Adaptors
 			textItem = itemView.FindViewById<TextView>(Resource.Id.textitem);
 			textItem.Click += new SingleClickListener((sender, e) =>
 			{
-				// Position is read at click time, not at bind time, so the index follows the row's
-				// current place in the list.
-				clickListner(base.Position);
+				// The adapter position is read at click time, not at bind time, so the index follows
+				// the row's current place in the list; a row being removed (NoPosition) is ignored.
+				if (AdapterPosition != RecyclerView.NoPosition)
+					clickListner(AdapterPosition);
 			}).OnClick;
 		}
 	}
