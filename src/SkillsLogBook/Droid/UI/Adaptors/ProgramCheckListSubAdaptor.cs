@@ -103,12 +103,12 @@ namespace SkillsLogBook.Droid.UI.Adaptors
                 {
                     if (programCheckLessionList[position].isSeeMoreChecked)
                     {
+                        programCheckListHolder.tv_lessionDescription.SetMaxLines(int.MaxValue);
                         programCheckListHolder.tv_see_more.Text = "See less";
                     }
                     else
                     {
-                        // Collapsed text is cut to two lines; the expanded branch sets no line
-                        // limit, so a recycled row keeps its last setting.
+                        // Collapsed text is cut to two lines; expanded text has no line limit.
                         programCheckListHolder.tv_lessionDescription.SetMaxLines(2);
                         programCheckListHolder.tv_see_more.Text = "See more";
                     }
@@ -177,8 +177,9 @@ namespace SkillsLogBook.Droid.UI.Adaptors
                 tv_see_more.Click += new SingleClickListener((sender, e) =>
                 {
                     // Sends the SD's parent lesson index and its own position so the outer adapter
-                    // can flip the right flag.
-                    LessionListExpandClick(programCheckLessionList[base.Position].parentPostion, base.Position, view);
+                    // can flip the right flag; a row being removed (NoPosition) is ignored.
+                    if (AdapterPosition != RecyclerView.NoPosition)
+                        LessionListExpandClick(programCheckLessionList[AdapterPosition].parentPostion, AdapterPosition, view);
                 }).OnClick;
             }
         }
