@@ -20,8 +20,9 @@ namespace CardService
             app.Api("GET,POST", "/user/status", store, r => new { Status = store.Check(r.Str("Username"), r.Str("Password"), null, out _) }, true);
             app.Api("GET,POST", "/connect", store, r => new Connectivity(), true);
 
-            // Appointments. GET /appointment is GetAppointment when AppointmentID is given, else GetAppointments.
-            app.Api("GET", "/appointment", store, r => r.Str("AppointmentID") != null ? store.Appointment(r.Int("AppointmentID")) : (object)Range(store, r).ToList());
+            // Appointments.
+            app.Api("GET", "/appointment", store, r => Range(store, r).ToList());
+            app.Api("GET", "/appointment/{AppointmentID:int}", store, r => store.Appointment(r.Int("AppointmentID")));
             app.Api("POST", "/appointment", store, r => SaveAppointment(store, r.Body.ToObject<SaveAppointment>()));
             app.Api("POST", "/appointment/create", store, r =>
             {

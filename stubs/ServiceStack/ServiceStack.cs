@@ -1,7 +1,8 @@
 // Stand-in for ServiceStack.Client and ServiceStack.Interfaces (not served by any registry here):
 // the route attribute, the request/response marker types and a JSON service client that does real
-// HTTP through HttpClient. GET sends the request DTO's fields as a query string, POST sends it as a
-// JSON body; both bodies go through the client's own virtual SerializeToStream/DeserializeFromStream.
+// HTTP through HttpClient. The route's {Field} parts take the request DTO's fields; GET sends its
+// fields as a query string, POST sends it as a JSON body; both bodies go through the client's own
+// virtual SerializeToStream/DeserializeFromStream.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -119,7 +120,12 @@ namespace ServiceStack
             {
                 throw new InvalidOperationException("No [Route] on " + requestDto.GetType().Name);
             }
-            return route.Path;
+            string path = route.Path;
+            foreach (var property in requestDto.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            {
+                path = path.Replace("{" + property.Name + "}", Uri.EscapeDataString(Format(property.GetValue(requestDto) ?? "")));
+            }
+            return path;
         }
 
         static string QueryOf(object requestDto)

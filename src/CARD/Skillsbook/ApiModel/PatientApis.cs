@@ -13,11 +13,7 @@ namespace CARD.Skillsbook.ApiModel
         public int? TherapistID { get; set; }
     }
 
-    /// <summary>
-    /// GetAppointments and GetAppointment share this route, so the client picks the request by its
-    /// DTO type and the server must tell them apart by which query fields are present.
-    /// </summary>
-    [Route("/appointment")]
+    [Route("/appointment", "GET")]
     public class GetAppointments : TokenBase, IReturn<List<Appointment>>
     {
         /// <summary>
@@ -33,7 +29,7 @@ namespace CARD.Skillsbook.ApiModel
         public Boolean IncludeAdmin { get; set; }
     }
 
-    [Route("/appointment")]
+    [Route("/appointment/{AppointmentID}", "GET")]
     public class GetAppointment : TokenBase, IReturn<Appointment>
     {
         /// <summary>
