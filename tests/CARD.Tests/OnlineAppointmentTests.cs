@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using CARD.Core.Model;
 using CARD.Skillsbook.Core;
 using CARD.Skillsbook.Model;
 using Xunit;
@@ -30,6 +31,12 @@ namespace CARD.Tests
             Assert.True(log.IsFresh);
             Assert.Equal(RequestLogType.LastRequestSuccess, log.RequestType);
             Assert.Equal(2, log.ItemReturned);
+
+            SyncManager.SetReachability(false);
+            AppointmentClientManager.GetAppointmentsForDay(DateTime.Today);
+            log = RequestLogClientManager.GetRequestLogInfo(RequestEntityType.Appointment, DateTime.Today, TimeSpan.FromMinutes(5), appointments.Count);
+            Assert.Equal(RequestLogType.PreviousRequestSuccess, log.RequestType);
+            Assert.True(log.IsFresh);
         }
 
         [Fact]
@@ -44,6 +51,7 @@ namespace CARD.Tests
             Assert.Equal(101, stored.TherapistID);
             Assert.Equal(start, created.ScheduledStartTime);
             Assert.Equal(CARDAppointmentState.Scheduled, created.State);
+            Assert.NotNull(AppointmentClientManager.GetAppointmentLocally(created.AppointmentID));
         }
 
         [Fact]
@@ -51,8 +59,11 @@ namespace CARD.Tests
         {
             service.Reset();
             Assert.Equal(CARDLoginStatus.Successful, service.SignIn("bea.chen", "chen102"));
+            AppointmentClientManager.GetAppointmentsForDay(DateTime.Today.AddDays(-1));
+            SignatureClientManager.SaveSignature(new CARDSignature { AppointmentID = 7101, UserType = UserType.Employee, SignatureType = SignatureType.Therapist });
 
             Assert.True(AppointmentClientManager.ResetAppointmentsForDay(DateTime.Today));
+            Assert.Contains(SkillsbookRepository.GetDirtyRows(RepositoryTable.Signature, SettingsClientManager.AppSettings.ServiceType), r => r.AppointmentID == 7101);
 
             var reset = service.Service.Appointment(7102);
             Assert.Equal(AppointmentState.Scheduled, reset.State);

@@ -333,8 +333,7 @@ namespace CARD.Skillsbook.Core
                 return null;
             }
 
-            // This converts with a fixed user type rather than the logged-in user's type.
-            var cardAppointment = ClientModelConverters.ToCARDAppointment(appointment, UserType.CretaceousUser);
+            var cardAppointment = ClientModelConverters.ToCARDAppointment(appointment, LoginClientManager.UserType);
 
             if (appointment.patientExemplarTemplates != null)
             {
@@ -469,12 +468,14 @@ namespace CARD.Skillsbook.Core
                             SkillsbookRepository.DeleteDirtyRow(dirtyAppointment);
                         }
                     }
-                    // Every pending signature dirty row for this service type is removed, not only
-                    // those for the reset appointments.
+                    // Likewise only the reset appointments' pending signature rows are dropped.
                     var dirtyRows = SkillsbookRepository.GetDirtyRows(RepositoryTable.Signature, serviceType);
                     foreach (var dirtyRow in dirtyRows)
                     {
-                        SkillsbookRepository.DeleteDirtyRow(dirtyRow);
+                        if (appointmentIDs.Contains(dirtyRow.AppointmentID))
+                        {
+                            SkillsbookRepository.DeleteDirtyRow(dirtyRow);
+                        }
                     }
 
                     appointments.ForEach(a => LessonClientManager.UpdateSelectedItemsForAppointmentLocally(new List<int>(), a.AppointmentID, SelectionType.NetSD));

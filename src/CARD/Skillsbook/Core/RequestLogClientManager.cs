@@ -48,7 +48,7 @@ namespace CARD.Skillsbook.Core
                                                                                                         requestDateUtc.Date, entityType);
                     requestLog.RequestType = RequestLogType.PreviousRequestSuccess;
 
-                    if (lastSuccessfulRequest != null && lastSuccessfulRequest.ItemsReturned == 0)
+                    if (lastSuccessfulRequest != null)
                     {
                         requestLog.RequestType = RequestLogType.PreviousRequestSuccess;
                         requestLog.IsFresh = lastSuccessfulRequest.RequestDateUtc >= requestDateUtc.Add(-maxAge);
