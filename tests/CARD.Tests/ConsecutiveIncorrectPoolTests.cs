@@ -43,15 +43,18 @@ namespace CARD.Tests
         }
 
         [Fact]
-        public void Targets_and_a_run_still_open_at_the_end_do_not_count()
+        public void Targets_do_not_count_and_a_run_still_open_at_the_end_does()
         {
             var pool = new ConsecutiveIncorrectPool();
             var trials = Trials((1, false), (1, false), (1, false), (2, true), (7, false), (7, false), (7, false));
             trials.Take(3).ToList().ForEach(t => t.UsageType = ExemplarUsageType.Target);
             pool.AddConsecutiveIncorrect(trials);
 
-            Assert.Equal(0, pool.Count);
-            Assert.Null(pool.GetMostIncorrect());
+            Assert.Equal(7, Assert.Single(pool.AsReadOnly()).Exemplar.ExemplarID);
+
+            pool = new ConsecutiveIncorrectPool();
+            pool.AddConsecutiveIncorrect(Trials((1, false), (1, false), (1, false), (8, false), (8, false), (8, false)));
+            Assert.Equal(new[] { 1, 8 }, pool.AsReadOnly().Select(e => e.Exemplar.ExemplarID));
         }
     }
 }

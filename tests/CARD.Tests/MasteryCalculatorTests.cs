@@ -68,6 +68,7 @@ namespace CARD.Tests
 
         static readonly bool[] nineOfTen = { true, true, true, true, true, true, true, true, false, true };
         static readonly bool[] mostlyWrong = { false, true, false, false, true };
+        static readonly bool[] fourOfFive = { true, true, true, true, false };
 
         [Theory]
         [InlineData(Sheet.NetSD)]
@@ -87,6 +88,10 @@ namespace CARD.Tests
 
             var twoNights = Calculate(sheet, Appointments(sheet, new[] { 21, 22 }, nineOfTen), MasteryStatus.InProgress);
             Assert.False(twoNights.IsStatusChanged);
+
+            var runOnTwoNights = Calculate(sheet, Appointments(sheet, new[] { 21, 22, 21, 22 }, fourOfFive, new[] { false, false, true, true }), MasteryStatus.InProgress);
+            Assert.False(runOnTwoNights.IsStatusChanged);
+            Assert.Equal(2, runOnTwoNights.Rules.Single(r => r.RuleType == MasteryRuleType.AppointmentsMustSpanMinimumNumberOfNights).ActualValue);
         }
 
         [Theory]

@@ -183,9 +183,11 @@ namespace CARD.Skillsbook.Helpers
                     result.StatusDate = lastAppointment.AppointmentStartTime.ToString("s");
 
                     // separation metrics
-                    var countNights = appointments.Select(a => a.AppointmentDate).Distinct().Count();
-                    // Counts distinct dates across every appointment passed in, not only those in
-                    // the run. The test is strictly greater, so Nights = 2 needs 3 distinct dates.
+                    var countNights = consecutiveSets.Join(appointments, c => c.AppointmentID,
+                                                           a => a.AppointmentID, (c, a) => a.AppointmentDate).Distinct()
+                                                           .Count();
+                    // Counts distinct dates of the run's own appointments. The test is strictly
+                    // greater, so Nights = 2 needs 3 distinct dates.
                     var isNightsMet = countNights > criteria.Nights;
                     rules.Add(new MasteryRule()
                     {

@@ -74,7 +74,8 @@ namespace CARD.Skillsbook.Core.Worksheets
             var incorrectTrials = new List<ConsecutiveIncorrectExemplar>();
             var consecutiveIncorrectTrials = new List<CARDPatientTrial>();
 
-            foreach (var trial in lastSetTrials)
+            // A target trial appended to the set closes the run still open at its end.
+            foreach (var trial in lastSetTrials.Append(new CARDPatientTrial { UsageType = ExemplarUsageType.Target }))
             {
                 // With an empty run, the placeholder carries the current trial's ExemplarID, so
                 // any incorrect distracter trial can start a run.
@@ -82,8 +83,8 @@ namespace CARD.Skillsbook.Core.Worksheets
 
                 var startNew = true;
                 // A run grows only with incorrect distracter trials of the same exemplar as the
-                // run's last trial. Any other trial ends the run, and that breaking trial never
-                // starts the next run.
+                // run's last trial. Any other trial ends the run; if it is an incorrect distracter
+                // trial itself, it starts the next run.
                 if (!trial.IsCorrect && previousCD.ExemplarID == trial.ExemplarID && trial.UsageType == ExemplarUsageType.DistracterTrial)
                 {
                     consecutiveIncorrectTrials.Add(trial);
@@ -105,6 +106,10 @@ namespace CARD.Skillsbook.Core.Worksheets
                     }
 
                     consecutiveIncorrectTrials.Clear();
+                    if (!trial.IsCorrect && trial.UsageType == ExemplarUsageType.DistracterTrial)
+                    {
+                        consecutiveIncorrectTrials.Add(trial);
+                    }
                 }
             }
 
