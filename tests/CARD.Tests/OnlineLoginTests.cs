@@ -32,6 +32,24 @@ namespace CARD.Tests
         }
 
         [Fact]
+        public void The_missed_signature_limit_comes_from_the_users_own_permissions()
+        {
+            var permissions = service.Service.Therapist(102).Permissions;
+            permissions.Add((int)CARDTherapistPermission.MissedSignatureLimit5);
+            try
+            {
+                Assert.Equal(CARDLoginStatus.Successful, service.SignIn("bea.chen", "chen102"));
+                Assert.Equal(5, SettingsClientManager.AppSettings.MaxNumberOfMissedSignatures);
+            }
+            finally
+            {
+                permissions.Remove((int)CARDTherapistPermission.MissedSignatureLimit5);
+            }
+            Assert.Equal(CARDLoginStatus.Successful, service.SignIn("bea.chen", "chen102"));
+            Assert.NotEqual(5, SettingsClientManager.AppSettings.MaxNumberOfMissedSignatures);
+        }
+
+        [Fact]
         public void A_wrong_password_is_refused_and_repeated_failures_lock_the_user_out()
         {
             for (int attempt = 0; attempt < CARDApplicationSetting.MaxFailedAttempts; attempt++)

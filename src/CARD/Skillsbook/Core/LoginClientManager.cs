@@ -270,6 +270,8 @@ namespace CARD.Skillsbook.Core
                 bool verboseLoginLogging = login.Permissions.Contains(CARDTherapistPermission.EnableVerboseLoginLogging);
                 SettingsClientManager.AppSettings.VerboseLoginLogging = verboseLoginLogging;
 
+                // Zero (unset) unless one of the user's own permissions sets the limit.
+                SettingsClientManager.AppSettings.MaxNumberOfMissedSignatures = 0;
                 foreach (var permission in login.Permissions)
                 {
                     string name = permission.ToString();
