@@ -62,6 +62,16 @@ namespace CARD.Tests
             System.Threading.Thread.Sleep(20);
             Assert.True(Log.TimerEnd("tests.timer") >= TimeSpan.FromMilliseconds(20));
             Assert.Equal(TimeSpan.Zero, Log.TimerEnd("tests.timer"));
+
+            System.Threading.Tasks.Parallel.For(0, 20000, i => Log.WriteLine("parallel " + i));
+            Assert.Equal(20000, Log.RecentMessages.ToList().Count(m => m.Message?.StartsWith("parallel ") == true));
+        }
+
+        [Fact]
+        public void A_request_that_cannot_be_serialized_fails_rather_than_going_out_empty()
+        {
+            var client = new JsonServiceClientRetry("http://127.0.0.1");
+            Assert.Throws<InvalidOperationException>(() => client.SerializeToStream(null, new CARD.Skillsbook.ApiModel.SaveBehaviorData(), new System.IO.MemoryStream()));
         }
 
         [Fact]
@@ -87,6 +97,11 @@ namespace CARD.Tests
             axis.GetTickValues(out var labelValues, out var tickValues, out var minor);
             Assert.Equal(values.Select(v => DateTimeAxis.ToDouble(v.Date)), tickValues);
             Assert.Empty(minor);
+
+            var unordered = new List<DateValue> { values[2], values[0], values[1] };
+            var sorted = new TickPerValueDateTimeChart().GetPlotModel(unordered, "Trials");
+            var sortedSeries = (LineSeries)sorted.Series.Single();
+            Assert.Equal(values.Select(v => v.Date), sortedSeries.ItemsSource.Cast<DateValue>().Select(v => v.Date));
         }
     }
 }

@@ -40,6 +40,7 @@ namespace CARD.Skillsbook.Core
       catch (Exception e)
       {
         Console.WriteLine("Exception while serializing {0}. Exception: {1}", request.GetType(), e);
+        throw;
       }
     }
 
@@ -58,7 +59,7 @@ namespace CARD.Skillsbook.Core
       catch (Exception e)
       {
         Console.WriteLine("Exception while deserializing. Exception: " + e);
-        return default(T);
+        throw;
       }
     }
 

@@ -11,8 +11,8 @@ namespace CARD.Skillsbook.Core
         /// </summary>
         public static ILog Logger { get; set; }
         /// <summary>
-        /// Grows without limit and is not thread-safe, even though logging comes from timers and
-        /// tasks.
+        /// Grows without limit; DefaultLogger locks the list while it adds, as logging comes from
+        /// timers and tasks.
         /// </summary>
         public static List<LogMessage> RecentMessages { get; set; }
         /// <summary>
@@ -122,7 +122,10 @@ namespace CARD.Skillsbook.Core
         public void WriteLine(string message)
         {
             Console.WriteLine(message);
-            Log.RecentMessages.Add(new LogMessage() { Date = DateTime.UtcNow, Exception = null, Message = message });
+            lock (Log.RecentMessages)
+            {
+                Log.RecentMessages.Add(new LogMessage() { Date = DateTime.UtcNow, Exception = null, Message = message });
+            }
         }
 
         public void WriteLine(string message, Exception exception, bool crashing = true)
@@ -137,14 +140,20 @@ namespace CARD.Skillsbook.Core
             {
                 Console.WriteLine(message);
             }
-            Log.RecentMessages.Add(new LogMessage() { Date = DateTime.UtcNow, Exception = exception, Message = message });
+            lock (Log.RecentMessages)
+            {
+                Log.RecentMessages.Add(new LogMessage() { Date = DateTime.UtcNow, Exception = exception, Message = message });
+            }
         }
 
         public void Checkpoint(string name)
         {
             var message = "CHECKPOINT: " + name;
             Console.WriteLine(message);
-            Log.RecentMessages.Add(new LogMessage() { Date = DateTime.UtcNow, Exception = null, Message = message });
+            lock (Log.RecentMessages)
+            {
+                Log.RecentMessages.Add(new LogMessage() { Date = DateTime.UtcNow, Exception = null, Message = message });
+            }
         }
     }
 

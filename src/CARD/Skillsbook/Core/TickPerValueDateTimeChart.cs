@@ -22,9 +22,8 @@ namespace CARD.Skillsbook.Core
         public PlotModel GetPlotModel(IEnumerable dataSource, string chartTitle, string verticalAxisTitle = null)
         {
             var dateValues = dataSource as List<DateValue>;
-            // OrderBy returns a new sequence that is discarded, so the points are plotted in the
-            // order given.
-            dateValues.OrderBy(t => t.Date);
+            // Sorted in place, so the axis and the series both take the points in time order.
+            dateValues.Sort((a, b) => a.Date.CompareTo(b.Date));
 
             var plotModel = new PlotModel();
             plotModel.Title = chartTitle;
