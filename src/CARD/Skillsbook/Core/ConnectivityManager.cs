@@ -19,6 +19,7 @@ namespace CARD.Skillsbook.Core
         private System.Timers.Timer timer;
         private bool isChecking;
         private bool isConnected;
+        private bool isEnabled;
         private ICheckConnectivityAsync connectivityChecker;
 
         public ConnectivityManager(string host, System.TimeSpan checkFrequency, ICheckConnectivityAsync checker)
@@ -49,17 +50,20 @@ namespace CARD.Skillsbook.Core
             }
             set 
             {
+                isEnabled = value;
                 timer.Enabled = value;
             }
         }
 
         public void Start()
         {
+            isEnabled = true;
             timer.Start();
         }
 
         public void Stop()
         {
+            isEnabled = false;
             timer.Stop();
         }
 
@@ -83,14 +87,14 @@ namespace CARD.Skillsbook.Core
 
         private void timer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            // Paused during the check so ticks do not pile up, then resumed.
+            // Paused during the check so ticks do not pile up, then resumed unless stopped meanwhile.
             timer.Enabled = false;
             // Skips the probe while another service request is in flight.
             if (!ServiceProxy.IsRequesting)
             {
                 TryConnect();
             }
-            timer.Enabled = true;
+            timer.Enabled = isEnabled;
         }
 
         /// <summary>
@@ -146,17 +150,20 @@ namespace CARD.Skillsbook.Core
 
         private void canConnectServiceAsync()
         {
-            // The flag is checked and set without a lock, so two checks can overlap.
-            if (!isChecking)
+            // The flag is checked and set under the lock, so two checks cannot overlap.
+            lock (this)
             {
-                isChecking = true;
-                connectivityChecker.CheckConnectivityAsync(success => 
+                if (!isChecking)
                 {
-                    OnConnectivityChanged(success);
-                    // Cleared only when the checker calls back; if it never does, no later check
-                    // starts.
-                    isChecking = false;
-                });
+                    isChecking = true;
+                    connectivityChecker.CheckConnectivityAsync(success => 
+                    {
+                        OnConnectivityChanged(success);
+                        // Cleared only when the checker calls back; if it never does, no later check
+                        // starts.
+                        isChecking = false;
+                    });
+                }
             }
         }
     }

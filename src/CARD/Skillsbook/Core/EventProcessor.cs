@@ -42,8 +42,7 @@ namespace CARD.Skillsbook.Core
             }
         }
         /// <summary>
-        /// Only guards the sync handler; Process and the timer callbacks touch runAfterSyncQueue
-        /// and timers without it.
+        /// Guards runAfterSyncQueue; the timers list is guarded by a lock on itself.
         /// </summary>
         private object locker = new object(); 
 
@@ -128,17 +127,23 @@ namespace CARD.Skillsbook.Core
 
         public void Stop()
         {
-            foreach (StateTimer timer in timers)
+            lock (timers)
             {
-                timer.Stop();
+                foreach (StateTimer timer in timers)
+                {
+                    timer.Stop();
+                }
             }
         }
 
         public void Start()
         {
-            foreach (StateTimer timer in timers)
+            lock (timers)
             {
-                timer.Start();
+                foreach (StateTimer timer in timers)
+                {
+                    timer.Start();
+                }
             }
         }
 
@@ -151,7 +156,8 @@ namespace CARD.Skillsbook.Core
             if (!therapistID.HasValue)
                 throw new ApplicationException("Only running event processor after logged in is currently supported");
             List<CARDEventQueue> allEventsUnprocessed = SkillsbookRepository.GetEventQueueUnprocessed(therapistID.Value, userType);
-            var timedEvents = allEventsUnprocessed.Where(e => e.FireDateUtc > DateTime.UtcNow);
+            // Read once, so an item falling due meanwhile is not both timed and immediate.
+            var timedEvents = allEventsUnprocessed.Where(e => e.FireDateUtc > DateTime.UtcNow).ToList();
             // Except compares by reference here, so it leaves exactly the unprocessed items that
             // are due now or earlier.
             var immediateEvents = allEventsUnprocessed.Except(timedEvents);
@@ -190,13 +196,15 @@ namespace CARD.Skillsbook.Core
                 // System.Timers.Timer repeats by default; the handler stops it on its first tick.
                 timer.Elapsed += timer_Elapsed;
                 timer.Start();
-                timers.Add(timer);
+                lock (timers)
+                {
+                    timers.Add(timer);
+                }
             }
         }
 
         /// <summary>
-        /// Raised on a thread-pool thread, so the timers list can change at the same time from
-        /// other threads.
+        /// Raised on a thread-pool thread, so the timers list is changed under its lock.
         /// </summary>
         private void timer_Elapsed(object sender, ElapsedEventArgs e)
         {
@@ -207,7 +215,10 @@ namespace CARD.Skillsbook.Core
             timer.Stop();
             CARDEventQueue queueItem = (CARDEventQueue)timer.State;
             Process(queueItem);
-            timers.Remove(timer);
+            lock (timers)
+            {
+                timers.Remove(timer);
+            }
         }
 
         void SyncManager_FinishedSyncing(object sender, EventArgs e)
@@ -243,7 +254,10 @@ namespace CARD.Skillsbook.Core
             ICARDEvent instance = EventFactory(queueItem.EventType);
             if (instance.RunAfterSync)
             {
-                runAfterSyncQueue.Enqueue(queueItem);
+                lock (locker)
+                {
+                    runAfterSyncQueue.Enqueue(queueItem);
+                }
             }
             else
             {

@@ -292,7 +292,8 @@ namespace CARD.Skillsbook.Core
                     MessageManager.ShowBlockingMessage("Retrieving Missed Signatures...");
 
                 var retrieveSignaturesTask = RetrieveMissedSignaturesAsync(appointment);
-                await retrieveSignaturesTask;
+                if (retrieveSignaturesTask != null)
+                    await retrieveSignaturesTask;
 
             }
             catch (Exception e)
