@@ -82,6 +82,29 @@ namespace SkillsLogBook.Droid.Tests
         }
 
         [Fact]
+        public void Each_exemplar_keeps_its_own_types_a_new_type_is_listed_and_new_lesson_notes_are_measured()
+        {
+            string shown = OpenSheetWithDogForMother();
+            int dog = Row(shown, "Dog"), cat = Row(shown, "Cat");
+            // Cat's popover starts with the last choice, Mother; its 4th type row is the stimulus Dog.
+            shown = Run("tap exemplargeneral#" + cat, "tap Stimulus", "tap txtExempler#4", "tap Close");
+            Assert.Matches("\"Dog\"\\s*txtexemplargen TextView \"Person : Mother\"", shown);
+            Assert.Matches("\"Cat\"\\s*txtexemplargen TextView \"Person : Mother - Stimulus : Dog\"", shown);
+            // Apply to all withholds from Dog, which is mastered, the stimulus that is Dog itself.
+            shown = Run("tap exemplargeneral#" + cat, "tap Apply to all", "tap OK");
+            Assert.Matches("\"Dog\"\\s*txtexemplargen TextView \"Person : Mother\"", shown);
+            Run("tap exemplargeneral#" + cat, "tap Stimulus", "tap txtExempler#4", "tap Close");
+
+            shown = Run("tap exemplargeneral#" + dog, "tap Person", "tap txtnew", "type genspe_add_txt_text Aunt", "tap Close");
+            Assert.Matches("\"Mother\"\\s*imgSelect ImageView \\[ic_correct\\]\\s*row 2:\\s*imgCheck ImageView\\s*txtExempler TextView \"Aunt\"", shown);
+
+            Run("tap Close", "tap exemplardel#" + dog, "tap Trials", "tap popup_genaralization_btn_cancel");
+            store.Data.LessonNotes.Add(new LessonNote { LessonNoteID = 963, LessonID = 601, PatientID = 501, Body = string.Concat(Enumerable.Repeat("Wait for eye contact before each trial. ", 12)), DateCreated = DateTime.Now });
+            shown = Run("tap exemplardel#" + dog, "tap Trials");
+            Assert.Matches("Wait for eye contact[^\"]*\"\\s*tv_see_more TextView \"Read more\"", shown);
+        }
+
+        [Fact]
         public void Change_activity_once_the_set_is_stopped_returns_to_the_chooser_for_another_activity()
         {
             string shown = OpenSheetWithDogForMother();
@@ -125,6 +148,7 @@ namespace SkillsLogBook.Droid.Tests
 
             shown = Run("link " + link);
             Assert.Contains("txtExemplar EditText \"First note\"", shown);
+            Assert.Matches("txtTitle TextView\\s*lvNotes", shown);
             page = Page(Run("type txtExemplar Second note", "tap txt_Save"));
             Assert.Contains("Second note", page);
             Assert.DoesNotContain("First note", page);

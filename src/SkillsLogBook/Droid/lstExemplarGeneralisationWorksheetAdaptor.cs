@@ -715,10 +715,10 @@ namespace SkillsLogBook.Droid
                                     selectedGeneralizationTypesList.RemoveAt(tempindex);
                                     // If removing the Stimulus entry leaves nothing, the
                                     // assignment is skipped and that exemplar keeps its previous
-                                    // selection.
+                                    // selection. Otherwise it gets a copy without that entry.
                                     if (selectedGeneralizationTypesList.Count() > 0)
                                     {
-                                        exemplarInfo.SelectedGeneralizationTypes = selectedGeneralizationTypesList;
+                                        exemplarInfo.SelectedGeneralizationTypes = selectedGeneralizationTypesList.ToList();
 
                                     }
                                     // The withheld entry goes back at the end of the list, so the
@@ -727,12 +727,12 @@ namespace SkillsLogBook.Droid
                                 }
                                 else
                                 {
-                                    exemplarInfo.SelectedGeneralizationTypes = selectedGeneralizationTypesList;
+                                    exemplarInfo.SelectedGeneralizationTypes = selectedGeneralizationTypesList.ToList();
                                 }
                             }
                             else
                             {
-                                exemplarInfo.SelectedGeneralizationTypes = selectedGeneralizationTypesList;
+                                exemplarInfo.SelectedGeneralizationTypes = selectedGeneralizationTypesList.ToList();
                             }
                         }
 
@@ -759,7 +759,8 @@ namespace SkillsLogBook.Droid
                             LessonClientManager.SaveNewGeneralizationType(((FragmentMaster)context).getCARDAppointment().PatientID, genCategory, txtnewGenType.Text, ((FragmentMaster)context).getCARDAppointment().AppointmentID);
                             generalizationTypesList = LessonClientManager.GetGeneralizationTypesForPatient(currentAppointment.PatientID, activity.SDID);
                             generalizationTypesFiltered = generalizationTypesList.Where(g => g.GeneralizationCategory == genCategory).OrderBy(g => g.ID).ToList();
-                            filteradptor.NotifyDataSetChanged();
+                            filteradptor = new lstGeneralisationTypeadaptor(context, generalizationTypesFiltered);
+                            lstgeneralizationTypes.Adapter = filteradptor;
                             popover = false;
                             txtApplytoall.Visibility = ViewStates.Visible;
                             txtGeneralizationTypeNew.Visibility = ViewStates.Visible;
@@ -769,9 +770,9 @@ namespace SkillsLogBook.Droid
                     }
                     else
                     {
-                        // Assigns the static selection list, shared by every adaptor instance, to
-                        // the exemplar this popover was opened for.
-                        items[position].SelectedGeneralizationTypes = selectedGeneralizationTypesList;
+                        // Gives the exemplar this popover was opened for a copy of the static
+                        // selection list, so later taps for another exemplar leave it unchanged.
+                        items[position].SelectedGeneralizationTypes = selectedGeneralizationTypesList.ToList();
                         if (CommonFunction.popoverView != null)
                             CommonFunction.popoverView.dissmissPopover(true);
                         UpdateUI();
@@ -833,7 +834,7 @@ namespace SkillsLogBook.Droid
             generalizationTypesFiltered = generalizationTypesList.Where(g => g.GeneralizationCategory == generalcategorylist[pos]).OrderBy(g => g.ID).ToList();
             if (generalizationTypesFiltered.Count > 0)
             {
-                // genCategory and filteradptor are set only here, before txtNew is shown. So the
+                // genCategory and filteradptor are set here, before txtNew is shown. So the
                 // add-new path in the close handler never runs without them.
                 this.genCategory = generalcategorylist[pos];
                 filteradptor = new lstGeneralisationTypeadaptor(context, generalizationTypesFiltered);
@@ -903,6 +904,9 @@ namespace SkillsLogBook.Droid
                 Task<List<CARDPatientLessonNote>> notesTask = LessonClientManager.GetPatientLessonNotesAsync(lessonID, currentAppointment.PatientID);
                 List<CARDPatientLessonNote> notes = await notesTask;
 
+                // Each opening measures its notes anew, from the first.
+                FirstListCount = 0;
+                int_positions_interval_text_see_more.Clear();
                 CalculateHeightOfRow(notes, lstExemplar, temptxtlessonnote);
 
             }

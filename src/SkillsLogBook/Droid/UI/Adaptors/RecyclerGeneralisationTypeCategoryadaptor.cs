@@ -100,11 +100,14 @@ namespace SkillsLogBook.Droid.UI.Adaptors
                     else
                         itemHolder.txtExempler.Text = generalizationTypesFiltered[position].Name;
 
+                    // The tick is hidden first, as for categories, so a recycled row doesn't keep a
+                    // previous row's tick.
+                    itemHolder.imgSelect.Visibility = ViewStates.Invisible;
                     // Finds the selected type in the same category and ticks this row only if it
-                    // is that exact object.
+                    // is that type (the same Key), also when the list was loaded anew.
                     CARDGeneralizationType generalizationType = lstExemplarGeneralisationWorksheetAdaptor.selectedGeneralizationTypesList.Find(g => g.GeneralizationCategory == generalizationTypesFiltered[position].GeneralizationCategory);
                     if (generalizationType != null)
-                        if ((object)generalizationType == (object)generalizationTypesFiltered[position])
+                        if (generalizationType.Key == generalizationTypesFiltered[position].Key)
                         {
                             itemHolder.imgSelect.SetImageResource(Resource.Drawable.ic_correct);
                             itemHolder.imgSelect.Visibility = ViewStates.Visible;

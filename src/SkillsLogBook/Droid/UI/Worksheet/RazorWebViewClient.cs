@@ -222,7 +222,7 @@ namespace SkillsLogBook.Droid.UI.Worksheet
                 SvMainLayout.Visibility = ViewStates.Gone;
                 // This call is not awaited, so the popup shows straight away and the supervisor
                 // notes fill in once the fetch completes.
-                LoadSupervisorLessonNotesAsync(lvNotes1, txttitle);
+                LoadSupervisorLessonNotesAsync(lvNotes1, txtlessonnote);
                 CARDPatientTrialNote trialNote = LessonClientManager.GetTrialHistoryNote(cardappointment.AppointmentID, setno, wtype);
 
                 txtlessonnote.Clickable = false;
@@ -286,6 +286,9 @@ namespace SkillsLogBook.Droid.UI.Worksheet
                 {
                     Task<List<CARDPatientLessonNote>> notesTask = LessonClientManager.GetPatientLessonNotesAsync(Convert.ToInt32(lessonid), cardappointment.PatientID);
                     List<CARDPatientLessonNote> notes = await notesTask;
+                    // Each popup measures its notes anew, from the first.
+                    FirstListCount = 0;
+                    int_positions_interval_text_see_more.Clear();
                     CalculateHeightOfRow(notes, lessonNotesTextView, temptxtlessonnote);
 
                 }
@@ -324,7 +327,7 @@ namespace SkillsLogBook.Droid.UI.Worksheet
                         int_positions_interval_text_see_more.Add(List);
                     }
                     // FirstListCount is an instance field. It is the shared cursor across these
-                    // posted steps and is not reset here.
+                    // posted steps, reset only when a popup starts measuring.
                     FirstListCount = FirstListCount + 1;
                     CalculateHeightOfRow(notes, lessonNotesTextView, temptxtlessonnote);
 
