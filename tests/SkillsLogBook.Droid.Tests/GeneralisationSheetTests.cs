@@ -99,7 +99,8 @@ namespace SkillsLogBook.Droid.Tests
             Assert.Matches("\"Mother\"\\s*imgSelect ImageView \\[ic_correct\\]\\s*row 2:\\s*imgCheck ImageView\\s*txtExempler TextView \"Aunt\"", shown);
 
             Run("tap Close", "tap exemplardel#" + dog, "tap Trials", "tap popup_genaralization_btn_cancel");
-            store.Data.LessonNotes.Add(new LessonNote { LessonNoteID = 963, LessonID = 601, PatientID = 501, Body = string.Concat(Enumerable.Repeat("Wait for eye contact before each trial. ", 12)), DateCreated = DateTime.Now });
+            lock (store)
+                store.Data.LessonNotes.Add(new LessonNote { LessonNoteID = 963, LessonID = 601, PatientID = 501, Body = string.Concat(Enumerable.Repeat("Wait for eye contact before each trial. ", 12)), DateCreated = DateTime.Now });
             shown = Run("tap exemplardel#" + dog, "tap Trials");
             Assert.Matches("Wait for eye contact[^\"]*\"\\s*tv_see_more TextView \"Read more\"", shown);
         }
