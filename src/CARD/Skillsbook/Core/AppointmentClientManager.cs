@@ -128,16 +128,16 @@ namespace CARD.Skillsbook.Core
             {
                 BehaviorClientManager.PostAllBehaviorInformation(appointment.AppointmentID, true);
             }
-            var _PatientNote = SkillsbookRepository.getSessionNote(appointment.PatientID, appointment.AppointmentID, CARD.Skillsbook.Model.NoteTypes.Session);
-            if (_PatientNote != null)
+            var sessionNote = SkillsbookRepository.getSessionNote(appointment.PatientID, appointment.AppointmentID, CARD.Skillsbook.Model.NoteTypes.Session);
+            if (sessionNote != null)
             {
                 // The note's end time comes from the adjusted ActualEndTime set when stopping, not
                 // from the audit time.
-                _PatientNote.SessionEndTime = appointment.ActualEndTime.ToString();
-                PatientNotesClientManager.SaveSessionNote(_PatientNote, appointment, true);
+                sessionNote.SessionEndTime = appointment.ActualEndTime.ToString();
+                PatientNotesClientManager.SaveSessionNote(sessionNote, appointment, true);
                 ServiceType serviceType = SettingsClientManager.AppSettings.ServiceType;
                 // Queued for posting (true), with customer ID 0.
-                SkillsbookRepository.SaveDirtyRow(TableDirtyRow.CreateRow(_PatientNote.ID, RepositoryTable.Note, serviceType, _PatientNote.AppointmentID, LoginClientManager.TherapistID, LoginClientManager.UserType, true, 0, _PatientNote.PatientID));
+                SkillsbookRepository.SaveDirtyRow(TableDirtyRow.CreateRow(sessionNote.ID, RepositoryTable.Note, serviceType, sessionNote.AppointmentID, LoginClientManager.TherapistID, LoginClientManager.UserType, true, 0, sessionNote.PatientID));
             }
 
         }
@@ -192,8 +192,7 @@ namespace CARD.Skillsbook.Core
 
         public static List<CARDAppointment> GetAppointmentsLocally(List<int> appointmentIDs)
         {
-            var cardAppointments = SkillsbookRepository.GetAppointments(appointmentIDs, LoginClientManager.UserType) ;
-            return cardAppointments;
+            return SkillsbookRepository.GetAppointments(appointmentIDs, LoginClientManager.UserType);
         }
 
         public static CARDAppointment GetAppointmentLocally(int appointmentID)
@@ -226,9 +225,9 @@ namespace CARD.Skillsbook.Core
             // time later in the day still maps to the calendar day, but a span under 24 hours
             // gives no days and therefore no logs.
             var daySpan = dayEnd.Subtract(dayStart).Days;
-            var dayStartUtc = dayStart.Date;
+            var firstDay = dayStart.Date;
             var daysInRange = Enumerable.Range(0, daySpan)
-                                        .Select(offset => dayStartUtc.AddDays(offset));
+                                        .Select(offset => firstDay.AddDays(offset));
 
             if (SyncManager.IsOnline && !SyncManager.IsSyncing)
             {
