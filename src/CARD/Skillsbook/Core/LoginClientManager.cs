@@ -25,7 +25,7 @@ namespace CARD.Skillsbook.Core
 
             Log.TimerStart("login");
 
-            string substitute = substituteUsername ?? authorizedUsername;
+            string username = substituteUsername ?? authorizedUsername;
             string hashedPassword = password;
             if (!passwordAlreadyHashed)
                 hashedPassword = Cryptography.SHA1_HashAndPrefixWithEscapeChar(password);
@@ -56,7 +56,7 @@ namespace CARD.Skillsbook.Core
                         if (response.Success == true) 
                         {
                             SettingsClientManager.AppSettings.FailedAttempts = 0;
-                            CARDTherapistLogin l = ClientModelConverters.ToCARDTherapistLogin(                        //this conversion should load all of the login data
+                            CARDTherapistLogin therapistLogin = ClientModelConverters.ToCARDTherapistLogin(                        //this conversion should load all of the login data
                                 response.UserID,
                                 authorizedUsername,
                                 hashedPassword,
@@ -66,15 +66,15 @@ namespace CARD.Skillsbook.Core
                                 response.Permissions
                                 );
                             ServiceType serviceType = SettingsClientManager.AppSettings.ServiceType;
-                            if (userType == UserType.Employee && !l.CanLoginEnvironment(serviceType))
+                            if (userType == UserType.Employee && !therapistLogin.CanLoginEnvironment(serviceType))
                             {
                                 status = CARDLoginStatus.MissingPermissionToLoginToEnvironment;
                                 return status;
                             }
 
                             isLoggedIn = true;
-                            l.IsLoggedIn = isLoggedIn;
-                            login = l;
+                            therapistLogin.IsLoggedIn = isLoggedIn;
+                            login = therapistLogin;
                             SkillsbookRepository.UpdateLogin(login);
 
                             List<CARDNews> newsList = response.News.ToCARDNewsList();
@@ -83,7 +83,7 @@ namespace CARD.Skillsbook.Core
                             {
                                 Log.WriteLine("Retreived {0} news from service", newsList.Count);
                             }
-                            ProfileClientManager.ProcessAndPostQueriesAsync(response.Queries, response.GetUserContext(substitute));
+                            ProfileClientManager.ProcessAndPostQueriesAsync(response.Queries, response.GetUserContext(username));
 
                             SetupPermissions(userType);
                             SetupPreferences(userType, response.Preference);
@@ -109,7 +109,7 @@ namespace CARD.Skillsbook.Core
                     else
                     {
                         Log.WriteLine("SERVICE FAILED - Logging in using local repository");
-                        status = LoginLocal(substitute, userType, hashedPassword, authorizedUsername, supportUsersCanLogin);
+                        status = LoginLocal(username, userType, hashedPassword, authorizedUsername, supportUsersCanLogin);
                         SettingsClientManager.UpdateOfflineApplicationSettings();
                     }
                 }
@@ -122,7 +122,7 @@ namespace CARD.Skillsbook.Core
             {
                 // offline
                 Log.WriteLine("OFFLINE - Logging in using local repository");
-                status = LoginLocal(substitute, userType, hashedPassword, authorizedUsername, supportUsersCanLogin);
+                status = LoginLocal(username, userType, hashedPassword, authorizedUsername, supportUsersCanLogin);
 
                 SettingsClientManager.UpdateOfflineApplicationSettings();
             }
@@ -153,7 +153,7 @@ namespace CARD.Skillsbook.Core
 
             status = IsLoggedIn ? CARDLoginStatus.Successful : status;
 
-            TimeSpan elapsed = Log.TimerEnd("login");
+            Log.TimerEnd("login");
 
             return status;
         }
@@ -162,16 +162,16 @@ namespace CARD.Skillsbook.Core
         {
             CARDLoginStatus status = CARDLoginStatus.Successful;
             isLoggedIn = false;
-            CARDTherapistLogin l = SkillsbookRepository.GetTherapistLogin(username, userType);
+            CARDTherapistLogin therapistLogin = SkillsbookRepository.GetTherapistLogin(username, userType);
 
-            if (l == null)
+            if (therapistLogin == null)
                 return CARDLoginStatus.UserNotFound;
-            if (authorizedUsername != null && authorizedUsername != username && l.AuthorizedUsername != authorizedUsername)
+            if (authorizedUsername != null && authorizedUsername != username && therapistLogin.AuthorizedUsername != authorizedUsername)
                 return CARDLoginStatus.SubstituteUserNotFound;
 
             if (!skipPasswordCheck)
             {
-                if (l.Password != hashedPassword)
+                if (therapistLogin.Password != hashedPassword)
                 {
                     if (SettingsClientManager.AppSettings.IsLockedOut)
                     {
@@ -198,11 +198,11 @@ namespace CARD.Skillsbook.Core
             }
 
             isLoggedIn = status == CARDLoginStatus.Successful;
-            l.IsLoggedIn = isLoggedIn;
+            therapistLogin.IsLoggedIn = isLoggedIn;
 
             if (isLoggedIn)
             {
-                login = l;
+                login = therapistLogin;
                 SkillsbookRepository.UpdateLogin(login);
             }
 
@@ -277,15 +277,15 @@ namespace CARD.Skillsbook.Core
                     string name = permission.ToString();
                     if (name.Contains("MissedSignatureLimit"))
                     {
-                        int number = 50; // default to extreme value
-                        if (int.TryParse(name.Replace("MissedSignatureLimit", string.Empty), out number))
+                        int limit = 50; // default to extreme value
+                        if (int.TryParse(name.Replace("MissedSignatureLimit", string.Empty), out limit))
                         {
-                            SettingsClientManager.AppSettings.MaxNumberOfMissedSignatures = number;
+                            SettingsClientManager.AppSettings.MaxNumberOfMissedSignatures = limit;
                             break;
                         }
                         else
                         {
-                            SettingsClientManager.AppSettings.MaxNumberOfMissedSignatures = number;
+                            SettingsClientManager.AppSettings.MaxNumberOfMissedSignatures = limit;
                         }
                     }
                 }
@@ -655,9 +655,7 @@ namespace CARD.Skillsbook.Core
 
         public static DatabaseUserStatus GetUserStatus(string authorizedUsername, string password, int timeoutSeconds = 15)
         {
-            DatabaseUserStatus result = null;
-            result = ServiceProxy.UserStatus(authorizedUsername, password, timeoutSeconds);
-            return result;
+            return ServiceProxy.UserStatus(authorizedUsername, password, timeoutSeconds);
         }
     }
 
