@@ -42,28 +42,28 @@ namespace CARD.Skillsbook.Core
 
             // Default cap of 50 rows; a configured MaxNumberOfMissedSignatures of zero means unset
             // and keeps this default.
-            int numberMissedSignatures = 50;
+            int maxCount = 50;
             if (SettingsClientManager.AppSettings.MaxNumberOfMissedSignatures != 0)
             {
-                numberMissedSignatures = SettingsClientManager.AppSettings.MaxNumberOfMissedSignatures;
+                maxCount = SettingsClientManager.AppSettings.MaxNumberOfMissedSignatures;
             }
 
-            List<CARDAppointment> myMissedSignatureAppointments = null;
+            List<CARDAppointment> missedSignatureAppointments = null;
 
             if (SyncManager.IsOnline && !localOnly)
             {
                 Log.WriteLine(@"Fetching missed signature appointments from service");
 
-                List<Appointment> appointments = ServiceProxy.GetMissedSignatureAppointments(LoginClientManager.UserContext, signatureType, therapistID, patientSiteID, patientID, numberMissedSignatures, cutoff);
+                List<Appointment> appointments = ServiceProxy.GetMissedSignatureAppointments(LoginClientManager.UserContext, signatureType, therapistID, patientSiteID, patientID, maxCount, cutoff);
 
                 // An empty or null service reply leaves the repository untouched, so previously
                 // cached rows are still returned below.
                 if (appointments != null && appointments.Count > 0)
                 {
-                    myMissedSignatureAppointments = ClientModelConverters.ToCARDAppointments(appointments, userType);
+                    missedSignatureAppointments = ClientModelConverters.ToCARDAppointments(appointments, userType);
 
                     // UpdateAppointments mark the row as clean so we do not need to post changes.
-                    SkillsbookRepository.UpdateAppointments(myMissedSignatureAppointments, userType, numberMissedSignatures, cutoff, signatureType, therapistID, patientSiteID, patientID);
+                    SkillsbookRepository.UpdateAppointments(missedSignatureAppointments, userType, maxCount, cutoff, signatureType, therapistID, patientSiteID, patientID);
 
                     string appointmentIDs = String.Join(",", appointments.Select(m => m.AppointmentID).ToList());
                     Log.WriteLine(@"Fetched {0} online missed signature appointments ID's {1}", appointments.Count, appointmentIDs);
@@ -79,9 +79,9 @@ namespace CARD.Skillsbook.Core
 
             // This assignment replaces any converted service list, so callers get the repository's
             // filtered view and not the raw service result.
-            myMissedSignatureAppointments = SkillsbookRepository.GetMissedSignatureAppointments(userType, cutoff, numberMissedSignatures, signatureType, therapistID, patientSiteID, patientID);
+            missedSignatureAppointments = SkillsbookRepository.GetMissedSignatureAppointments(userType, cutoff, maxCount, signatureType, therapistID, patientSiteID, patientID);
 
-            return myMissedSignatureAppointments;
+            return missedSignatureAppointments;
         }
 
         public static Task<List<CARDAppointment>> GetMissedSignatureAppointmentsAsync(SignatureType signatureType, int therapistID, int patientSiteID, int patientID, DateTime cutoff, bool localOnly)
@@ -99,7 +99,7 @@ namespace CARD.Skillsbook.Core
         public static List<string> GetAuthorizedRepNamesForPatient(int patientSiteID, int patientID, bool isParentOnly)
         {
             var userType = LoginClientManager.UserType;
-            var cargivers = new List<string>();
+            var names = new List<string>();
 
             // only fetch from service and update the local repository if we are online.
             if (SyncManager.IsOnline)
@@ -120,9 +120,9 @@ namespace CARD.Skillsbook.Core
             }
 
             // regardless if we can connect to the server, fetch the data from the local repository.
-            cargivers = SkillsbookRepository.GetAuthorizedRepNamesForPatient(patientSiteID, patientID, isParentOnly, userType);
+            names = SkillsbookRepository.GetAuthorizedRepNamesForPatient(patientSiteID, patientID, isParentOnly, userType);
 
-            return cargivers;
+            return names;
         }
 
         /// <summary>
@@ -368,11 +368,10 @@ namespace CARD.Skillsbook.Core
         /// </summary>
         private static List<CARDAppointment> compareData(List<CARDAppointment> OnlineAppointments, List<CARDAppointment> OffLineAppointments)
         {
-            IEnumerable<CARDAppointment> offlineDifferent = OnlineAppointments.Except(OffLineAppointments);
-            IEnumerable<CARDAppointment> distinct = OnlineAppointments.Intersect(OffLineAppointments);
+            IEnumerable<CARDAppointment> onlineOnly = OnlineAppointments.Except(OffLineAppointments);
+            IEnumerable<CARDAppointment> common = OnlineAppointments.Intersect(OffLineAppointments);
 
-            var anotherList = distinct.Union(offlineDifferent).ToList();
-            return anotherList;
+            return common.Union(onlineOnly).ToList();
         }
     }
 }
