@@ -302,8 +302,7 @@ namespace CARD.Skillsbook.Core
         private ICARDEvent EventFactory(CARDEventType eventType)
         {
             // Throws unless exactly one exported event has this type.
-            var instance = allEvents.Single(e => e.EventType == eventType);
-            return instance;
+            return allEvents.Single(e => e.EventType == eventType);
         }
 
         private void initMefEventContainer()

@@ -27,9 +27,9 @@ namespace CARD.Skillsbook.Core
         {
           SaveBehaviorData behaviorData = (SaveBehaviorData)request;
           string appLength = System.Xml.XmlConvert.ToString(behaviorData.AppointmentLength.Value);
-          JObject obj = JObject.Parse(json);
-          obj["AppointmentLength"] = appLength;
-          json = obj.ToString();
+          JObject jsonObject = JObject.Parse(json);
+          jsonObject["AppointmentLength"] = appLength;
+          json = jsonObject.ToString();
         }
 
         stream.Flush();
@@ -77,9 +77,8 @@ namespace CARD.Skillsbook.Core
       }
       string host = req.Address.Host;
       // only error-free certificates from one of our known hosts (or their subdomains) are accepted.
-      bool valid = policyErrors == System.Net.Security.SslPolicyErrors.None &&
+      return policyErrors == System.Net.Security.SslPolicyErrors.None &&
         (IsHostInDomain(host, "service-a.example") || IsHostInDomain(host, "service-b.example") || IsHostInDomain(host, "xamarin.com") || IsHostInDomain(host, "service-qa.example") || IsHostInDomain(host, "service-c.example"));
-      return valid;
     }
 
     private static bool IsHostInDomain(string host, string domain)

@@ -47,9 +47,7 @@ namespace CARD.Skillsbook.Core
 
         public static List<System.ComponentModel.DataAnnotations.ValidationResult> ValidateNote(CARDPatientNote note)
         {
-            List<System.ComponentModel.DataAnnotations.ValidationResult> returnResults = Validation.ValidateObject(note);
-
-            return returnResults;
+            return Validation.ValidateObject(note);
         }
 
         public static List<System.ComponentModel.DataAnnotations.ValidationResult> SaveOrUpdateNote(CARDPatientNote note, int ID, string updatedNoteText)

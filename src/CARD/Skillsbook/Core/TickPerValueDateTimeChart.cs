@@ -81,7 +81,7 @@ namespace CARD.Skillsbook.Core
 
         public IEnumerable GetSampleData()
         {
-            var dateValues = new List<DateValue>
+            return new List<DateValue>
                                    {
                                        new DateValue { Date = DateTime.Parse("1/1/2014 10:30AM"), Value = 5 },
                                        new DateValue { Date = DateTime.Parse("1/2/2014 1PM"), Value = 2 },
@@ -90,7 +90,6 @@ namespace CARD.Skillsbook.Core
                                        new DateValue { Date = DateTime.Parse("1/6/2014 2:00PM"), Value = 3 },
                                        new DateValue { Date = DateTime.Parse("1/7/2014 5PM"), Value = 4 }
                                    };
-            return dateValues;
         }
     }
 }

@@ -15,8 +15,7 @@ namespace CARD.Skillsbook.Helpers
         public static List<PatientSkillMastery> CalculateSDStats(int appointmentID, List<Trial> trials, List<PatientSD> sds, List<MasteryCriteria> masteryCriteria, bool calculateLoss = true)
         {
             var masteryStrategy = new SdMasteryCalculatorStrategy(appointmentID, trials, sds, masteryCriteria, calculateLoss);
-            var result = CalculateStats(masteryStrategy);
-            return result;
+            return CalculateStats(masteryStrategy);
         }
 
         /// <summary>
@@ -25,8 +24,7 @@ namespace CARD.Skillsbook.Helpers
         /// </summary>
         public static List<PatientSkillMastery> CalculateExemplarStats(int appointmentID, List<Trial> trials, List<PatientExemplar> exemplars, List<MasteryCriteria> masteryCriteria, WorksheetType worksheetType, bool calculateLoss = true)
         {
-            var result = CalculateStats(ExemplarStrategy(appointmentID, trials, exemplars, masteryCriteria, worksheetType, calculateLoss));
-            return result;
+            return CalculateStats(ExemplarStrategy(appointmentID, trials, exemplars, masteryCriteria, worksheetType, calculateLoss));
         }
 
         /// <summary>
@@ -44,8 +42,7 @@ namespace CARD.Skillsbook.Helpers
         public static List<PatientSkillMastery> CalculateTeachingStepStats(int appointmentID, List<Trial> trials, List<PatientExemplar> teachingSteps, List<MasteryCriteria> masteryCriteria, bool calculateLoss = true)
         {
             var masteryStrategy = new TeachingStepMasteryCalculatorStrategy(appointmentID, trials, teachingSteps, masteryCriteria, calculateLoss);
-            var result = CalculateStats(masteryStrategy);
-            return result;
+            return CalculateStats(masteryStrategy);
         }
 
         /// <summary>
