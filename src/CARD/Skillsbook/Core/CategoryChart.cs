@@ -39,7 +39,7 @@ namespace CARD.Skillsbook.Core
             dateAxis.MinorGridlineColor = OxyColor.FromAColor(20, color);
             // A non-null Label overrides the date text; the fallback reads, for example, 1/6
             // 14:00. Labels line up by index with the columns below.
-            dateAxis.Labels.AddRange(dateValues.Select(s => s.Label ?? string.Format(s.Date.ToString("M/d HH:mm"))).ToList());
+            dateAxis.Labels.AddRange(dateValues.Select(s => s.Label ?? s.Date.ToString("M/d HH:mm")).ToList());
             plotModel.Axes.Add(dateAxis);
 
             var yAxis = new LinearAxis();

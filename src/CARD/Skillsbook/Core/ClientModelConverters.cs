@@ -168,7 +168,7 @@ namespace CARD.Skillsbook.Core
 
         public static CARDLoginStatus ToCARDLoginStatus(this LoginStatus status)
         {
-            return (CARDLoginStatus)(int)status;
+            return (CARDLoginStatus)status;
         }
 
         public static List<CARDNews> ToCARDNewsList(this List<News> news)

@@ -28,9 +28,9 @@ namespace CARD.Skillsbook.Core
                 // Every item must be a DateValue; any other type gives null and a
                 // NullReferenceException on the next line.
                 var dateValue = item as DateValue;
-                var val = ToDouble(dateValue.Date);
-                majorLabelValues.Add(val);
-                majorTickValues.Add(val);
+                var tickValue = ToDouble(dateValue.Date);
+                majorLabelValues.Add(tickValue);
+                majorTickValues.Add(tickValue);
             }
         }
     }

@@ -79,13 +79,13 @@ namespace CARD.Skillsbook.Core.Worksheets
             {
                 // With an empty run, the placeholder carries the current trial's ExemplarID, so
                 // any incorrect distracter trial can start a run.
-                var previousCD = consecutiveIncorrectTrials.LastOrDefault() ?? new CARDPatientTrial { ExemplarID = trial.ExemplarID, }; // cannot be null
+                var previousTrial = consecutiveIncorrectTrials.LastOrDefault() ?? new CARDPatientTrial { ExemplarID = trial.ExemplarID, }; // cannot be null
 
                 var startNew = true;
                 // A run grows only with incorrect distracter trials of the same exemplar as the
                 // run's last trial. Any other trial ends the run; if it is an incorrect distracter
                 // trial itself, it starts the next run.
-                if (!trial.IsCorrect && previousCD.ExemplarID == trial.ExemplarID && trial.UsageType == ExemplarUsageType.DistracterTrial)
+                if (!trial.IsCorrect && previousTrial.ExemplarID == trial.ExemplarID && trial.UsageType == ExemplarUsageType.DistracterTrial)
                 {
                     consecutiveIncorrectTrials.Add(trial);
                     startNew = false; 
@@ -99,9 +99,9 @@ namespace CARD.Skillsbook.Core.Worksheets
                     {
                         incorrectTrials.Add(new ConsecutiveIncorrectExemplar
                         {
-                            Exemplar = previousCD.Exemplar,
+                            Exemplar = previousTrial.Exemplar,
                             ConsecutiveIncorrectCount = consecutiveIncorrectTrials.Count,
-                            TimeAdded = previousCD.DateCreated,
+                            TimeAdded = previousTrial.DateCreated,
                         });
                     }
 
