@@ -4,7 +4,7 @@ namespace CARD.Core.Model
 {
     /// <summary>
     /// Values rise with severity, so ordered comparisons such as at least Warn work; bitwise
-    /// combining does not, since Info | View-level 1 gives Warn.
+    /// combining does not, since Debug | Info gives Warn.
     /// </summary>
     [Flags]
     public enum SeverityType

@@ -21,7 +21,7 @@ namespace CARD.Skillsbook.Helpers
     }
 
     /// <summary>
-    /// Supplies example-specific selection, ordering and criteria types; the shared calculator does
+    /// Supplies exemplar-specific selection, ordering and criteria types; the shared calculator does
     /// the mastery and loss logic.
     /// </summary>
     public class NetExemplarMasteryCalculatorStrategy : IMasteryCalculatorStrategy<PatientExemplar>
@@ -48,13 +48,13 @@ namespace CARD.Skillsbook.Helpers
 
         public int GetSkillID(Trial trial)
         {
-            // Assumes the trial belongs to an example; a trial with no ExemplarID throws here.
+            // Assumes the trial belongs to an exemplar; a trial with no ExemplarID throws here.
             return trial.ExemplarID.Value;
         }
 
         public void SetSkillNumber(PatientSkillMastery calculatedSkill, Set set)
         {
-            // Leaves the existing ExemplarNumber in place when the set names no target example
+            // Leaves the existing ExemplarNumber in place when the set names no target exemplar
             // number.
             if (set.TargetExemplarNumber.HasValue)
                 calculatedSkill.ExemplarNumber = set.TargetExemplarNumber.Value;
@@ -77,7 +77,7 @@ namespace CARD.Skillsbook.Helpers
 
         public List<Appointment> GetAppointmentsForLossPrevention(IEnumerable<Appointment> appointments, int skillID)
         {
-            // Only sessions that contain this example and at least one set whose trial type counts
+            // Only sessions that contain this exemplar and at least one set whose trial type counts
             // toward mastery are kept, ordered by first trial date so the loss check reads them
             // oldest first.
             return appointments.Where(a => a.ContainsExemplarID(skillID) && a.ContainsSetWithTrialTypeQualifyingForMastery()).OrderBy(s => s.FirstTrialDate).ToList();
@@ -86,7 +86,7 @@ namespace CARD.Skillsbook.Helpers
         public List<Set> GetSetsForLossPrevention(IEnumerable<Set> allSets, int skillID)
         {
             // Unlike session selection, sets are not filtered by trial type here, only by whether
-            // they contain the example; ordered oldest first.
+            // they contain the exemplar; ordered oldest first.
             return allSets.Where(s => s.ContainsExemplarID(skillID)).OrderBy(s => s.FirstTrialDate).ToList();
         }
 
@@ -104,7 +104,7 @@ namespace CARD.Skillsbook.Helpers
 
         public bool CanBeReadyForMastery(Set set)
         {
-            // Every set may count toward mastery for net examples; no per-set readiness condition
+            // Every set may count toward mastery for net exemplars; no per-set readiness condition
             // applies.
             return true;
         }
@@ -129,7 +129,7 @@ namespace CARD.Skillsbook.Helpers
 
 
         /// <summary>
-        /// Correctness is read for this example alone within the set, not across the whole set.
+        /// Correctness is read for this exemplar alone within the set, not across the whole set.
         /// </summary>
         public float GetTargetPercentageCorrect(Set set, PatientExemplar target)
         {
