@@ -41,10 +41,10 @@ namespace CARD.Skillsbook.Core
         }
 
         /// <summary>
-        /// Replaces the milliseconds, despite the name. Example: 10:00:01.900 with 50 gives
+        /// Replaces the milliseconds. Example: 10:00:01.900 with 50 gives
         /// 10:00:01.050. Outside 0–999, it throws.
         /// </summary>
-        public static DateTime AddMilliseconds(DateTime datetime, int milliseconds)
+        public static DateTime SetMilliseconds(DateTime datetime, int milliseconds)
         {
             return new DateTime(datetime.Year, datetime.Month, datetime.Day, datetime.Hour, datetime.Minute, datetime.Second, milliseconds);
         }
