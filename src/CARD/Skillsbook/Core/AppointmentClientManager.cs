@@ -241,7 +241,7 @@ namespace CARD.Skillsbook.Core
                         if (appointment.patientExemplarTemplates != null)
                         {
                             var templates = ClientModelConverters.ToCARDPatientExemplarTemplates(appointment.patientExemplarTemplates);
-                            SkillsbookRepository.PatientExemplarTemplates(templates, appointment.PatientID);
+                            SkillsbookRepository.UpdatePatientExemplarTemplates(templates, appointment.PatientID);
                         }
                     }
                     SkillsbookRepository.UpdateAppointmentsForDayRange(cardAppointments, therapistID, userType, dayStart, dayEnd);
@@ -337,7 +337,7 @@ namespace CARD.Skillsbook.Core
             if (appointment.patientExemplarTemplates != null)
             {
                 var templates = ClientModelConverters.ToCARDPatientExemplarTemplates(appointment.patientExemplarTemplates);
-                SkillsbookRepository.PatientExemplarTemplates(templates, patientID);
+                SkillsbookRepository.UpdatePatientExemplarTemplates(templates, patientID);
             }
             SkillsbookRepository.SaveNewAppointment(cardAppointment);
 
@@ -609,7 +609,7 @@ namespace CARD.Skillsbook.Core
 
         public static bool IsTherapistSignatureAvailble(int appointmentId)
         {
-            List<CARDSignature> signatures =  SkillsbookRepository.IsSessionSignatureCaptured(appointmentId);
+            List<CARDSignature> signatures =  SkillsbookRepository.GetTherapistSignatures(appointmentId);
             return (signatures.Count > 0 ? true : false);
         }
     }

@@ -152,7 +152,7 @@ namespace CARD.Skillsbook.Core
         /// <summary>
         /// Replaces the patient's stored exemplar templates.
         /// </summary>
-        public static void PatientExemplarTemplates(List<CARDPatientExemplarTemplate> templates, int patientID)
+        public static void UpdatePatientExemplarTemplates(List<CARDPatientExemplarTemplate> templates, int patientID)
         {
             Table<CARDPatientExemplarTemplate>().Delete(t => t.PatientID == patientID);
             templates.ForEach(InsertOrReplace);
@@ -171,7 +171,7 @@ namespace CARD.Skillsbook.Core
         /// <summary>
         /// The therapist's signatures of the appointment.
         /// </summary>
-        public static List<CARDSignature> IsSessionSignatureCaptured(int appointmentID)
+        public static List<CARDSignature> GetTherapistSignatures(int appointmentID)
         {
             return Table<CARDSignature>().Where(s => s.AppointmentID == appointmentID && s.SignatureType == SignatureType.Therapist).ToList();
         }
