@@ -79,9 +79,9 @@ namespace SkillsLogBook.Droid
         /// Fields are assigned before InitNetSdWorksheet, which uses the buttons and the
         /// appointment. Building the adaptor starts a set straight away.
         /// </summary>
-        public lstExemplarGeneralisationWorksheetAdaptor(Activity context, List<CARDExemplarInfo> obj, NetTrialWorksheet trialManager, CARDAppointment currentAppointment, RelativeLayout rootView, Button btnUndo, Button btnTextual, Button btnFullyPhysical, Button btnPartialPhysical, Button btnEchoic, Button btnDirective, Button btnModel, Button btnGestural, Button btnProximity, Button btnIndirectVerbal, Button btnStimManipulate, Button btnStartStop, RelativeLayout RelChangeActivity, TrialLocationType? trialLocation, TextView lblTrialNumber)
+        public lstExemplarGeneralisationWorksheetAdaptor(Activity context, List<CARDExemplarInfo> exemplars, NetTrialWorksheet trialManager, CARDAppointment currentAppointment, RelativeLayout rootView, Button btnUndo, Button btnTextual, Button btnFullyPhysical, Button btnPartialPhysical, Button btnEchoic, Button btnDirective, Button btnModel, Button btnGestural, Button btnProximity, Button btnIndirectVerbal, Button btnStimManipulate, Button btnStartStop, RelativeLayout RelChangeActivity, TrialLocationType? trialLocation, TextView lblTrialNumber)
         {
-            this.items = obj;
+            this.items = exemplars;
             this.rootView = rootView;
             this.lblTrialNumber = lblTrialNumber;
             this.RelChangeActivity = RelChangeActivity;
@@ -241,7 +241,6 @@ namespace SkillsLogBook.Droid
                 txtNoResponse.Text = Convert.ToString(independentCount);
                 txtIncorrect.Text = Convert.ToString(incorrectCount);
                 txtGeneralizationType.Text = "";
-                string temptxt = "";
                 // Builds "Category : Name" pairs joined by " - ". For example, two types give
                 // "Stimulus : Red - Setting : Kitchen". Stimulus entries use NameHTML, and other
                 // categories use Name.
@@ -341,9 +340,9 @@ namespace SkillsLogBook.Droid
         private void btnIncorrect_Click(object sender, EventArgs e)
         {
             var p = sender as LinearLayout;
-            // The txtcorrect tag holds the ExemplarID set in GetView, despite the local name.
-            int position = Convert.ToInt32(p.GetTag(Resource.Id.txtcorrect));
-            createTrial(position, DiscreteTrialResponseType.Incorrect, p.FindViewById<TextView>(Resource.Id.incorrectcount));
+            // The txtcorrect tag holds the ExemplarID set in GetView.
+            int exemplarID = Convert.ToInt32(p.GetTag(Resource.Id.txtcorrect));
+            createTrial(exemplarID, DiscreteTrialResponseType.Incorrect, p.FindViewById<TextView>(Resource.Id.incorrectcount));
             UpdateUI();
             // This must come after UpdateUI, which greys Undo, so that the last trial can be
             // undone.
@@ -354,8 +353,8 @@ namespace SkillsLogBook.Droid
         private void btnNoResponse_Click(object sender, EventArgs e)
         {
             var p = sender as LinearLayout;
-            int position = Convert.ToInt32(p.GetTag(Resource.Id.txtcorrect));
-            createTrial(position, DiscreteTrialResponseType.NoResponse, p.FindViewById<TextView>(Resource.Id.noresponsecount));
+            int exemplarID = Convert.ToInt32(p.GetTag(Resource.Id.txtcorrect));
+            createTrial(exemplarID, DiscreteTrialResponseType.NoResponse, p.FindViewById<TextView>(Resource.Id.noresponsecount));
             UpdateUI();
             btnUndo.Enabled = true;
             btnUndo.SetBackgroundResource(Resource.Drawable.btn_selector);
@@ -366,8 +365,8 @@ namespace SkillsLogBook.Droid
 
 
             var p = sender as LinearLayout;
-            int position = Convert.ToInt32(p.GetTag(Resource.Id.txtcorrect));
-            createTrial(position, DiscreteTrialResponseType.Correct, p.FindViewById<TextView>(Resource.Id.correctcount));
+            int exemplarID = Convert.ToInt32(p.GetTag(Resource.Id.txtcorrect));
+            createTrial(exemplarID, DiscreteTrialResponseType.Correct, p.FindViewById<TextView>(Resource.Id.correctcount));
             UpdateUI();
             btnUndo.Enabled = true;
             btnUndo.SetBackgroundResource(Resource.Drawable.btn_selector);
@@ -490,8 +489,6 @@ namespace SkillsLogBook.Droid
         /// </summary>
         public void OnClick(View v)
         {
-            ViewGroup rootView;
-
             // The txtcorrect tag holds the ExemplarID. The txtExemplarID tag holds the list
             // position at the time the row was bound.
             var exemplarId = Convert.ToInt32(v.GetTag(Resource.Id.txtcorrect));
@@ -516,38 +513,38 @@ namespace SkillsLogBook.Droid
                         CommonFunction.popoverView = new PopoverView(context, Resource.Layout.popover_help);
                         List<int> point = CommonFunction.getPoionts(context.Resources.GetInteger(Resource.Integer.popup_plan_generalization_help_width), context.Resources.GetInteger(Resource.Integer.popup_plan_generalization_help_height), context);
                         CommonFunction.popoverView.setContentSizeForViewInPopover(new Point(point[0], point[1]));
-                        CommonFunction.popoverView.showPopoverFromRectInViewGroup(rootView = this.rootView, PopoverView.getFrameForView(v), PopoverView.PopoverArrowDirectionLeft, true);
-                        LinearLayout linLayout1 = CommonFunction.popoverView.FindViewById<LinearLayout>(Resource.Id.popup_layout_3);
-                        LinearLayout linLayout2 = CommonFunction.popoverView.FindViewById<LinearLayout>(Resource.Id.popup_layout_4);
-                        LinearLayout linLayout3 = CommonFunction.popoverView.FindViewById<LinearLayout>(Resource.Id.popup_layout_2);
-                        LinearLayout linLayout4 = CommonFunction.popoverView.FindViewById<LinearLayout>(Resource.Id.popup_spinner_layout);
-                        LinearLayout linLayout5 = CommonFunction.popoverView.FindViewById<LinearLayout>(Resource.Id.popup_layout_6);
+                        CommonFunction.popoverView.showPopoverFromRectInViewGroup(this.rootView, PopoverView.getFrameForView(v), PopoverView.PopoverArrowDirectionLeft, true);
+                        LinearLayout linTrialSummary = CommonFunction.popoverView.FindViewById<LinearLayout>(Resource.Id.popup_layout_3);
+                        LinearLayout linTrials = CommonFunction.popoverView.FindViewById<LinearLayout>(Resource.Id.popup_layout_4);
+                        LinearLayout linInstructions = CommonFunction.popoverView.FindViewById<LinearLayout>(Resource.Id.popup_layout_2);
+                        LinearLayout linSpinner = CommonFunction.popoverView.FindViewById<LinearLayout>(Resource.Id.popup_spinner_layout);
+                        LinearLayout linLayout6 = CommonFunction.popoverView.FindViewById<LinearLayout>(Resource.Id.popup_layout_6);
                         TextView txtHeader = CommonFunction.popoverView.FindViewById<TextView>(Resource.Id.txtheader);
                         ImageView imgOpt = CommonFunction.popoverView.FindViewById<ImageView>(Resource.Id.imgoption);
                         txtHeader.Text = "Info";
                         imgOpt.SetImageResource(Resource.Drawable.icon_info);
-                        linLayout4.Visibility = ViewStates.Gone;
-                        linLayout5.Visibility = ViewStates.Gone;
+                        linSpinner.Visibility = ViewStates.Gone;
+                        linLayout6.Visibility = ViewStates.Gone;
                         // The entry reuses the same anchor view v, so the follow-up popover opens
                         // where the menu was.
-                        linLayout2.Click += (s, e) =>
+                        linTrials.Click += (s, e) =>
                         {
                             popupview = 1;
                             OnClick(v);
                         };
-                        linLayout3.Click += (s, e) =>
+                        linInstructions.Click += (s, e) =>
                         {
                             popupview = 3;
                             OnClick(v);
                         };
-                        linLayout1.Click += (object s, EventArgs e) =>
+                        linTrialSummary.Click += (object s, EventArgs e) =>
                         {
                             Intent intent = new Intent(context, typeof(TADSummaryAct));
                             intent.PutExtra(context.Resources.GetString(Resource.String.EXEMPLAR), exemplarId.ToString());
                             // POS carries the txtcorrect tag, the same ExemplarID value passed as
                             // EXEMPLAR.
                             intent.PutExtra(context.Resources.GetString(Resource.String.POS), Convert.ToString(v.GetTag(Resource.Id.txtcorrect)));
-                            intent.PutExtra(context.Resources.GetString(Resource.String.WORKSHEETTYPE), Convert.ToString(16));
+                            intent.PutExtra(context.Resources.GetString(Resource.String.WORKSHEETTYPE), Convert.ToString((int)WorksheetType.ExemplarGeneralization));
                             context.StartActivity(intent);
                             CommonFunction.popoverView.dissmissPopover(true);
                         };
@@ -563,9 +560,9 @@ namespace SkillsLogBook.Droid
                         TextView txtsessionnotehead = CommonFunction.popoverView.FindViewById<TextView>(Resource.Id.popup_trial_sessionnote_head);
                         TextView btncancel = CommonFunction.popoverView.FindViewById<TextView>(Resource.Id.popup_genaralization_btn_cancel);
                         TextView btn_save = CommonFunction.popoverView.FindViewById<TextView>(Resource.Id.popup_genaralization_btn_save);
-                        EditText temptxtNotes = CommonFunction.popoverView.FindViewById<EditText>(Resource.Id.popup_trialdial_txt_notes);
+                        EditText txtNotes = CommonFunction.popoverView.FindViewById<EditText>(Resource.Id.popup_trialdial_txt_notes);
                         TextView txtletternote = CommonFunction.popoverView.FindViewById<TextView>(Resource.Id.txtletternote);
-                        RecyclerView lstExemplar = CommonFunction.popoverView.FindViewById<RecyclerView>(Resource.Id.instr_responses_txt_response);
+                        RecyclerView lessonNotesList = CommonFunction.popoverView.FindViewById<RecyclerView>(Resource.Id.instr_responses_txt_response);
                         CARDPatientExemplar exemplar = LessonClientManager.GetExemplarLocally(currentAppointment.PatientID, exemplarId, WorksheetType.ExemplarGeneralization);
                         CARDPatientSD activity = LessonClientManager.GetSDLocally(currentAppointment.PatientID, exemplar.QuestionID, WorksheetType.ExemplarGeneralization);
 
@@ -582,17 +579,17 @@ namespace SkillsLogBook.Droid
 
                         txtSDResponseHeading.Visibility = ViewStates.Gone;
 
-                        LoadSupervisorLessonNotesAsync(lstExemplar, activity.LessonID, txtletternote);
+                        LoadSupervisorLessonNotesAsync(lessonNotesList, activity.LessonID, txtletternote);
 
                         if (trialNote != null)
                         {
-                            temptxtNotes.Text = trialNote.Body;
+                            txtNotes.Text = trialNote.Body;
                         }
                         // Once no set is running, notes are shown read-only and cannot be saved.
                         if (!trialManager.TrialSetInProgress)
                         {
                             btn_save.Visibility = ViewStates.Invisible;
-                            temptxtNotes.Enabled = false;
+                            txtNotes.Enabled = false;
                         }
 
                         btncancel.Click += (s1, e1) =>
@@ -610,7 +607,7 @@ namespace SkillsLogBook.Droid
                                 AppointmentID = currentAppointment.AppointmentID,
                                 TherapistID = LoginClientManager.TherapistID,
                                 PatientID = currentAppointment.PatientID,
-                                Body = temptxtNotes.Text,
+                                Body = txtNotes.Text,
                                 UserType = LoginClientManager.UserType,
                                 SetNumber = trialManager.SetNumber,
                                 WorksheetType = WorksheetType.ExemplarGeneralization
@@ -897,7 +894,7 @@ namespace SkillsLogBook.Droid
         /// async void: nothing awaits this method, so the catch here is the only place a failure in
         /// loading or measuring notes surfaces.
         /// </summary>
-        private async void LoadSupervisorLessonNotesAsync(RecyclerView lstExemplar, int lessonID, TextView temptxtlessonnote)
+        private async void LoadSupervisorLessonNotesAsync(RecyclerView lessonNotesList, int lessonID, TextView temptxtlessonnote)
         {
             try
             {
@@ -907,7 +904,7 @@ namespace SkillsLogBook.Droid
                 // Each opening measures its notes anew, from the first.
                 FirstListCount = 0;
                 int_positions_interval_text_see_more.Clear();
-                CalculateHeightOfRow(notes, lstExemplar, temptxtlessonnote);
+                CalculateHeightOfRow(notes, lessonNotesList, temptxtlessonnote);
 
             }
             catch (Exception e)
@@ -920,7 +917,7 @@ namespace SkillsLogBook.Droid
         /// Measures notes one at a time in a hidden TextView to find which need a see-more toggle.
         /// When all are measured, it binds the RecyclerView with those positions.
         /// </summary>
-        private void CalculateHeightOfRow(List<CARDPatientLessonNote> notes, RecyclerView lessonNotesTextView, TextView temptxtlessonnote)
+        private void CalculateHeightOfRow(List<CARDPatientLessonNote> notes, RecyclerView lessonNotesList, TextView temptxtlessonnote)
         {
             if (FirstListCount < notes.Count)
             {
@@ -955,7 +952,7 @@ namespace SkillsLogBook.Droid
                     // The counter must advance before recursing. Otherwise the same note would be
                     // measured forever.
                     ++FirstListCount;
-                    CalculateHeightOfRow(notes, lessonNotesTextView, temptxtlessonnote);
+                    CalculateHeightOfRow(notes, lessonNotesList, temptxtlessonnote);
                 };
 
                 handler.PostDelayed(runnable, 10);
@@ -967,8 +964,8 @@ namespace SkillsLogBook.Droid
                 temptxtlessonnote.Visibility = ViewStates.Gone;
                 WorksheetNotesAdaptor adapter = new WorksheetNotesAdaptor(int_positions_interval_text_see_more, notes);
                 LinearLayoutManager layoutManager = new LinearLayoutManager(context);
-                lessonNotesTextView.SetLayoutManager(layoutManager);
-                lessonNotesTextView.SetAdapter(adapter);
+                lessonNotesList.SetLayoutManager(layoutManager);
+                lessonNotesList.SetAdapter(adapter);
             }
         }
         /// <summary>
@@ -1186,10 +1183,10 @@ namespace SkillsLogBook.Droid
         private void btnChangeAct_Click(object sender, EventArgs e)
         {
             FragmentTransaction ft = context.FragmentManager.BeginTransaction();
-            Fragment myFrag = context.FragmentManager.FindFragmentByTag(context.Resources.GetString(Resource.String.LESSON));
-            Fragment ft1 = context.FragmentManager.FindFragmentByTag(context.Resources.GetString(Resource.String.NET_EXEMPLAR_VIEW_TAG));
-            ft.Remove(ft1);
-            ft.Show(myFrag);
+            Fragment lessonFrag = context.FragmentManager.FindFragmentByTag(context.Resources.GetString(Resource.String.LESSON));
+            Fragment worksheetFrag = context.FragmentManager.FindFragmentByTag(context.Resources.GetString(Resource.String.NET_EXEMPLAR_VIEW_TAG));
+            ft.Remove(worksheetFrag);
+            ft.Show(lessonFrag);
             ft.Commit();
         }
 
@@ -1344,7 +1341,7 @@ namespace SkillsLogBook.Droid
                 }
                 // Clearing the shared reference is what tells OnClick that no popover is open,
                 // which resets popupview to 0.
-                CommonFunction.popoverView = (PopoverView)null;
+                CommonFunction.popoverView = null;
             }
             catch (Exception e)
             {
