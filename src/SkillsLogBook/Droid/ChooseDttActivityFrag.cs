@@ -117,8 +117,8 @@ namespace SkillsLogBook.Droid
                 {
                     CARDDttSelection selection = LessonClientManager.GetDttSelectionForAppointmentLocally(((FragmentMaster)Activity).getCARDAppointment().AppointmentID);
 
-                    bool isnewovulatescreen = AppPreferences.getInstance(Activity).getBoleanValue(Resources.GetString(Resource.String.isnewDTTcreated), false);
-                    if (isnewovulatescreen)
+                    bool isNewDttCreated = AppPreferences.getInstance(Activity).getBoleanValue(Resources.GetString(Resource.String.isnewDTTcreated), false);
+                    if (isNewDttCreated)
                     {
 
                         // Restoring needs a stored selection that has at least one target
@@ -128,8 +128,8 @@ namespace SkillsLogBook.Droid
                             if (selection.TargetExemplarIDs.Count > 0)
                             {
                                 DttWorksheetFrag fragment = new DttWorksheetFrag();
-                                var objectselection = Newtonsoft.Json.JsonConvert.SerializeObject(selection);
-                                AppPreferences.getInstance(Activity).setStringValue(Resources.GetString(Resource.String.dtselectedsessions), objectselection);
+                                var selectionJson = Newtonsoft.Json.JsonConvert.SerializeObject(selection);
+                                AppPreferences.getInstance(Activity).setStringValue(Resources.GetString(Resource.String.dtselectedsessions), selectionJson);
                                 AppPreferences.getInstance(Activity).setBoleanValue(Resources.GetString(Resource.String.isnewDTTcreated), true);
 
                                 AppPreferences.getInstance(Activity).setIntValue(Resources.GetString(Resource.String.lstselectedposition), selection.Lesson.LessonID);
@@ -151,11 +151,11 @@ namespace SkillsLogBook.Droid
                 }
                 // -1 is the default meaning nothing was remembered. Any other stored value is
                 // matched against LessonID, as written by lessonClick.
-                var itempos = AppPreferences.getInstance(Activity).getIngValue(Resources.GetString(Resource.String.lstselectedposition), -1);
-                if (itempos != -1)
+                var rememberedLessonID = AppPreferences.getInstance(Activity).getIngValue(Resources.GetString(Resource.String.lstselectedposition), -1);
+                if (rememberedLessonID != -1)
                 {
-                    currentLesson = lessons.Where(c => c.LessonID == itempos).FirstOrDefault();
-                    lessonSelected(lessons.Where(c => c.LessonID == itempos).FirstOrDefault());
+                    currentLesson = lessons.Where(c => c.LessonID == rememberedLessonID).FirstOrDefault();
+                    lessonSelected(lessons.Where(c => c.LessonID == rememberedLessonID).FirstOrDefault());
                 }
 
             }
@@ -285,11 +285,11 @@ namespace SkillsLogBook.Droid
             selection.SD = patientSDs.Where(ee => ee.SDID == sdid).SingleOrDefault();
 
             DttWorksheetFrag fragment = new DttWorksheetFrag();
-            var objectselection = Newtonsoft.Json.JsonConvert.SerializeObject(selection);
+            var selectionJson = Newtonsoft.Json.JsonConvert.SerializeObject(selection);
             // The selection is stored as JSON and the new-worksheet flag is set before the
             // worksheet is shown. This lets OnActivityCreated restore the same worksheet when the
             // fragment is rebuilt.
-            AppPreferences.getInstance(Activity).setStringValue(Resources.GetString(Resource.String.dtselectedsessions), objectselection);
+            AppPreferences.getInstance(Activity).setStringValue(Resources.GetString(Resource.String.dtselectedsessions), selectionJson);
             AppPreferences.getInstance(Activity).setBoleanValue(Resources.GetString(Resource.String.isnewDTTcreated), true);
             ChildFragmentManager.BeginTransaction().Replace(Resource.Id.baseActivityContainerFrag, fragment).AddToBackStack(Resources.GetString(Resource.String.ActivityStack)).CommitAllowingStateLoss();
 
@@ -341,8 +341,8 @@ namespace SkillsLogBook.Droid
                     selection.SD = netSdtoDttOrTad.sds;
 
                     DttWorksheetFrag fragment = new DttWorksheetFrag();
-                    var objectselection = Newtonsoft.Json.JsonConvert.SerializeObject(selection);
-                    AppPreferences.getInstance(Activity).setStringValue(Resources.GetString(Resource.String.dtselectedsessions), objectselection);
+                    var selectionJson = Newtonsoft.Json.JsonConvert.SerializeObject(selection);
+                    AppPreferences.getInstance(Activity).setStringValue(Resources.GetString(Resource.String.dtselectedsessions), selectionJson);
                     AppPreferences.getInstance(Activity).setBoleanValue(Resources.GetString(Resource.String.isnewDTTcreated), true);
                     AppPreferences.getInstance(Activity).setIntValue(Resources.GetString(Resource.String.lstselectedposition), selection.Lesson.LessonID);
 

@@ -18,7 +18,7 @@ namespace SkillsLogBook.Droid
 	class CrashLogger
 	{
 		private string errorMsg = "";
-		private string stackstres = "";
+		private string stackTrace = "";
 		private string VersionName;
 		private string PackageName;
 		private string FilePath;
@@ -48,9 +48,9 @@ namespace SkillsLogBook.Droid
 		/// The fields must be set before collectDeviceInformation runs, because the report reads
 		/// them. Each call replaces the previous context and error.
 		/// </summary>
-		public void init(Context ctx, string error, string stres)
+		public void init(Context ctx, string error, string stackTrace)
 		{
-			stackstres = stres;
+			this.stackTrace = stackTrace;
 			context = ctx;
 			errorMsg = error;
 			collectDeviceInformation();
@@ -132,7 +132,7 @@ namespace SkillsLogBook.Droid
 			CrashInfo.Append("Application Version : " + AppVersion);
 			CrashInfo.Append("\n");
 			CrashInfo.Append("\n\n Stack: \n-------\n");
-			CrashInfo.Append(stackstres);
+			CrashInfo.Append(stackTrace);
 			CrashInfo.Append("\nCause:\n------- \n");
 			CrashInfo.Append(errorMsg);
 			CrashInfo.Append("****  End of Report ***");

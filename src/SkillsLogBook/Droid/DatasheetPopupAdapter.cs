@@ -79,12 +79,12 @@ namespace SkillsLogBook.Droid
             View itemView = LayoutInflater.From(parent.Context).
                         Inflate(Resource.Layout.DatasheetPopupAdapter, parent, false);
 
-            AnswerHolder vhOne = new AnswerHolder(itemView, SelectedItemClick);
+            AnswerHolder viewHolder = new AnswerHolder(itemView, SelectedItemClick);
             // One handler a row view, attached when it is made; it reads the row's position at tap
             // time and reports both the row index and the sheet's string resource id, for example
             // (1, Resource.String.TrafficRules).
-            itemView.Click += (a, b) => SelectedItemClick(vhOne.AdapterPosition, datasheets[vhOne.AdapterPosition]);
-            return vhOne;
+            itemView.Click += (a, b) => SelectedItemClick(viewHolder.AdapterPosition, datasheets[viewHolder.AdapterPosition]);
+            return viewHolder;
         }
     }
 

@@ -20,7 +20,7 @@ namespace SkillsLogBook.Droid
 		/// <summary>
 		/// Xamarin uses this constructor when Android creates the object from Java.
 		/// </summary>
-		public MainApplication(IntPtr handle, JniHandleOwnership transer) : base(handle, transer) { }
+		public MainApplication(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
 
 		public override void OnCreate()
 		{

@@ -45,8 +45,8 @@ namespace SkillsLogBook.Droid
                 // parent throws and is only logged, leaving the default padding.
                 parent.SetPadding(0, 0, 0, 0);
                 //remove the left padding from the ActionBar
-                Android.Widget.Toolbar parents = (Android.Widget.Toolbar)customView.Parent;
-                parents.SetContentInsetsAbsolute(0, 0);
+                Android.Widget.Toolbar toolbar = (Android.Widget.Toolbar)customView.Parent;
+                toolbar.SetContentInsetsAbsolute(0, 0);
             }
             catch (Exception ex)
             {
@@ -85,15 +85,15 @@ namespace SkillsLogBook.Droid
             // The summary is always loaded as NetSD regardless of the type read above; the outcome
             // id must also be numeric or this throws.
             OverallNetActivitySummary = LessonClientManager.PatientOverallSummaryLocally(Convert.ToInt32(TrackOutcomeId), WorksheetType.NetSD);
-            var ObjNetActivityHistory = new NetActivityHistoryView();
-            ObjNetActivityHistory.Model = OverallNetActivitySummary;
-            var hConsultHtmlString = ObjNetActivityHistory.GenerateString();
+            var historyView = new NetActivityHistoryView();
+            historyView.Model = OverallNetActivitySummary;
+            var historyHtml = historyView.GenerateString();
             webviewload.FreeMemory();
             // The asset base URL lets relative stylesheet, script and image references in the
             // generated HTML resolve from the app's bundled assets; loading with a null base would
             // leave them unresolved.
-            webviewload.LoadDataWithBaseURL("file:///android_asset/", hConsultHtmlString, "text/html", "UTF-8", null);
-            ObjNetActivityHistory = null;
+            webviewload.LoadDataWithBaseURL("file:///android_asset/", historyHtml, "text/html", "UTF-8", null);
+            historyView = null;
            
         }
         protected override void OnDestroy()

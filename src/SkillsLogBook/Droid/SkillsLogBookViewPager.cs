@@ -543,19 +543,19 @@ namespace SkillsLogBook.Droid
             var tvsenderobj = (TextView)sender;
             // The tag holds the adapter position boxed as a Java object. It is converted back to
             // match against ItemPosition.
-            int id = Convert.ToInt32(tvsenderobj.GetTag(Resource.String.itemPosition));
-            var position = int_positions_interval_text_see_more.Where(p => p.ItemPosition == id).ToList();
+            int itemPosition = Convert.ToInt32(tvsenderobj.GetTag(Resource.String.itemPosition));
+            var entries = int_positions_interval_text_see_more.Where(p => p.ItemPosition == itemPosition).ToList();
             // First() throws if no entry matches, which cannot happen from the UI because the link
             // is only visible for listed rows.
-            if (position.First().IsExpand)
+            if (entries.First().IsExpand)
             {
                 // Every entry with the same ItemPosition is flipped, so duplicates in the list
                 // stay in agreement.
-                int_positions_interval_text_see_more.Where(w => w.ItemPosition == position.First().ItemPosition).ToList().ForEach(s => s.IsExpand = false);
+                int_positions_interval_text_see_more.Where(w => w.ItemPosition == entries.First().ItemPosition).ToList().ForEach(s => s.IsExpand = false);
             }
             else
             {
-                int_positions_interval_text_see_more.Where(w => w.ItemPosition == position.First().ItemPosition).ToList().ForEach(s => s.IsExpand = true);
+                int_positions_interval_text_see_more.Where(w => w.ItemPosition == entries.First().ItemPosition).ToList().ForEach(s => s.IsExpand = true);
 
             }
             // The whole list is rebound so the tapped row picks up its new line limit and link
