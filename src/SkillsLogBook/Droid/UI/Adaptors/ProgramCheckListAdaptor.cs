@@ -26,10 +26,10 @@ namespace SkillsLogBook.Droid.UI.Adaptors
         private Action<int, View> LessionListExpandClick;
         private RelativeLayout rootView;
 
-        public ProgramCheckListAdaptor(Activity context, List<ProgramCheckListLessons> obj, Action<int, View> LessionListExpandClick, RelativeLayout rootview)
+        public ProgramCheckListAdaptor(Activity context, List<ProgramCheckListLessons> lessons, Action<int, View> LessionListExpandClick, RelativeLayout rootview)
         {
             this.context = context;
-            items = obj;
+            items = lessons;
             this.LessionListExpandClick = LessionListExpandClick;
             this.rootView = rootview;
         }

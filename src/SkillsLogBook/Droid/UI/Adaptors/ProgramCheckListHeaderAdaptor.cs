@@ -26,10 +26,10 @@ namespace SkillsLogBook.Droid.UI.Adaptors
         /// </summary>
         int row_widht;
 
-        public ProgramCheckListHeaderAdaptor(Activity context, List<AppointmentList> obj, int row_widht)
+        public ProgramCheckListHeaderAdaptor(Activity context, List<AppointmentList> appointments, int row_widht)
         {
             this.context = context;
-            programCheckLessionList = obj;
+            programCheckLessionList = appointments;
             this.row_widht = row_widht;
         }
 
@@ -68,11 +68,11 @@ namespace SkillsLogBook.Droid.UI.Adaptors
                 {
                    // Looks up each appointment in the repository, so this does one lookup per list
                    // entry.
-                   CARDAppointment obj = SkillsbookRepository.GetAppointment(item.AppointmentID, LoginClientManager.UserType);
-                    if (obj != null)
+                   CARDAppointment appointment = SkillsbookRepository.GetAppointment(item.AppointmentID, LoginClientManager.UserType);
+                    if (appointment != null)
                     {
-                        if (obj.State == CARDAppointmentState.InProgress)
-                            serverAppointmentID = obj.AppointmentID;
+                        if (appointment.State == CARDAppointmentState.InProgress)
+                            serverAppointmentID = appointment.AppointmentID;
                     }
                 }
             }
@@ -88,11 +88,11 @@ namespace SkillsLogBook.Droid.UI.Adaptors
             {
                 // Recomputed for every bound row, so binding n headers does n times n repository
                 // lookups.
-                int startStr = AppointmentInProgress(programCheckLessionList);
+                int inProgressAppointmentID = AppointmentInProgress(programCheckLessionList);
 
                 // Only the in-progress appointment gets the "(In-progress)" suffix; 0 means none
                 // matched.
-                if (startStr != 0 && startStr == programCheckLessionList[position].AppointmentID)
+                if (inProgressAppointmentID != 0 && inProgressAppointmentID == programCheckLessionList[position].AppointmentID)
                 {
                     // The date is built without padding, e.g. 3/5/2024, and the time line reads
                     // like "9:30 AM - 11:00 AM (In-progress)".

@@ -30,10 +30,10 @@ namespace SkillsLogBook.Droid.UI.Adaptors
 		private Action<int, int, View> LessionListExpandClick;
 		RelativeLayout rootView;
 
-		public ProgramCheckListSubAdaptor(Activity context, List<ProgramCheckListSDs> obj, Action<int, int, View> LessionListExpandClick, RelativeLayout rootview)
+		public ProgramCheckListSubAdaptor(Activity context, List<ProgramCheckListSDs> sds, Action<int, int, View> LessionListExpandClick, RelativeLayout rootview)
 		{
 			this.context = context;
-			programCheckLessionList = obj;
+			programCheckLessionList = sds;
 			this.LessionListExpandClick = LessionListExpandClick;
 			this.rootView = rootview;
 		}
@@ -69,11 +69,11 @@ namespace SkillsLogBook.Droid.UI.Adaptors
 
 
                 // At most five ticks are drawn, matching the five tick views each row holds.
-                int loop_int = 0;
+                int tickCount = 0;
                 if (programCheckLessionList[position].isChecked.Count > 5)
-                    loop_int = 5;
+                    tickCount = 5;
                 else
-                    loop_int = programCheckLessionList[position].isChecked.Count;
+                    tickCount = programCheckLessionList[position].isChecked.Count;
 
                 // Invisible rather than Gone keeps the row layout the same width whether or not
                 // the icon shows.
@@ -82,7 +82,7 @@ namespace SkillsLogBook.Droid.UI.Adaptors
                 else
                     programCheckListHolder.iv_pc_highpriority.Visibility = ViewStates.Invisible;
 
-                for (int i = 0; i < loop_int; i++)
+                for (int i = 0; i < tickCount; i++)
                 {
                     // The tick index is offset by the activity's shared scroll count, so the five
                     // ticks show a window of columns; with a scroll count of 2, ticks show entries
@@ -158,8 +158,8 @@ namespace SkillsLogBook.Droid.UI.Adaptors
                 list_iv_tick = new List<ImageView>();
                 for (var i = 0; i < ImageView_IDS.Length; i++)
                 {
-                    ImageView expander = itemView.FindViewById<ImageView>(ImageView_IDS[i]);
-                    list_iv_tick.Add(expander);
+                    ImageView tick = itemView.FindViewById<ImageView>(ImageView_IDS[i]);
+                    list_iv_tick.Add(tick);
                 }
                 
 

@@ -31,17 +31,17 @@ namespace SkillsLogBook.Droid.UI.Adaptors
         /// </summary>
         private bool isCategory = false;
 
-        public RecyclerGeneralisationTypeCategoryadaptor(Activity ct, List<CARDGeneralizationType> generalizationTypesFiltered, bool isCategory, Action<int> generalizationTypesClicked)
+        public RecyclerGeneralisationTypeCategoryadaptor(Activity context, List<CARDGeneralizationType> generalizationTypesFiltered, bool isCategory, Action<int> generalizationTypesClicked)
 		{
-			this.context = ct;
+			this.context = context;
             this.generalizationTypesFiltered = generalizationTypesFiltered;
             this.isCategory = isCategory;
 			this.generalizationTypesClicked = generalizationTypesClicked;
 		}
 
-		public RecyclerGeneralisationTypeCategoryadaptor(Activity ct, List<GeneralizationCategory> generalcategorylist, bool isCategory, Action<int> categoryClicked)
+		public RecyclerGeneralisationTypeCategoryadaptor(Activity context, List<GeneralizationCategory> generalcategorylist, bool isCategory, Action<int> categoryClicked)
 		{
-			this.context = ct;
+			this.context = context;
 			this.generalcategorylist = generalcategorylist;
 			this.isCategory = isCategory;
 			this.categoryClicked = categoryClicked;

@@ -31,10 +31,10 @@ namespace SkillsLogBook.Droid.UI.Adaptors
 		private DateTime createAppdate;
 		private string tag = "";
 
-		public lstPatientsRecyclerViewAdaptor(Activity context, List<CARDPatient> obj, string tag,DateTime createAppdate)
+		public lstPatientsRecyclerViewAdaptor(Activity context, List<CARDPatient> patients, string tag,DateTime createAppdate)
 		{
 			this.context = context;
-			this.items = obj;
+			this.items = patients;
 			this.tag = tag;
 			this.createAppdate = createAppdate;
 		}
@@ -61,19 +61,19 @@ namespace SkillsLogBook.Droid.UI.Adaptors
 
 		public void onClick(int position)
 		{
-			CARDPatient objclick = items[position];
+			CARDPatient patient = items[position];
 
 			// Tag is matched case-sensitively and exactly, so "Create" falls through to no action.
 			if (tag == "create")
-				CreateAppointment(objclick);
+				CreateAppointment(patient);
 			else if (tag == "home")
 			{
 				Intent intent = new Intent(context, typeof(PatientMissedSignatureAct));
 				intent.PutExtra(context.Resources.GetString(Resource.String.IsFirstDocument), Convert.ToString(1));
-				intent.PutExtra(context.Resources.GetString(Resource.String.TherapistId), objclick.TherapistID.ToString());
+				intent.PutExtra(context.Resources.GetString(Resource.String.TherapistId), patient.TherapistID.ToString());
                 intent.PutExtra(context.Resources.GetString(Resource.String.AuthorizedCaregiverId), "0");
-                intent.PutExtra(context.Resources.GetString(Resource.String.PatientID), objclick.PatientID.ToString());
-				intent.PutExtra (context.Resources.GetString(Resource.String.PatientName), objclick.PatientName.ToString());
+                intent.PutExtra(context.Resources.GetString(Resource.String.PatientID), patient.PatientID.ToString());
+				intent.PutExtra (context.Resources.GetString(Resource.String.PatientName), patient.PatientName.ToString());
 				context.StartActivity(intent);
 			}
 		}

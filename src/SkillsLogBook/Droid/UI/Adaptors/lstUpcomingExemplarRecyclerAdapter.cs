@@ -32,16 +32,16 @@ namespace SkillsLogBook.Droid.UI.Adaptors
         private Activity context;
         private int selectedIndex;
         private string title;
-        public lstUpcomingExemplarRecyclerAdapter(Activity context, List<CARDExemplarInfo> obj, int selectedIndex,string title)
+        public lstUpcomingExemplarRecyclerAdapter(Activity context, List<CARDExemplarInfo> exemplars, int selectedIndex,string title)
         {
             this.context = context;
-            this.items = obj;
+            this.items = exemplars;
             this.selectedIndex = selectedIndex;
 
             // Overwrites PatternIndex on the caller's objects with their list order, 0-based;
             // selectedIndex is compared against these values.
             int currentIdx = 0;
-            foreach (var item in obj)
+            foreach (var item in exemplars)
             {
                 item.PatternIndex = currentIdx++;
             }

@@ -232,7 +232,6 @@ namespace SkillsLogBook.Droid.UI.Appointment
             // Log event
             AnalyticsServiceDroid.getInstance(context).setEventValue("Session_Note_Signature_Screen", "Oncreate_AppointmentId_" + cardappointment.AppointmentID.ToString(), LoginClientManager.TherapistID.ToString(), context);
 
-            var obj = new SessionSignatureDialog();
             Activity activity = ((Activity)context);
             dialogView = new Dialog(activity);
             dialogView.SetCancelable(false);
@@ -356,7 +355,7 @@ namespace SkillsLogBook.Droid.UI.Appointment
     public class TempDialogFrag : Android.Support.V4.App.DialogFragment
     {
         AlertDialog dialog;
-        AppointmentFrag fragobj;
+        AppointmentFrag appointmentFrag;
         public TempDialogFrag()
         {
         }
@@ -365,12 +364,12 @@ namespace SkillsLogBook.Droid.UI.Appointment
             base.OnCreate(savedInstanceState);
         }
         /// <summary>
-        /// Returns a new fragment that holds fragobj.
+        /// Returns a new fragment that holds appointmentFrag.
         /// </summary>
-        public TempDialogFrag NewInstance(AppointmentFrag fragobj)
+        public TempDialogFrag NewInstance(AppointmentFrag appointmentFrag)
         {
             TempDialogFrag tempDialogFrag = new TempDialogFrag();
-            tempDialogFrag.fragobj = fragobj;
+            tempDialogFrag.appointmentFrag = appointmentFrag;
             return tempDialogFrag;
         }
         public override Dialog OnCreateDialog(Bundle savedInstanceState)
@@ -380,11 +379,11 @@ namespace SkillsLogBook.Droid.UI.Appointment
             try
             {
                 base.OnCreate(savedInstanceState);
-                AlertDialog.Builder builder = new AlertDialog.Builder((Context)base.Activity);
+                AlertDialog.Builder builder = new AlertDialog.Builder(base.Activity);
                 // Turns off back-button cancel on the builder, but the dialog's own cancel setting
                 // decides the behaviour.
                 builder.SetCancelable(false);
-                LayoutInflater inflater = ((Activity)base.Activity).LayoutInflater;
+                LayoutInflater inflater = base.Activity.LayoutInflater;
                 dialog = builder.Create();
                 dialog.SetTitle("Confirmation");
                 dialog.SetMessage("Would you like to stop this appointment?");
@@ -393,7 +392,7 @@ namespace SkillsLogBook.Droid.UI.Appointment
 
                     dialog.Dismiss();
                     // Calls back into the fragment only after the prompt is dismissed.
-                    fragobj.stopAppointment();
+                    appointmentFrag.stopAppointment();
                 });
 
                 dialog.SetButton2("No", delegate (object senderAlert, DialogClickEventArgs args)  // No button implementation

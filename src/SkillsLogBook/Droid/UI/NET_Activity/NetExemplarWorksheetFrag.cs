@@ -163,11 +163,11 @@ namespace SkillsLogBook.Droid.UI.NET_Activity
             // every tap to the leave branch.
             if ((tv_change_activity.Text).Equals("Add New Exemplars"))
             {
-                AddExistingExemplarDialogFrag exemp = new AddExistingExemplarDialogFrag();
-                exemp.NewInstance(Activity, this, rootView, trialManager, isTemplateScreen);
+                AddExistingExemplarDialogFrag addExemplarDialog = new AddExistingExemplarDialogFrag();
+                addExemplarDialog.NewInstance(Activity, this, rootView, trialManager, isTemplateScreen);
                 // Not cancelable, so the dialog can only close through its own controls.
-                exemp.Cancelable = false;
-                exemp.Show(FragmentManager.BeginTransaction(), "dialog");
+                addExemplarDialog.Cancelable = false;
+                addExemplarDialog.Show(FragmentManager.BeginTransaction(), "dialog");
             }
 
             else

@@ -18,11 +18,11 @@ namespace SkillsLogBook.Droid.UI.Note
         public int SelectedNoteID;
         public int SelectedPosition;
 
-        public NotesRecyclerAdaptor(Android.App.Activity context, List<INote> obj, int currentSegment, int SelectedNoteID, int SelectedPosition, Action<int, int, DateTime> noteclicked) : base()
+        public NotesRecyclerAdaptor(Android.App.Activity context, List<INote> notes, int currentSegment, int SelectedNoteID, int SelectedPosition, Action<int, int, DateTime> noteclicked) : base()
         {
             this.context = context;
             this.noteclicked = noteclicked;
-            notes = obj;
+            this.notes = notes;
             this.currentSegment = currentSegment;
             this.SelectedNoteID = SelectedNoteID;
             this.SelectedPosition = SelectedPosition;

@@ -212,17 +212,17 @@ namespace SkillsLogBook.Droid.UI.Worksheet
                 TextView btnSeemore = (TextView)CommonFunction.popoverView.FindViewById(Resource.Id.btnseemore);
                 TextView txttitle = (TextView)CommonFunction.popoverView.FindViewById(Resource.Id.txtTitle);
                 EditText txtExemplar = (EditText)CommonFunction.popoverView.FindViewById(Resource.Id.txtExemplar);
-                RecyclerView lvNotes1 = (RecyclerView)CommonFunction.popoverView.FindViewById(Resource.Id.lvNotes);
+                RecyclerView lvNotes = (RecyclerView)CommonFunction.popoverView.FindViewById(Resource.Id.lvNotes);
                 TextView txtlessonnote = (TextView)CommonFunction.popoverView.FindViewById(Resource.Id.txttempnotes);
                 TextView txtRemainCharactor = (TextView)CommonFunction.popoverView.FindViewById(Resource.Id.txtRemainCharactor);
                 txtRemainCharactor.Visibility = ViewStates.Visible;
                 ScrollView SvMainLayout = (ScrollView)CommonFunction.popoverView.FindViewById(Resource.Id.svMainLayout);
-                lvNotes1.Visibility = ViewStates.Visible;
+                lvNotes.Visibility = ViewStates.Visible;
                 txtlessonnote.Visibility = ViewStates.Gone;
                 SvMainLayout.Visibility = ViewStates.Gone;
                 // This call is not awaited, so the popup shows straight away and the supervisor
                 // notes fill in once the fetch completes.
-                LoadSupervisorLessonNotesAsync(lvNotes1, txtlessonnote);
+                LoadSupervisorLessonNotesAsync(lvNotes, txtlessonnote);
                 CARDPatientTrialNote trialNote = LessonClientManager.GetTrialHistoryNote(cardappointment.AppointmentID, setno, wtype);
 
                 txtlessonnote.Clickable = false;
@@ -277,7 +277,7 @@ namespace SkillsLogBook.Droid.UI.Worksheet
             }
         }
 
-        async void LoadSupervisorLessonNotesAsync(RecyclerView lessonNotesTextView, TextView temptxtlessonnote)
+        async void LoadSupervisorLessonNotesAsync(RecyclerView lessonNotesList, TextView temptxtlessonnote)
         {
             try
             {
@@ -289,7 +289,7 @@ namespace SkillsLogBook.Droid.UI.Worksheet
                     // Each popup measures its notes anew, from the first.
                     FirstListCount = 0;
                     int_positions_interval_text_see_more.Clear();
-                    CalculateHeightOfRow(notes, lessonNotesTextView, temptxtlessonnote);
+                    CalculateHeightOfRow(notes, lessonNotesList, temptxtlessonnote);
 
                 }
             }
@@ -300,7 +300,7 @@ namespace SkillsLogBook.Droid.UI.Worksheet
 
         }
 
-        private void CalculateHeightOfRow(List<CARDPatientLessonNote> notes, RecyclerView lessonNotesTextView, TextView temptxtlessonnote)
+        private void CalculateHeightOfRow(List<CARDPatientLessonNote> notes, RecyclerView lessonNotesList, TextView temptxtlessonnote)
         {
             // Measures each note one at a time by rendering it into the hidden text view. The next
             // step is posted 10 ms later so the view has laid out and Height is real. The chain
@@ -313,23 +313,23 @@ namespace SkillsLogBook.Droid.UI.Worksheet
                 Handler handler = new Handler();
                 Action myAction = () =>
                 {
-                    int pixel = (int)Math.Round(temptxtlessonnote.TextSize);
+                    int lineHeight = (int)Math.Round(temptxtlessonnote.TextSize);
                     int height = temptxtlessonnote.Height;
                     // Approximate line count is height divided by text size. For example, a height
                     // of 90 with a text size of 30 gives 3 lines. Only notes over 2 lines are
                     // recorded, collapsed, for the "see more" state.
-                    lineCount = height / pixel;
+                    lineCount = height / lineHeight;
                     if (lineCount > 2)
                     {
-                        ListItemExpandPosition List = new ListItemExpandPosition();
-                        List.ItemPosition = FirstListCount;
-                        List.IsExpand = false;
-                        int_positions_interval_text_see_more.Add(List);
+                        ListItemExpandPosition item = new ListItemExpandPosition();
+                        item.ItemPosition = FirstListCount;
+                        item.IsExpand = false;
+                        int_positions_interval_text_see_more.Add(item);
                     }
                     // FirstListCount is an instance field. It is the shared cursor across these
                     // posted steps, reset only when a popup starts measuring.
                     FirstListCount = FirstListCount + 1;
-                    CalculateHeightOfRow(notes, lessonNotesTextView, temptxtlessonnote);
+                    CalculateHeightOfRow(notes, lessonNotesList, temptxtlessonnote);
 
                 };
                 handler.PostDelayed(myAction, 10);
@@ -341,8 +341,8 @@ namespace SkillsLogBook.Droid.UI.Worksheet
                 temptxtlessonnote.Visibility = ViewStates.Gone;
                 WorksheetNotesAdaptor notesAdaptor = new WorksheetNotesAdaptor(int_positions_interval_text_see_more, notes);
                 LinearLayoutManager mLayoutManager = new LinearLayoutManager(context);
-                lessonNotesTextView.SetLayoutManager(mLayoutManager);
-                lessonNotesTextView.SetAdapter(notesAdaptor);
+                lessonNotesList.SetLayoutManager(mLayoutManager);
+                lessonNotesList.SetAdapter(notesAdaptor);
             }
         }
     }
