@@ -38,8 +38,7 @@ namespace SkillsLogBook.Droid.UI.Adaptors
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
             View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.row_sync_history, parent, false);
-            var holder = new PatientMissedSignatureListViewHolder(itemView, OnClick);
-            return holder;
+            return new PatientMissedSignatureListViewHolder(itemView, OnClick);
         }
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)

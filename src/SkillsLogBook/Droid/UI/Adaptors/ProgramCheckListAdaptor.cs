@@ -45,8 +45,7 @@ namespace SkillsLogBook.Droid.UI.Adaptors
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
             View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.row_program_check_list_2, parent, false);
-            var holder = new ProgramCheckListHolder(itemView, LessionListExpandClick);
-            return holder;
+            return new ProgramCheckListHolder(itemView, LessionListExpandClick);
         }
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)

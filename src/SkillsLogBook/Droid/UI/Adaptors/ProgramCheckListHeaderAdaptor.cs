@@ -51,8 +51,7 @@ namespace SkillsLogBook.Droid.UI.Adaptors
             // length.
             itemView.LayoutParameters = llLayoutParams;
 
-            var holder = new ProgramCheckListSubHolder(itemView);
-            return holder;
+            return new ProgramCheckListSubHolder(itemView);
         }
 
         /// <summary>

@@ -49,8 +49,7 @@ namespace SkillsLogBook.Droid.UI.Adaptors
 		public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
 		{
 			View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.row_program_check_list_sub, parent, false);
-			var holder = new ProgramCheckListSubHolder(parent.Context, programCheckLessionList, itemView, LessionListExpandClick, rootView);
-			return holder;
+			return new ProgramCheckListSubHolder(parent.Context, programCheckLessionList, itemView, LessionListExpandClick, rootView);
 		}
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)

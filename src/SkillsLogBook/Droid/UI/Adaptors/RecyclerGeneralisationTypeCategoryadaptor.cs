@@ -63,8 +63,7 @@ namespace SkillsLogBook.Droid.UI.Adaptors
         {
             View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.row_generalization_category, parent, false);
             // Both callbacks are passed, though one is always null for the current mode.
-            var holder = new RecyclerGeneralisationTypeViewHolder(itemView, categoryClicked, generalizationTypesClicked, isCategory);
-            return holder;
+            return new RecyclerGeneralisationTypeViewHolder(itemView, categoryClicked, generalizationTypesClicked, isCategory);
         }
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)

@@ -127,8 +127,7 @@ namespace SkillsLogBook.Droid.UI.Appointment
             var itemView = Android.Views.LayoutInflater.From(parent.Context)
                         .Inflate(Resource.Layout.apnt_safetynote_item, parent, false);
 
-            SafetyNotesViewHolder vh = new SafetyNotesViewHolder(itemView, OnClick);
-            return vh;
+            return new SafetyNotesViewHolder(itemView, OnClick);
         }
 
         void OnClick(int position) { }

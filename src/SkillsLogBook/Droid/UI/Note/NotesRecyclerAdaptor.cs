@@ -165,11 +165,9 @@ namespace SkillsLogBook.Droid.UI.Note
         }
         public override RecyclerView.ViewHolder OnCreateViewHolder(Android.Views.ViewGroup parent, int viewType)
         {
-            Android.Views.View itemView = null;
-            itemView = Android.Views.LayoutInflater.From(parent.Context).Inflate(Resource.Layout.NoteRowLayout, parent, false);
+            Android.Views.View itemView = Android.Views.LayoutInflater.From(parent.Context).Inflate(Resource.Layout.NoteRowLayout, parent, false);
 
-            NotesRecyclerViewHolder vh = new NotesRecyclerViewHolder(itemView, ItemView_Click);
-            return vh;
+            return new NotesRecyclerViewHolder(itemView, ItemView_Click);
         }
 
     }
