@@ -695,7 +695,6 @@ namespace SkillsLogBook.Droid
                     builder.SetMessage(context.Resources.GetString(Resource.String.dialog_msg_regency_of_apply_all));
                     builder.SetPositiveButton("OK", delegate (object senderAlert, DialogClickEventArgs args)
                     {
-                        int temptagforstimulus = -1;
                         foreach (CARDExemplarInfo exemplarInfo in items)
                         {
                             if (exemplarInfo.MasteryType == ExemplarMasteryType.Mastered)
@@ -704,12 +703,11 @@ namespace SkillsLogBook.Droid
                                 // SingleOrDefault throws if the list holds more than one Stimulus
                                 // entry for the same key. The rule that each category holds only
                                 // one selection keeps that from happening.
-                                var temptagstimulustype = selectedGeneralizationTypesList.Where(t => t.Key == exemplarInfo.ExemplarID && t.GeneralizationCategory == GeneralizationCategory.Stimulus).SingleOrDefault();
-                                if (temptagstimulustype != null)
+                                var ownStimulusType = selectedGeneralizationTypesList.Where(t => t.Key == exemplarInfo.ExemplarID && t.GeneralizationCategory == GeneralizationCategory.Stimulus).SingleOrDefault();
+                                if (ownStimulusType != null)
                                 {
-                                    temptagforstimulus = temptagstimulustype.Key;
-                                    int tempindex = selectedGeneralizationTypesList.IndexOf(temptagstimulustype);
-                                    selectedGeneralizationTypesList.RemoveAt(tempindex);
+                                    int ownStimulusIndex = selectedGeneralizationTypesList.IndexOf(ownStimulusType);
+                                    selectedGeneralizationTypesList.RemoveAt(ownStimulusIndex);
                                     // If removing the Stimulus entry leaves nothing, the
                                     // assignment is skipped and that exemplar keeps its previous
                                     // selection. Otherwise it gets a copy without that entry.
@@ -720,7 +718,7 @@ namespace SkillsLogBook.Droid
                                     }
                                     // The withheld entry goes back at the end of the list, so the
                                     // selection itself is unchanged once the loop moves on.
-                                    selectedGeneralizationTypesList.Add(temptagstimulustype);
+                                    selectedGeneralizationTypesList.Add(ownStimulusType);
                                 }
                                 else
                                 {

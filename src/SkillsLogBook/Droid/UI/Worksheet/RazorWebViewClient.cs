@@ -136,10 +136,9 @@ namespace SkillsLogBook.Droid.UI.Worksheet
                     // itself must contain no hyphen, or only its first piece gets parsed.
                     string[] strMonth = url.Split('-');
                     DateTime dt = Convert.ToDateTime(strMonth[1]);
-                    DateTime pDate = new DateTime();
                     // AddMonths clamps the day to the target month. For example, 31 March moves
                     // back to the last day of February.
-                    pDate = dt.AddMonths(-1);
+                    DateTime pDate = dt.AddMonths(-1);
                     homeAct.loadHtmlCalender(context, pDate, "prev", homeAct);
                     return true;
                 }
@@ -147,8 +146,7 @@ namespace SkillsLogBook.Droid.UI.Worksheet
                 {
                     string[] strMonth = url.Split('-');
                     DateTime dt = Convert.ToDateTime(strMonth[1]);
-                    DateTime nDate = new DateTime();
-                    nDate = dt.AddMonths(1);
+                    DateTime nDate = dt.AddMonths(1);
                     homeAct.loadHtmlCalender(context, nDate, "next", homeAct);
                     return true;
                 }
