@@ -17,6 +17,7 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
+using SupportFragment = Android.Support.V4.App.Fragment;
 
 namespace Android.App
 {
@@ -169,24 +170,24 @@ namespace Android.App
             {
                 var previous = Top;
                 if (previous?.state == Resumed) previous.Pause();
-                var a = (Activity)Activator.CreateInstance(intent.ComponentType);
-                a.Intent = intent;
-                lock (stack) stack.Add(a);
-                a.state = Created;
-                a.OnCreate(null);
-                a.HostState(1);
-                if (a.IsFinishing) return;
-                a.Start();
-                if (a.IsFinishing) return;
-                a.Resume();
+                var activity = (Activity)Activator.CreateInstance(intent.ComponentType);
+                activity.Intent = intent;
+                lock (stack) stack.Add(activity);
+                activity.state = Created;
+                activity.OnCreate(null);
+                activity.HostState(SupportFragment.Created);
+                if (activity.IsFinishing) return;
+                activity.Start();
+                if (activity.IsFinishing) return;
+                activity.Resume();
                 if (previous != null && previous.state == Started) previous.Stop();
             });
         }
 
-        void Start() { state = Started; OnStart(); HostState(2); HostState(3); }
-        void Resume() { state = Resumed; OnResume(); HostState(4); }
-        void Pause() { state = Started; OnPause(); HostState(3); }
-        void Stop() { state = Created; OnStop(); HostState(2); }
+        void Start() { state = Started; OnStart(); HostState(SupportFragment.ActivityCreated); HostState(SupportFragment.Started); }
+        void Resume() { state = Resumed; OnResume(); HostState(SupportFragment.Resumed); }
+        void Pause() { state = Started; OnPause(); HostState(SupportFragment.Started); }
+        void Stop() { state = Created; OnStop(); HostState(SupportFragment.ActivityCreated); }
 
         /// <summary>B.OnPause, then (if B was on top) A.OnRestart/OnStart/OnResume, then B.OnStop, B.OnDestroy.</summary>
         void Teardown()
@@ -203,7 +204,7 @@ namespace Android.App
             }
             if (state == Started) Stop();
             foreach (var d in Dialog.Showing.Where(d => d.Context == this)) d.Dismiss();
-            HostState(0);
+            HostState(SupportFragment.Initializing);
             state = Destroyed;
             OnDestroy();
         }

@@ -262,23 +262,23 @@ namespace Android.Content.Res
             {
                 if (ids != null && idsFrom == AppAssembly) return;
                 idsFrom = AppAssembly;
-                var i = new Dictionary<string, Dictionary<string, int>>();
-                var n = new Dictionary<string, Dictionary<int, string>>();
+                var loadedIds = new Dictionary<string, Dictionary<string, int>>();
+                var loadedNames = new Dictionary<string, Dictionary<int, string>>();
                 var res = ResourceClass(AppAssembly);
                 foreach (var nested in res?.GetNestedTypes() ?? new System.Type[0])
                 {
                     string type = nested.Name == "Dimension" ? "dimen" : nested.Name == "Attribute" ? "attr" : nested.Name == "Boolean" ? "bool" : nested.Name.ToLowerInvariant();
-                    i[type] = new Dictionary<string, int>();
-                    n[type] = new Dictionary<int, string>();
+                    loadedIds[type] = new Dictionary<string, int>();
+                    loadedNames[type] = new Dictionary<int, string>();
                     foreach (var f in nested.GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.FieldType == typeof(int)))
                     {
                         int id = (int)f.GetValue(null);
-                        i[type][f.Name] = id;
-                        n[type].TryAdd(id, f.Name);
+                        loadedIds[type][f.Name] = id;
+                        loadedNames[type].TryAdd(id, f.Name);
                     }
                 }
-                names = n;
-                ids = i;
+                names = loadedNames;
+                ids = loadedIds;
             }
         }
 
