@@ -23,7 +23,7 @@ namespace SkillsLogBook.Droid.UI.Appointment
         /// The segments as NotesRecyclerAdaptor reads them: Session lists session notes, the
         /// others notes by title and body.
         /// </summary>
-        const int Correspondence = 0, General = 1, Clinic = 2, Session = 3;
+        internal const int Correspondence = 0, General = 1, Clinic = 2, Session = 3;
 
         RecyclerView listnotes;
         WebView webViewClinicNotes;

@@ -5,6 +5,7 @@ using Android.Graphics;
 using Android.Support.V7.Widget;
 using ButtonsPOC.Adapters;
 using CARD.Skillsbook.Core;
+using SkillsLogBook.Droid.UI.Appointment;
 
 namespace SkillsLogBook.Droid.UI.Note
 {
@@ -45,7 +46,7 @@ namespace SkillsLogBook.Droid.UI.Note
         {
             get
             {
-                if (currentSegment == 3)
+                if (currentSegment == CorrespondenceNotesFrag.Session)
                     return sessionNote.Count;
                 else
                     return notes.Count;
@@ -61,7 +62,7 @@ namespace SkillsLogBook.Droid.UI.Note
                 // The default color is set first on every bind, because recycled holders may still
                 // carry the highlight from an earlier row.
                 myHolder.noteContainer.SetBackgroundColor(Color.ParseColor(context.Resources.GetString(Resource.Color.RecyclerItemOne)));
-                if (currentSegment == 3)
+                if (currentSegment == CorrespondenceNotesFrag.Session)
                 {
 
                     myHolder.pancorrespondance.Visibility = Android.Views.ViewStates.Gone;
@@ -126,7 +127,7 @@ namespace SkillsLogBook.Droid.UI.Note
         /// </summary>
         void ItemView_Click(int position)
         {
-            if (currentSegment == 3)
+            if (currentSegment == CorrespondenceNotesFrag.Session)
             {
                 noteclicked.Invoke(sessionNote[position].NoteID, position, sessionNote[position].DateCreated);
             }
