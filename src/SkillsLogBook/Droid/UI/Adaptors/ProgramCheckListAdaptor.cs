@@ -26,10 +26,10 @@ namespace SkillsLogBook.Droid.UI.Adaptors
         private Action<int, View> LessionListExpandClick;
         private RelativeLayout rootView;
 
-        public ProgramCheckListAdaptor(Activity context, List<ProgramCheckListLessons> obj, Action<int, View> LessionListExpandClick, RelativeLayout rootview)
+        public ProgramCheckListAdaptor(Activity context, List<ProgramCheckListLessons> lessons, Action<int, View> LessionListExpandClick, RelativeLayout rootview)
         {
             this.context = context;
-            items = obj;
+            items = lessons;
             this.LessionListExpandClick = LessionListExpandClick;
             this.rootView = rootview;
         }
@@ -45,8 +45,7 @@ namespace SkillsLogBook.Droid.UI.Adaptors
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
             View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.row_program_check_list_2, parent, false);
-            var holder = new ProgramCheckListHolder(itemView, LessionListExpandClick);
-            return holder;
+            return new ProgramCheckListHolder(itemView, LessionListExpandClick);
         }
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)

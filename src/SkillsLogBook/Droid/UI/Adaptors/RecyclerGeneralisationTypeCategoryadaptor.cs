@@ -31,17 +31,17 @@ namespace SkillsLogBook.Droid.UI.Adaptors
         /// </summary>
         private bool isCategory = false;
 
-        public RecyclerGeneralisationTypeCategoryadaptor(Activity ct, List<CARDGeneralizationType> generalizationTypesFiltered, bool isCategory, Action<int> generalizationTypesClicked)
+        public RecyclerGeneralisationTypeCategoryadaptor(Activity context, List<CARDGeneralizationType> generalizationTypesFiltered, bool isCategory, Action<int> generalizationTypesClicked)
 		{
-			this.context = ct;
+			this.context = context;
             this.generalizationTypesFiltered = generalizationTypesFiltered;
             this.isCategory = isCategory;
 			this.generalizationTypesClicked = generalizationTypesClicked;
 		}
 
-		public RecyclerGeneralisationTypeCategoryadaptor(Activity ct, List<GeneralizationCategory> generalcategorylist, bool isCategory, Action<int> categoryClicked)
+		public RecyclerGeneralisationTypeCategoryadaptor(Activity context, List<GeneralizationCategory> generalcategorylist, bool isCategory, Action<int> categoryClicked)
 		{
-			this.context = ct;
+			this.context = context;
 			this.generalcategorylist = generalcategorylist;
 			this.isCategory = isCategory;
 			this.categoryClicked = categoryClicked;
@@ -63,8 +63,7 @@ namespace SkillsLogBook.Droid.UI.Adaptors
         {
             View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.row_generalization_category, parent, false);
             // Both callbacks are passed, though one is always null for the current mode.
-            var holder = new RecyclerGeneralisationTypeViewHolder(itemView, categoryClicked, generalizationTypesClicked, isCategory);
-            return holder;
+            return new RecyclerGeneralisationTypeViewHolder(itemView, categoryClicked, generalizationTypesClicked, isCategory);
         }
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)

@@ -5,6 +5,7 @@ using Android.Graphics;
 using Android.Support.V7.Widget;
 using ButtonsPOC.Adapters;
 using CARD.Skillsbook.Core;
+using SkillsLogBook.Droid.UI.Appointment;
 
 namespace SkillsLogBook.Droid.UI.Note
 {
@@ -18,11 +19,11 @@ namespace SkillsLogBook.Droid.UI.Note
         public int SelectedNoteID;
         public int SelectedPosition;
 
-        public NotesRecyclerAdaptor(Android.App.Activity context, List<INote> obj, int currentSegment, int SelectedNoteID, int SelectedPosition, Action<int, int, DateTime> noteclicked) : base()
+        public NotesRecyclerAdaptor(Android.App.Activity context, List<INote> notes, int currentSegment, int SelectedNoteID, int SelectedPosition, Action<int, int, DateTime> noteclicked) : base()
         {
             this.context = context;
             this.noteclicked = noteclicked;
-            notes = obj;
+            this.notes = notes;
             this.currentSegment = currentSegment;
             this.SelectedNoteID = SelectedNoteID;
             this.SelectedPosition = SelectedPosition;
@@ -45,7 +46,7 @@ namespace SkillsLogBook.Droid.UI.Note
         {
             get
             {
-                if (currentSegment == 3)
+                if (currentSegment == CorrespondenceNotesFrag.Session)
                     return sessionNote.Count;
                 else
                     return notes.Count;
@@ -61,7 +62,7 @@ namespace SkillsLogBook.Droid.UI.Note
                 // The default color is set first on every bind, because recycled holders may still
                 // carry the highlight from an earlier row.
                 myHolder.noteContainer.SetBackgroundColor(Color.ParseColor(context.Resources.GetString(Resource.Color.RecyclerItemOne)));
-                if (currentSegment == 3)
+                if (currentSegment == CorrespondenceNotesFrag.Session)
                 {
 
                     myHolder.pancorrespondance.Visibility = Android.Views.ViewStates.Gone;
@@ -126,7 +127,7 @@ namespace SkillsLogBook.Droid.UI.Note
         /// </summary>
         void ItemView_Click(int position)
         {
-            if (currentSegment == 3)
+            if (currentSegment == CorrespondenceNotesFrag.Session)
             {
                 noteclicked.Invoke(sessionNote[position].NoteID, position, sessionNote[position].DateCreated);
             }
@@ -165,11 +166,9 @@ namespace SkillsLogBook.Droid.UI.Note
         }
         public override RecyclerView.ViewHolder OnCreateViewHolder(Android.Views.ViewGroup parent, int viewType)
         {
-            Android.Views.View itemView = null;
-            itemView = Android.Views.LayoutInflater.From(parent.Context).Inflate(Resource.Layout.NoteRowLayout, parent, false);
+            Android.Views.View itemView = Android.Views.LayoutInflater.From(parent.Context).Inflate(Resource.Layout.NoteRowLayout, parent, false);
 
-            NotesRecyclerViewHolder vh = new NotesRecyclerViewHolder(itemView, ItemView_Click);
-            return vh;
+            return new NotesRecyclerViewHolder(itemView, ItemView_Click);
         }
 
     }
