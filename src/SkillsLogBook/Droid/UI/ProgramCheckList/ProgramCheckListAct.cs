@@ -17,15 +17,11 @@ using Android.Support.V4.App;
 using Android.Support.Design.Widget;
 using CARD.Skillsbook.Core;
 using Android.Support.Design.Internal;
-using Android.Support.Design.Widget;
-using Android.Support.V7.View.Menu;
-using Android.Support.Design.Internal;
 using Android.Support.V7.View.Menu;
 using SkillsLogBook.Droid.Services;
 using SkillsLogBook.Droid.UI.Helpers;
 using Android.Support.V4.Widget;
 using Android.Support.V7.App;
-using Android.Support.V7.Widget;
 namespace SkillsLogBook.Droid.UI.ProgramCheckList
 {
     /// <summary>
