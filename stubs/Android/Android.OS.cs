@@ -149,7 +149,7 @@ namespace Android.OS
         public ICollection<string> KeySet() => values.Keys;
     }
 
-    public enum BuildVersionCodes { P = 28 }
+    public enum BuildVersionCodes { N = 24, P = 28 }
 
     /// <summary>Describes the machine the stand-in runs on.</summary>
     public class Build : Java.Lang.Object

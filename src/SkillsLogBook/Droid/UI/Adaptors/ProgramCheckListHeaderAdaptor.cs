@@ -130,7 +130,7 @@ namespace SkillsLogBook.Droid.UI.Adaptors
             string addDate = "<b>" + str_date + "</b>" + "<br />" + "<b>" + Time + "</b>";
             // API level 24 and above needs the flags overload of FromHtml; older levels only have
             // the single-argument form.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 24)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.N)
             {
                 return Html.FromHtml(addDate, FromHtmlOptions.ModeLegacy);
             }

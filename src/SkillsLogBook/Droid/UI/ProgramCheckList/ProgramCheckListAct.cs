@@ -354,7 +354,7 @@ namespace SkillsLogBook.Droid.UI.ProgramCheckList
             string str_text = "<b>" + str_date + "</b><br /><b>" + Time + "</b>";
             // API 24 added the flags overload of Html.FromHtml and marked the old one obsolete;
             // ModeLegacy keeps the same parsing.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 24)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.N)
             {
                 return Html.FromHtml(str_text, FromHtmlOptions.ModeLegacy);
             }
