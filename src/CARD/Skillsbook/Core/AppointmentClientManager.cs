@@ -610,7 +610,7 @@ namespace CARD.Skillsbook.Core
         public static bool IsTherapistSignatureAvailble(int appointmentId)
         {
             List<CARDSignature> signatures =  SkillsbookRepository.GetTherapistSignatures(appointmentId);
-            return (signatures.Count > 0 ? true : false);
+            return signatures.Count > 0;
         }
     }
 }
