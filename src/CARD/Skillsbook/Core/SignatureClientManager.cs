@@ -99,7 +99,6 @@ namespace CARD.Skillsbook.Core
         public static List<string> GetAuthorizedRepNamesForPatient(int patientSiteID, int patientID, bool isParentOnly)
         {
             var userType = LoginClientManager.UserType;
-            var names = new List<string>();
 
             // only fetch from service and update the local repository if we are online.
             if (SyncManager.IsOnline)
@@ -120,9 +119,7 @@ namespace CARD.Skillsbook.Core
             }
 
             // regardless if we can connect to the server, fetch the data from the local repository.
-            names = SkillsbookRepository.GetAuthorizedRepNamesForPatient(patientSiteID, patientID, isParentOnly, userType);
-
-            return names;
+            return SkillsbookRepository.GetAuthorizedRepNamesForPatient(patientSiteID, patientID, isParentOnly, userType);
         }
 
         /// <summary>
